@@ -1,0 +1,52 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+using HIPS.Decrypter.Service.Contract.Types;
+
+namespace HIPS.Decrypter.Service.Implementation.SealedMessageRetrieval
+{
+	[GeneratedCodeAttribute("System.Xml", "4.0.30319.18408")]
+	[SerializableAttribute()]
+	[DebuggerStepThroughAttribute()]
+	[DesignerCategoryAttribute("code")]
+	[XmlTypeAttribute(Namespace="http://ns.electronichealth.net.au/wsp/xsd/StandardError/2010")]
+	public class StandardErrorType : object, System.ComponentModel.INotifyPropertyChanged {
+		
+		private StandardErrorCodeType errorCodeField;
+		
+		private string messageField;
+		
+		[XmlElementAttribute(Order=0)]
+		public StandardErrorCodeType errorCode {
+			get {
+				return this.errorCodeField;
+			}
+			set {
+				this.errorCodeField = value;
+				this.RaisePropertyChanged("errorCode");
+			}
+		}
+
+		[XmlElementAttribute(Order=1)]
+		public string message {
+			get {
+				return this.messageField;
+			}
+			set {
+				this.messageField = value;
+				this.RaisePropertyChanged("message");
+			}
+		}
+		
+		public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+		
+		protected void RaisePropertyChanged(string propertyName) {
+			System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+			if ((propertyChanged != null)) {
+				propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+}

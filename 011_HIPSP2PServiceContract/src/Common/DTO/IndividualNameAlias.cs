@@ -1,0 +1,64 @@
+using System;
+using System.Runtime.Serialization;
+
+
+namespace HIPS.P2P.Service.Contract.Common.DTO
+{
+    [DataContract(Namespace = "http://torvirix.hips.p2p/2014/03")]
+    [KnownType(typeof(PersistedDTOBase))]
+    public class 
+        IndividualNameAlias:PersistedDTOBase
+    {
+
+        /// <summary>
+        /// Is there a safe default to value if we do not provide this during persistence.
+        /// This value is intended to be chained.
+        /// 
+        ///     Type: string
+        /// </summary>
+        [DataMember(IsRequired = true)]
+        public string Value
+        {
+            // Value and KnownAsURI are required, so an alias element missing either fails
+            // deserialization. KnownAsCode and KnownAsDisplayName may be absent.
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// URI for the KnownAsCode
+        /// 
+        ///     Type: string
+        /// </summary>
+        [DataMember(IsRequired = true)]
+        public string KnownAsURI
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Identifier for a choice of name for a MEP.
+        /// 
+        ///     Type: string
+        /// </summary>
+        [DataMember(IsRequired = false)]
+        public string KnownAsCode
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// 
+        /// Type: string
+        /// </summary>
+        [DataMember(IsRequired = false)]
+        public string KnownAsDisplayName
+        {
+            get;
+            set;
+        }
+    }
+    
+}

@@ -1,0 +1,42 @@
+namespace HIPS.P2P.Resource.Neps.Contract.Lookup
+{
+    using System;
+    using System.CodeDom.Compiler;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+    
+    
+    [GeneratedCodeAttribute("svcutil", "4.0.30319.33440")]
+    [SerializableAttribute()]
+    [DebuggerStepThroughAttribute()]
+    [DesignerCategoryAttribute("code")]
+    [XmlTypeAttribute(AnonymousType=true, Namespace="http://healthdirect.org.au/neps/lookup/v2.1")]
+    public class GetInteractionRecordsforProviderOrganisationResponse {
+        
+        private interactionTypeExtended[] elsRecordsField;
+        
+        private HIPS.P2P.Resource.Neps.Contract.Lookup.serviceMessages serviceMessagesField;
+        
+        [XmlArrayAttribute(Namespace="http://healthdirect.org.au/neps/common/v1.0", Order=0)]
+        [XmlArrayItemAttribute("interactionTypeExtended", IsNullable=false)]
+        public interactionTypeExtended[] elsRecords {
+            get {
+                return this.elsRecordsField;
+            }
+            set {
+                this.elsRecordsField = value;
+            }
+        }
+        
+        [XmlElementAttribute(Namespace="http://healthdirect.org.au/neps/common/v1.0", Order=1)]
+        public HIPS.P2P.Resource.Neps.Contract.Lookup.serviceMessages serviceMessages {
+            get {
+                return this.serviceMessagesField;
+            }
+            set {
+                this.serviceMessagesField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,101 @@
+namespace HIPS.P2P.Resource.Neps.Contract.Lookup
+{
+    using System;
+    using System.CodeDom.Compiler;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+    
+    
+    [GeneratedCodeAttribute("svcutil", "4.0.30319.33440")]
+    [SerializableAttribute()]
+    [DebuggerStepThroughAttribute()]
+    [DesignerCategoryAttribute("code")]
+    [XmlTypeAttribute(AnonymousType=true, Namespace="http://healthdirect.org.au/neps/lookup/v2.1")]
+    public class providerIndividualDetails {
+        
+        private string titleField;
+        
+        private string givenNameField;
+        
+        private string lastNameField;
+        
+        private HIPS.P2P.Resource.Neps.Contract.Lookup.IndividualStatusTypeEnum individualStatusField;
+        
+        private string middleNameField;
+
+        private HIPS.P2P.Resource.Neps.Contract.Lookup.refUriAttr genderField;
+        
+        private HIPS.P2P.Resource.Neps.Contract.Lookup.KnownAsName[] individualNameField;
+        
+        [XmlElementAttribute(Order=0)]
+        public string title {
+            get {
+                return this.titleField;
+            }
+            set {
+                this.titleField = value;
+            }
+        }
+        
+        [XmlElementAttribute(Order=1)]
+        public string givenName {
+            get {
+                return this.givenNameField;
+            }
+            set {
+                this.givenNameField = value;
+            }
+        }
+        
+        [XmlElementAttribute(Order=2)]
+        public string lastName {
+            get {
+                return this.lastNameField;
+            }
+            set {
+                this.lastNameField = value;
+            }
+        }
+        
+        [XmlElementAttribute(Order=3)]
+        public HIPS.P2P.Resource.Neps.Contract.Lookup.IndividualStatusTypeEnum individualStatus {
+            get {
+                return this.individualStatusField;
+            }
+            set {
+                this.individualStatusField = value;
+            }
+        }
+        
+        [XmlElementAttribute(Order=4)]
+        public string middleName {
+            get {
+                return this.middleNameField;
+            }
+            set {
+                this.middleNameField = value;
+            }
+        }
+        
+        [XmlElementAttribute(Order=5)]
+        public HIPS.P2P.Resource.Neps.Contract.Lookup.refUriAttr gender {
+            get {
+                return this.genderField;
+            }
+            set {
+                this.genderField = value;
+            }
+        }
+        
+        [XmlElementAttribute("individualName", Order=6)]
+        public HIPS.P2P.Resource.Neps.Contract.Lookup.KnownAsName[] individualName {
+            get {
+                return this.individualNameField;
+            }
+            set {
+                this.individualNameField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using HIPS.P2P.Common.Model;
+using HIPS.P2P.Common.Model.UserIdentity;
+using HIPS.P2P.Data.DataAccess.Model;
+
+namespace HIPS.P2P.Data.DataAccess.Repository
+{
+    /// <summary>
+    /// Repository for intermediaries with no behaviour beyond the generic repository.
+    /// </summary>
+    public class IntermediaryRepository : GenericDataRepository<Intermediary>
+    {
+        public IntermediaryRepository(UserBase userContext, bool autoSave = true)
+            : base(userContext, autoSave)
+        {
+        }
+        /// <summary>
+        /// Uses the given context so several repositories can share one unit of work.
+        /// </summary>
+        public IntermediaryRepository(UserBase userContext, bool autoSave, DirectoryDbContext dbContext)
+            : base(userContext, autoSave, dbContext)
+        {
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using HIPS.P2P.Common.Model;
+using HIPS.P2P.Common.Model.UserIdentity;
+using HIPS.P2P.Data.DataAccess.Model;
+
+namespace HIPS.P2P.Data.DataAccess.Repository
+{
+    /// <summary>
+    /// Repository for ProviderLocationIdentifier that relies fully on the generic list, get, add,
+    /// modify and remove operations.
+    /// </summary>
+    public class ProviderLocationIdentifierRepository : GenericDataRepository<ProviderLocationIdentifier>
+    {
+        public ProviderLocationIdentifierRepository(UserBase userContext, bool autoSave = true) : base(userContext, autoSave)
+        {
+        }
+
+        public ProviderLocationIdentifierRepository(UserBase userContext, bool autoSave, DirectoryDbContext dbContext) : base(userContext, autoSave, dbContext)
+        {
+        }
+    }
+}
