@@ -1,0 +1,18 @@
+#!/usr/bin/env bash
+# Installs what a new Debian machine lacks, builds the solution and runs its tests under Mono.
+set -euo pipefail
+cd "$(dirname "$0")"
+
+if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null; then
+    export DEBIAN_FRONTEND=noninteractive
+    apt-get update -q
+    apt-get install -y -q mono-complete xvfb
+fi
+
+export MONO_IOMAP=all
+dotnet build Backend.sln -nologo -v q
+dotnet test Backend.sln --no-build -nologo 2>&1 | tee /tmp/backend-test.log
+status=${PIPESTATUS[0]}
+awk '/(Passed|Failed)!/ { for (i = 1; i <= NF; i++) { if ($i == "Passed:") p += $(i+1); if ($i == "Failed:") f += $(i+1) } }
+     END { printf "%d passed, %d failed\n", p, f }' FS='[ ,]+' /tmp/backend-test.log
+exit $status
