@@ -7,6 +7,7 @@ namespace HIPS.P2P.Common.Extensions
     using System.Collections.Generic;
     using System.Linq;
     using System.Text;
+    using ProviderIdentifierStatus = HIPS.P2P.Common.ProviderIdentifierStatus;
 
     public static class ModelExtensions
     {

@@ -17,4 +17,20 @@ namespace HIPS.P2P.Common.Model
       public T1 Result1 { get; set; }
       public T2 Result2 { get; set; }
    }
+
+    /// <summary>
+    /// Status and messages from an activity, with its typed result.
+    /// </summary>
+    public class ActivityResult<T>
+    {
+        public ActivityResult()
+        {
+            // Messages start empty so callers can add without checking for null.
+            Messages = new List<ActivityMessage>();
+        }
+
+        public virtual ActivityStatus Status { get; set; }
+        public virtual List<ActivityMessage> Messages { get; set; }
+        public T Result { get; set; }
+    }
 }

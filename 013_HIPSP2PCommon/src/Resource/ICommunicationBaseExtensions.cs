@@ -36,7 +36,7 @@ namespace HIPS.P2P.Common.Resource
          {
             client.Abort();
          }
-         catch (Exception)
+         catch (System.Exception)
          {
             client.Abort();
             throw;

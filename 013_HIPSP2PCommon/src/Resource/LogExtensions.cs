@@ -21,7 +21,7 @@ namespace HIPS.P2P.Common.Resource
       private const string USER_ID = "user_id";
       private const string USER_NAME = "user_name";
 
-      public static void Exception(this ILog log, UserBase user, Exception ex, string message = null)
+      public static void Exception(this ILog log, UserBase user, System.Exception ex, string message = null)
       {
          SetContext(user);
 
@@ -82,7 +82,7 @@ namespace HIPS.P2P.Common.Resource
       /// Values stay on the thread until overwritten; every branch sets all three user keys so
       /// nothing from an earlier call carries over.
       /// </summary>
-      public static void SetContext(UserBase user)
+      public static void SetContext(this UserBase user)
       {
          var context = ThreadContext.Properties;
          // Outside a WCF call there are no incoming headers, so the SOAP keys keep whatever was
