@@ -49,12 +49,12 @@ namespace HIPS.SMD.Service.Implementation.Configuration
         {
             if (string.IsNullOrEmpty(this.SmdInvokerEndpointConfigName))
             {
-                throw FaultUtility.MakeStandardFault(STC.StandardErrorCodeType.INTERNAL_PROCESSING, MessageUtility.GetMessage("E_0046", "smdInvokerEndpointConfigName"));
+                throw FaultUtility.MakeStandardFault(STC.StandardErrorCodeType.ConfigurationFault, MessageUtility.GetMessage("E_0046", "smdInvokerEndpointConfigName"));
             }
 
             if (string.IsNullOrEmpty(this.TrdInvokerEndpointConfigName))
             {
-                throw FaultUtility.MakeStandardFault(STC.StandardErrorCodeType.INTERNAL_PROCESSING, MessageUtility.GetMessage("E_0046", "trdInvokerEndpointConfigName"));
+                throw FaultUtility.MakeStandardFault(STC.StandardErrorCodeType.ConfigurationFault, MessageUtility.GetMessage("E_0046", "trdInvokerEndpointConfigName"));
             }
     }
 }

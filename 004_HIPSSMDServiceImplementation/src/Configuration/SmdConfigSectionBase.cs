@@ -21,11 +21,11 @@ namespace HIPS.SMD.Service.Implementation.Configuration
         {
             if (isMandatory && string.IsNullOrEmpty(directoryPath))
             {
-                throw FaultUtility.MakeStandardFault(STC.StandardErrorCodeType.INTERNAL_PROCESSING, MessageUtility.GetMessage("E_0045"));
+                throw FaultUtility.MakeStandardFault(STC.StandardErrorCodeType.ConfigurationFault, MessageUtility.GetMessage("E_0045"));
             }
             else if (!string.IsNullOrEmpty(directoryPath) && !System.IO.Directory.Exists(directoryPath))
             {
-                throw FaultUtility.MakeStandardFault(STC.StandardErrorCodeType.INTERNAL_PROCESSING, MessageUtility.GetMessage("E_0041", directoryPath));
+                throw FaultUtility.MakeStandardFault(STC.StandardErrorCodeType.ConfigurationFault, MessageUtility.GetMessage("E_0041", directoryPath));
             }
         }
 

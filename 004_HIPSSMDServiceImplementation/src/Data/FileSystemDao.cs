@@ -54,13 +54,13 @@ namespace HIPS.SMD.Service.Implementation.Data
         /// <param name="sealedMessage">The sealed message to be stored</param>
         public static STCD.DeliverStatusType StoreSealedMessage(STCD.SealedMessageType sealedMessage)
         {
-            // Default the status to OK
-            var status = STCD.DeliverStatusType.OK;
+            // Default the status to Success
+            var status = STCD.DeliverStatusType.Success;
 
             if (
                 SerializeToXmlFile(typeof(STCD.SealedMessageType), sealedMessage, sealedMessage.metadata.invocationId, SecureMessagingConfiguration.SealedMessageConfiguration.ReceiveFolder, SecureMessagingConfiguration.SealedMessageConfiguration.ArchiveFolder, SecureMessagingConfiguration.SealedMessageConfiguration.ErrorFolder, SEALEDMESSAGEFILEEXTENSION) == FileIoStatus.Duplicate)
             {
-                status = STCD.DeliverStatusType.DUPLICATE;
+                status = STCD.DeliverStatusType.Warning;
             }
 
             return status;
@@ -146,12 +146,12 @@ namespace HIPS.SMD.Service.Implementation.Data
                 }
                 catch (Exception e)
                 {
-                    throw FaultUtility.MakeStandardFault(STC.StandardErrorCodeType.INTERNAL_PROCESSING, MessageUtility.GetMessage("E_0014", invocationId, e.GetType().ToString(), e.Message));
+                    throw FaultUtility.MakeStandardFault(STC.StandardErrorCodeType.Item1, MessageUtility.GetMessage("E_0014", invocationId, e.GetType().ToString(), e.Message));
                 }
             }
             else
             {
-                throw FaultUtility.MakeStandardFault(STC.StandardErrorCodeType.INTERNAL_PROCESSING, MessageUtility.GetMessage("E_0013", invocationId));
+                throw FaultUtility.MakeStandardFault(STC.StandardErrorCodeType.Item1, MessageUtility.GetMessage("E_0013", invocationId));
             }
         }
 
@@ -188,7 +188,7 @@ namespace HIPS.SMD.Service.Implementation.Data
                 }
                 else
                 {
-                    throw FaultUtility.MakeStandardFault(STC.StandardErrorCodeType.INTERNAL_PROCESSING,
+                    throw FaultUtility.MakeStandardFault(STC.StandardErrorCodeType.Item1,
                         MessageUtility.GetMessage("E_0034", sourceFile));
                 }
             }

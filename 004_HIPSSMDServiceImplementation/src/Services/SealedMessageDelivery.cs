@@ -82,8 +82,8 @@ namespace HIPS.SMD.Service.Implementation.Services
                 }
 
                 // Failures other than argument errors, such as a missing WS-Addressing header on
-                // the incoming message, are reported as deliver faults with class Item3.
-                throw (FaultUtility.MakeDeliverFault(Contract.Types.Trd.ResponseClassType.Item3, e.Message, messageMetadata));
+                // the incoming message, are reported as deliver faults with class Error.
+                throw (FaultUtility.MakeDeliverFault(Contract.Types.Trd.ResponseClassType.Error, e.Message, messageMetadata));
             }
 
             SealedMessageType incomingSealedMessage = request.deliver.message;
@@ -155,14 +155,14 @@ namespace HIPS.SMD.Service.Implementation.Services
                     // Records the real cause in the error log. The client receives only the
                     // generic E_0047 text.
                     ErrorUtility.CreateErrorMessage(incomingSealedMessage.metadata, e.Message);
-                    throw (FaultUtility.MakeDeliverFault(Contract.Types.Trd.ResponseClassType.Item3, MessageUtility.GetMessage("E_0047")));
+                    throw (FaultUtility.MakeDeliverFault(Contract.Types.Trd.ResponseClassType.Error, MessageUtility.GetMessage("E_0047")));
                 }
             }
             else
             {
                 // The receiver is neither an internal organisation nor a valid forwarding target,
                 // so delivery is refused with the metadata attached.
-                throw FaultUtility.MakeDeliverFault(ResponseClassType.Item3, MessageUtility.GetMessage("E_0005", incomingSealedMessage.metadata.receiverOrganisation), incomingSealedMessage.metadata);
+                throw FaultUtility.MakeDeliverFault(ResponseClassType.Error, MessageUtility.GetMessage("E_0005", incomingSealedMessage.metadata.receiverOrganisation), incomingSealedMessage.metadata);
             }
 
             return new DeliverResponse1(response);
@@ -230,7 +230,7 @@ namespace HIPS.SMD.Service.Implementation.Services
             }
             else
             {
-                throw FaultUtility.MakeDeliverFault(Contract.Types.Trd.ResponseClassType.Item3, MessageUtility.GetMessage("E_0009", endpointUrl));
+                throw FaultUtility.MakeDeliverFault(Contract.Types.Trd.ResponseClassType.Error, MessageUtility.GetMessage("E_0009", endpointUrl));
             }
 
             // A forwarded delivery is treated as a failure unless the remote side returned a
@@ -304,7 +304,7 @@ namespace HIPS.SMD.Service.Implementation.Services
             if (SecureMessagingConfiguration.HealthcareIdentifierConfiguration.InternalOrganisationIdentifiers[receiverOrganisation] == null)
             {
                 string errorMessage = MessageUtility.GetMessage("E_0005", receiverOrganisation);
-                throw (FaultUtility.MakeDeliverFault(Contract.Types.Trd.ResponseClassType.Item3, errorMessage));
+                throw (FaultUtility.MakeDeliverFault(Contract.Types.Trd.ResponseClassType.Error, errorMessage));
             }
         }
 

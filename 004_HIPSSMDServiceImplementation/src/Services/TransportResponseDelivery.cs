@@ -8,7 +8,7 @@ namespace HIPS.SMD.Service.Implementation.Services
     using System.Xml;
     using HIPS.SMD.Service.Contract.Contracts;
     using HIPS.SMD.Service.Contract.Types;
-    using HIPS.SMD.Service.Contract.Types.Smd;
+    using OtherTransportMetadataEntryType = HIPS.SMD.Service.Contract.Types.Smd.OtherTransportMetadataEntryType;
     using HIPS.SMD.Service.Contract.Types.Trd;
     using HIPS.SMD.Service.Implementation.Client;
     using HIPS.SMD.Service.Implementation.Configuration;
@@ -93,7 +93,7 @@ namespace HIPS.SMD.Service.Implementation.Services
                     metadata = request.deliver[0].metadata;
                 }
 
-                throw FaultUtility.MakeStandardFault(StandardErrorCodeType.InvalidParameter, argumentException.Message, metadata);
+                throw FaultUtility.MakeStandardFault(StandardErrorCodeType.Item7, argumentException.Message, metadata);
             }
             catch (Exception exception)
             {
@@ -103,7 +103,7 @@ namespace HIPS.SMD.Service.Implementation.Services
                     metadata = request.deliver[0].metadata;
                 }
 
-                throw FaultUtility.MakeStandardFault(StandardErrorCodeType.Other, exception.Message, metadata);
+                throw FaultUtility.MakeStandardFault(StandardErrorCodeType.Item1, exception.Message, metadata);
             }
 
             // check if forwarding is required
@@ -152,7 +152,7 @@ namespace HIPS.SMD.Service.Implementation.Services
                     // log error message
                     ErrorUtility.CreateErrorMessage(request.deliver[i].metadata, exception.Message);
 
-                    throw FaultUtility.MakeStandardFault(StandardErrorCodeType.Other, MessageUtility.GetMessage("E_0047"));
+                    throw FaultUtility.MakeStandardFault(StandardErrorCodeType.Item1, MessageUtility.GetMessage("E_0047"));
                 }
             }
 
@@ -194,17 +194,17 @@ namespace HIPS.SMD.Service.Implementation.Services
             catch (TimeoutException timeoutException)
             {
                 client.Abort();
-                throw FaultUtility.MakeStandardFault(StandardErrorCodeType.Other, MessageUtility.GetMessage("E_0027", endpointUrl, timeoutException.Message));
+                throw FaultUtility.MakeStandardFault(StandardErrorCodeType.Item1, MessageUtility.GetMessage("E_0027", endpointUrl, timeoutException.Message));
             }
             catch (CommunicationException communicationException)
             {
                 client.Abort();
-                throw FaultUtility.MakeStandardFault(StandardErrorCodeType.Other, MessageUtility.GetMessage("E_0028", endpointUrl, communicationException.Message));
+                throw FaultUtility.MakeStandardFault(StandardErrorCodeType.Item1, MessageUtility.GetMessage("E_0028", endpointUrl, communicationException.Message));
             }
             catch (Exception exception)
             {
                 client.Abort();
-                throw FaultUtility.MakeStandardFault(StandardErrorCodeType.Other, MessageUtility.GetMessage("E_0032", endpointUrl, exception.Message));
+                throw FaultUtility.MakeStandardFault(StandardErrorCodeType.Item1, MessageUtility.GetMessage("E_0032", endpointUrl, exception.Message));
             }
             finally
             {
@@ -238,7 +238,7 @@ namespace HIPS.SMD.Service.Implementation.Services
             // verify that invocation was successfull
             if (string.IsNullOrEmpty(client.Invocation.ResponseMessageId))
             {
-                throw FaultUtility.MakeStandardFault(StandardErrorCodeType.BadPolicy, MessageUtility.GetMessage("E_0017", endpointUrl));
+                throw FaultUtility.MakeStandardFault(StandardErrorCodeType.Item15, MessageUtility.GetMessage("E_0017", endpointUrl));
             }
 
             LoggingUtility.Logger.LogVerboseMessage(MessageUtility.GetMessage("V_0014", endpointUrl));

@@ -98,7 +98,7 @@ namespace HIPS.SMD.Service.Implementation.Utility
             // replaces the default text with the same ID.
             if (SecureMessagingConfiguration.UserDefinedMessagesConfiguration.UserDefinedMessages.Count > 0)
             {
-                foreach (var message in SecureMessagingConfiguration.UserDefinedMessagesConfiguration.UserDefinedMessages)
+                foreach (Configuration.UserDefinedMessage.UserDefinedMessageElement message in SecureMessagingConfiguration.UserDefinedMessagesConfiguration.UserDefinedMessages)
                 {
                     // An empty configured text is skipped, which keeps the resource default
                     // instead of blanking it.

@@ -1,0 +1,97 @@
+using System;
+using System.IdentityModel.Claims;
+using System.Security.Cryptography.X509Certificates;
+using System.ServiceModel;
+using System.ServiceModel.Security;
+using HIPS.SMD.Service.Implementation.Configuration;
+
+namespace HIPS.SMD.Service.Implementation.Utility
+{
+    /// <summary>
+    /// Utility class. Reads the client certificate of the current call and the identifiers held in
+    /// certificates.
+    /// </summary>
+    public static class CertificateUtility
+    {
+        private const string SubjectAltNameOid = "2.5.29.17";
+        private const string SubjectKeyIdentifierOid = "2.5.29.14";
+
+        /// <summary>
+        /// Determines whether the client certificate of the current call is one of the configured
+        /// internal client certificates, compared by subject key identifier.
+        /// </summary>
+        /// <returns><c>true</c> if the caller presented an internal client certificate.</returns>
+        public static bool IsInternalClientCertificate()
+        {
+            string ski = GetSubjectKeyIdentifier(GetClientCertificate());
+            return ski != null && SecureMessagingConfiguration.CertificateConfiguration.InternalCertificates.Contains(ski);
+        }
+
+        /// <summary>
+        /// Gets the client certificate the caller of the current operation presented.
+        /// </summary>
+        /// <returns>The certificate, or null if the caller presented none.</returns>
+        public static X509Certificate2 GetClientCertificate()
+        {
+            SecurityMessageProperty security = OperationContext.Current == null ? null : OperationContext.Current.IncomingMessageProperties.Security;
+            if (security == null || security.ServiceSecurityContext == null)
+            {
+                return null;
+            }
+
+            foreach (ClaimSet claimSet in security.ServiceSecurityContext.AuthorizationContext.ClaimSets)
+            {
+                X509CertificateClaimSet certificateClaimSet = claimSet as X509CertificateClaimSet;
+                if (certificateClaimSet != null)
+                {
+                    return certificateClaimSet.X509Certificate;
+                }
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Gets the subject key identifier of a certificate.
+        /// </summary>
+        /// <param name="certificate">The certificate.</param>
+        /// <returns>The subject key identifier in hexadecimal, or null if there is none.</returns>
+        public static string GetSubjectKeyIdentifier(X509Certificate2 certificate)
+        {
+            X509Extension extension = certificate == null ? null : certificate.Extensions[SubjectKeyIdentifierOid];
+            if (extension == null)
+            {
+                return null;
+            }
+
+            return new X509SubjectKeyIdentifierExtension(extension, extension.Critical).SubjectKeyIdentifier;
+        }
+
+        /// <summary>
+        /// Gets the organisation identifier of a certificate: the URI entry of its subjectAltName,
+        /// with the hpi-o qualifier written in its hpio form.
+        /// </summary>
+        /// <param name="certificate">The certificate.</param>
+        /// <returns>The organisation identifier, or null if there is none.</returns>
+        public static string GetOrganisationIdentifier(X509Certificate2 certificate)
+        {
+            X509Extension extension = certificate == null ? null : certificate.Extensions[SubjectAltNameOid];
+            if (extension == null)
+            {
+                return null;
+            }
+
+            foreach (string altName in extension.Format(false).Split(new string[] { ", " }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string prefix = "URL=";
+                if (altName.StartsWith(prefix))
+                {
+                    return altName.Substring(prefix.Length).Trim()
+                        .Replace("http://ns.electronichealth.net.au/id/hi/hpi-o/1.0", "http://ns.electronichealth.net.au/id/hi/hpio/1.0");
+                }
+            }
+
+            return null;
+        }
+    }
+}

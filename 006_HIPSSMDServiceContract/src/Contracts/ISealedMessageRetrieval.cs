@@ -1,0 +1,20 @@
+using System.ServiceModel;
+using Smr = HIPS.SMD.Service.Contract.Types.Smr;
+
+namespace HIPS.SMD.Service.Contract.Contracts
+{
+    /// <summary>
+    /// Sealed Message Retrieval: hands the stored sealed messages, still encrypted, to internal clients.
+    /// </summary>
+    [ServiceContract(Name = "SealedMessageRetrieval", Namespace = "http://torvirix.hips.smd/smd/svc/SealedMessageRetrieval/2011")]
+    [XmlSerializerFormat(SupportFaults = true)]
+    public interface ISealedMessageRetrieval
+    {
+        /// <summary>
+        /// Retrieves stored sealed messages, oldest first, up to the limit given.
+        /// </summary>
+        [OperationContract]
+        [FaultContract(typeof(Types.StandardErrorType))]
+        Smr.retrieveResponse1 retrieve(Smr.retrieveRequest request);
+    }
+}

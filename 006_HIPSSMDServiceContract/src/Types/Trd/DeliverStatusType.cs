@@ -1,0 +1,15 @@
+using System;
+using System.Xml.Serialization;
+
+namespace HIPS.SMD.Service.Contract.Types.Trd
+{
+/// <summary>
+/// Status of a transport response delivery.
+/// </summary>
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://ns.electronichealth.net.au/smd/svc/TransportResponseDelivery/2010")]
+[Serializable]
+public enum DeliverStatusType {
+    
+    Success,
+}
+}
