@@ -240,7 +240,7 @@ namespace HIPS.P2P.Business.Service
 
         private void StoreInteractionRecords(ProviderOrganisationIdentifier nhsdo, List<InteractionRecord> interactionRecords)
         {
-            using (var repo = new InteractionRecordRepository(UserContext, transactional: false))
+            using (var repo = new InteractionRecordRepository(UserContext, autoSave: false))
             {
                 // Need to make sure the existing records are completely cleared before adding the new, because of
                 // a unique constraint on the delegate / payload scheme / interface service.

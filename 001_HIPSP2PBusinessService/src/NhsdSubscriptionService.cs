@@ -32,7 +32,7 @@ namespace HIPS.P2P.Business.Service
         {
             // Loads only the areas of interest that belong to the current accessing organisation's
             // subscription, together with their related reference data.
-            using (var repository = new AreaOfInterestRepository(this.UserContext, useSecond: true))
+            using (var repository = new AreaOfInterestRepository(this.UserContext, autoSave: true))
             {
                 return repository.List(
                     aoi => aoi.Subscription.AccessingOrganisationId == this.OrganisationContext.AccessingOrganisationId,
@@ -106,7 +106,7 @@ namespace HIPS.P2P.Business.Service
 
                 // Local storage happens only after the remote service reports success. A failed
                 // remote call leaves the local store unchanged.
-                using (var repository = new AreaOfInterestRepository(this.UserContext, useSecond: true))
+                using (var repository = new AreaOfInterestRepository(this.UserContext, autoSave: true))
                 {
                     repository.Add(request);
                 }
@@ -185,7 +185,7 @@ namespace HIPS.P2P.Business.Service
                     throw new NepsServiceException(updateActivityResult.Messages.FirstOrDefault().Description);
                 }
 
-                using (var repository = new AreaOfInterestRepository(this.UserContext, useSecond: true))
+                using (var repository = new AreaOfInterestRepository(this.UserContext, autoSave: true))
                 {
                     repository.Modify(areaOfInterest);
                 }
@@ -241,7 +241,7 @@ namespace HIPS.P2P.Business.Service
                     throw new NepsServiceException(deleteActivityResult.Messages.FirstOrDefault().Description);
                 }
 
-                using (var repository = new AreaOfInterestRepository(this.UserContext, useSecond: true))
+                using (var repository = new AreaOfInterestRepository(this.UserContext, autoSave: true))
                 {
                     repository.Remove(areaOfInterest);
                 }
@@ -266,7 +266,7 @@ namespace HIPS.P2P.Business.Service
             // Loads the subscription, identifier types, states, suburbs and service reference sets
             // together, so the returned entity can be used with all its reference data after the
             // repository is disposed.
-            using (var repository = new AreaOfInterestRepository(this.UserContext, useSecond: true))
+            using (var repository = new AreaOfInterestRepository(this.UserContext, autoSave: true))
             {
                 var areaOfInterest = repository.Get(
                     aoi => aoi.Code == code && aoi.Subscription.AccessingOrganisationId == this.OrganisationContext.AccessingOrganisationId,
@@ -306,7 +306,7 @@ namespace HIPS.P2P.Business.Service
                     throw new InvalidReferenceDataException("A code, display name or URI must be supplied for each occupation and classification.");
                 }
 
-                using (var repository = new ReferenceItemRepository(this.UserContext, useSecond: true))
+                using (var repository = new ReferenceItemRepository(this.UserContext, autoSave: true))
                 {
                     // A URI takes precedence. Any code or display name supplied with it is only
                     // checked against the found item below, not used in the lookup.
@@ -360,7 +360,7 @@ namespace HIPS.P2P.Business.Service
         {
             foreach (var area in areas)
             {
-                using (var repository = new ReferenceItemRepository(this.UserContext, useSecond: true))
+                using (var repository = new ReferenceItemRepository(this.UserContext, autoSave: true))
                 {
                     // A state is resolved only when it has a code. Otherwise the caller's state
                     // object is kept as given.
@@ -390,7 +390,7 @@ namespace HIPS.P2P.Business.Service
         /// <exception cref="HIPS.P2P.Common.Exception.ItemNotFoundException">Thrown if provider identifier type does not exist</exception>
         private void GetIdentifierType(IEnumerable<AreaOfInterestProviderIdentifier> identifiers)
         {
-            using (var repository = new ProviderIdentifierTypeRepository(this.UserContext, useSecond: true))
+            using (var repository = new ProviderIdentifierTypeRepository(this.UserContext, autoSave: true))
             {
                 foreach (var identifier in identifiers)
                 {

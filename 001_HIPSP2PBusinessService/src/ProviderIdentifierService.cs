@@ -35,7 +35,7 @@ namespace HIPS.P2P.Business.Service
                 return MemoryCache.Default.Get(cacheKey) as List<ProviderIdentifierType>;
 
             List<ProviderIdentifierType> cachedItem;
-            using (var repo = new ProviderIdentifierTypeRepository(this.UserContext, useBusinessSpan: true))
+            using (var repo = new ProviderIdentifierTypeRepository(this.UserContext, autoSave: true))
             {
                 cachedItem = repo.List();
             }

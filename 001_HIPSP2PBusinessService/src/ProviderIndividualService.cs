@@ -61,7 +61,7 @@ namespace HIPS.P2P.Business.Service
         /// <param name="sex"></param>
         public void CreateLocalIdentifier(ProviderIndividualIdentifier localIdentifier, ProviderIndividualIdentifier nationalIdentifier, string familyname, string sex)
         {
-            using (var providerIndividualIdentifierRespository = new ProviderIndividualIdentifierRepository(UserContext, auditRepository: true))
+            using (var providerIndividualIdentifierRespository = new ProviderIndividualIdentifierRepository(UserContext, autoSave: true))
             {
                 // A local identifier (type code plus value) may be mapped to only one individual,
                 // so a duplicate is refused before the national identifier is looked up.
@@ -88,7 +88,7 @@ namespace HIPS.P2P.Business.Service
 
                 try
                 {
-                    using (var providerIdentifierTypeRepository = new ProviderIdentifierTypeRepository(UserContext, auditRepository: true))
+                    using (var providerIdentifierTypeRepository = new ProviderIdentifierTypeRepository(UserContext, autoSave: true))
                     {
                         var localIdentifierType = providerIdentifierTypeRepository.Get(o => o.Code == localIdentifier.ProviderIdentifierType.Code);
 
@@ -128,7 +128,7 @@ namespace HIPS.P2P.Business.Service
 
         public void DeleteLocalIndividual(ProviderIndividualIdentifier localIdentifier, ProviderIndividualIdentifier nationalIdentifier)
         {
-            using (var providerIndividualIdentifierRespository = new ProviderIndividualIdentifierRepository(UserContext, auditRepository: true))
+            using (var providerIndividualIdentifierRespository = new ProviderIndividualIdentifierRepository(UserContext, autoSave: true))
             {
                 var providerNationalIndividualIdentifier = providerIndividualIdentifierRespository.Get(
                     o => o.ProviderIdentifierType.Code == nationalIdentifier.ProviderIdentifierType.Code
@@ -606,7 +606,7 @@ namespace HIPS.P2P.Business.Service
         /// <param name="providerIdentifierStatus">The identifier status obtained during validation.</param>
         private void SaveHpiiValidationFailure(ProviderIndividual individual, Common.ProviderIdentifierStatus providerIdentifierStatus)
         {
-            using (var providerIndividualHpiiRepository = new ProviderIndividualHpiiRepository(UserContext, auditRepository: true))
+            using (var providerIndividualHpiiRepository = new ProviderIndividualHpiiRepository(UserContext, autoSave: true))
             {
                 var storedPih = providerIndividualHpiiRepository.Get(pii => pii.ProviderIndividualId == individual.ProviderIndividualId && pii.AccessingOrganisationNetworkId == OrganisationContext.AccessingOrganisationNetworkId);
                 
@@ -631,9 +631,9 @@ namespace HIPS.P2P.Business.Service
             // HpiiValidated change.
             using (var transaction = new System.Transactions.TransactionScope())
             using (var providerIndividualRepository = new ProviderIndividualRepository(UserContext, OrganisationContext, true))
-            using (var providerIndividualHpiiRepository = new ProviderIndividualHpiiRepository(UserContext, auditRepository: true))
-            using (var changeRepository = new ChangeRepository(UserContext, auditRepository: true))
-            using (var providerIdentifierStatusRepository = new ProviderIdentifierStatusRepository(UserContext, auditRepository: true))
+            using (var providerIndividualHpiiRepository = new ProviderIndividualHpiiRepository(UserContext, autoSave: true))
+            using (var changeRepository = new ChangeRepository(UserContext, autoSave: true))
+            using (var providerIdentifierStatusRepository = new ProviderIdentifierStatusRepository(UserContext, autoSave: true))
             {
                 if (validatedHpii != null)
                 {
