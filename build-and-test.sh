@@ -3,14 +3,18 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 
-if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null; then
+if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v pg_ctlcluster >/dev/null; then
     export DEBIAN_FRONTEND=noninteractive
     apt-get update -q
-    apt-get install -y -q mono-complete xvfb
+    apt-get install -y -q mono-complete xvfb postgresql-15
 fi
 
 export MONO_IOMAP=all
 dotnet build Backend.sln -nologo -v q
+
+# The data-layer tests run against PostgreSQL through the SQL Server stand-in.
+stubs/SqlServer/sqlserver.sh start
+trap 'stubs/SqlServer/sqlserver.sh stop' EXIT
 dotnet test Backend.sln --no-build -nologo 2>&1 | tee /tmp/backend-test.log
 status=${PIPESTATUS[0]}
 awk '/(Passed|Failed)!/ { for (i = 1; i <= NF; i++) { if ($i == "Passed:") p += $(i+1); if ($i == "Failed:") f += $(i+1) } }
