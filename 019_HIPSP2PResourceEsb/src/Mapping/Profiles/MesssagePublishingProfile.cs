@@ -30,16 +30,20 @@ namespace HIPS.P2P.Resource.Esb.Mapping.Profiles
 				.ForMember(d => d.Final, o => o.MapFrom(s => s.Final))
 				.ForMember(d => d.Message, o => o.MapFrom(s => s.Message))
 				.ForMember(d => d.OtherTransportMetadata, o => o.MapFrom(s => s.TransportResponseMetadatas))
-				.ForMember(d => d.ResponseClass, o => o.MapFrom(s => s.TransportResponseClass))
+				.ForMember(d => d.ResponseClass, o => o.MapFrom(s => s.TransportResponseClassId))
 				.ForMember(d => d.ResponseCode, o => o.MapFrom(s => s.ResponseCode))
 				.ForMember(d => d.ResponseIdentifier, o => o.MapFrom(s => s.ResponseIdentifier))
-				.ForMember(d => d.ResponseStatus, o => o.MapFrom(s => s.TransportResponseStatus))
+				.ForMember(d => d.ResponseStatus, o => o.MapFrom(s => s.TransportResponseStatusId))
 				.ForMember(d => d.ResponseTime, o => o.MapFrom(s => s.ResponseTime))
+				.ForMember(d => d.Timestamp, o => o.MapFrom(s => s.DateModified));
+
+			//// TransportResponseMetadata Mapping
+			CreateMap<TransportResponseMetadata, OtherTransportMetadata>()
 				.ForMember(d => d.Timestamp, o => o.MapFrom(s => s.DateModified));
 
 			// Sex is sent as its code, so a payload whose Sex is null leaves the code unset rather
 			// than mapping the object.
-			CreateMap<MessagePayload, ConsumerIdentity>()
+			CreateMap<MessagePayload, HIPS.P2P.Service.Contract.Common.DTO.ConsumerIdentity>()
 				.ForMember(d => d.DateOfBirth, o => o.MapFrom(s => s.DateOfBirth))
 				.ForMember(d => d.FamilyName, o => o.MapFrom(s => s.FamilyName))
 				.ForMember(d => d.GivenNames, o => o.MapFrom(s => s.GivenNames))
