@@ -12,8 +12,8 @@ fi
 export MONO_IOMAP=all
 dotnet build Backend.sln -nologo -v q
 
-# The data-layer tests run against PostgreSQL through the SQL Server stand-in.
-stubs/SqlServer/sqlserver.sh start
+# The data-layer tests run against PostgreSQL through the SQL Server stand-in, on freshly loaded schemas.
+stubs/SqlServer/sqlserver.sh reset
 trap 'stubs/SqlServer/sqlserver.sh stop' EXIT
 dotnet test Backend.sln --no-build -nologo 2>&1 | tee /tmp/backend-test.log
 status=${PIPESTATUS[0]}

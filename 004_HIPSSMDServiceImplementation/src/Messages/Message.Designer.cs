@@ -68,7 +68,7 @@ namespace HIPS.SMD.Service.Implementation.Messages {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Error loading certificate from file {0}. File system error was: {1}.
+        ///   Looks up a localized string similar to Error loading certificate from file {0}.
         /// </summary>
         public static string E_0003 {
             get {
@@ -428,7 +428,7 @@ namespace HIPS.SMD.Service.Implementation.Messages {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Error moving file {0} to {1}. File system error was: {2}.
+        ///   Looks up a localized string similar to Error moving file {0} to {1}.
         /// </summary>
         public static string E_0043 {
             get {
@@ -545,7 +545,7 @@ namespace HIPS.SMD.Service.Implementation.Messages {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Getting the registered endpoint address from the Service Registry service for SZone = {0}, organisationId = {1}, serviceId = {2}, serviceType = {3}, intent = {4}, environment = {5}.
+        ///   Looks up a localized string similar to Getting the registered endpoint address from the Service Registry service for SZone = {0}.
         /// </summary>
         public static string V_0007 {
             get {
@@ -563,7 +563,7 @@ namespace HIPS.SMD.Service.Implementation.Messages {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Issuing {0} service invocation suspended fault for messageId = {1} and ttl expiry UTC time = {2}.
+        ///   Looks up a localized string similar to Issuing service invocation suspended fault for messageId = {0}.
         /// </summary>
         public static string V_0009 {
             get {
@@ -725,7 +725,7 @@ namespace HIPS.SMD.Service.Implementation.Messages {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Storing message to cache with operation: {0}; method: {1}; sourceId: {2}; destinationId: {3}; and payloadType: {4}.
+        ///   Looks up a localized string similar to Storing message to cache with operation: {0}; method: {1}.
         /// </summary>
         public static string V_0027 {
             get {

@@ -1,5 +1,6 @@
 using System;
 using System.IdentityModel.Claims;
+using System.IdentityModel.Tokens;
 using System.Security.Cryptography.X509Certificates;
 using System.ServiceModel;
 using System.ServiceModel.Security;
@@ -34,17 +35,31 @@ namespace HIPS.SMD.Service.Implementation.Utility
         public static X509Certificate2 GetClientCertificate()
         {
             SecurityMessageProperty security = OperationContext.Current == null ? null : OperationContext.Current.IncomingMessageProperties.Security;
-            if (security == null || security.ServiceSecurityContext == null)
+            if (security == null)
             {
                 return null;
             }
 
-            foreach (ClaimSet claimSet in security.ServiceSecurityContext.AuthorizationContext.ClaimSets)
+            if (security.ServiceSecurityContext != null)
             {
-                X509CertificateClaimSet certificateClaimSet = claimSet as X509CertificateClaimSet;
-                if (certificateClaimSet != null)
+                foreach (ClaimSet claimSet in security.ServiceSecurityContext.AuthorizationContext.ClaimSets)
                 {
-                    return certificateClaimSet.X509Certificate;
+                    X509CertificateClaimSet certificateClaimSet = claimSet as X509CertificateClaimSet;
+                    if (certificateClaimSet != null)
+                    {
+                        return certificateClaimSet.X509Certificate;
+                    }
+                }
+            }
+
+            // Under message security Mono leaves the claim sets empty; the client certificate is then the X509 token
+            // whose signature the security channel has checked.
+            foreach (SupportingTokenSpecification token in security.IncomingSupportingTokens)
+            {
+                X509SecurityToken certificateToken = token.SecurityToken as X509SecurityToken;
+                if (certificateToken != null)
+                {
+                    return certificateToken.Certificate;
                 }
             }
 
