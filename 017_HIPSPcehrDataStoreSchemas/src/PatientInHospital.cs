@@ -86,9 +86,9 @@ namespace HIPS.PcehrDataStore.Schemas
         public string Mrn { get; set; }
         
         /// <summary>
-        /// Not marked as a column, so the attribute-driven mapping skips it although it identifies
-        /// the patient.
+        /// Identifies the patient.
         /// </summary>
+        [DataBaseInfoAttributes(HIPS.Base.Schemas.Enumerators.DatabaseColumnType.Data)]
         public int PatientMasterId { get; set; }
 
         /// <summary>
@@ -107,9 +107,9 @@ namespace HIPS.PcehrDataStore.Schemas
         public string RegisteredGivenName { get; set; }
 
         /// <summary>
-        /// Nullable and not marked as a column, unlike CurrentSexId, so no registered sex may have
-        /// been recorded.
+        /// Nullable, unlike CurrentSexId, since no registered sex may have been recorded.
         /// </summary>
+        [DataBaseInfoAttributes(HIPS.Base.Schemas.Enumerators.DatabaseColumnType.Data)]
         public System.Nullable<int> RegisteredSexId { get; set; }
 
         [DataBaseInfoAttributes(HIPS.Base.Schemas.Enumerators.DatabaseColumnType.Data)]

@@ -32,9 +32,7 @@ namespace HIPS.PcehrDataStore.Schemas
         [DataBaseInfoAttributes(HIPS.Base.Schemas.Enumerators.DatabaseColumnType.Data)]
         public System.Nullable<System.DateTime> DischargeDate { get; set; }
 
-        /// <summary>
-        /// Not marked as a column, so the attribute-driven mapping skips it.
-        /// </summary>
+        [DataBaseInfoAttributes(HIPS.Base.Schemas.Enumerators.DatabaseColumnType.Data)]
         public int EpisodeId { get; set; }
 
         [DataBaseInfoAttributes(HIPS.Base.Schemas.Enumerators.DatabaseColumnType.Data)]

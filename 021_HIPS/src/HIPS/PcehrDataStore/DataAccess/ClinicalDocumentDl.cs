@@ -1,13 +1,13 @@
-namespace PRIDATRO.PcehrDataStore.DataAccess
+namespace HIPS.PcehrDataStore.DataAccess
 {
     using System;
     using System.Collections.Generic;
     using System.Data.SqlClient;
-    using PRIDATRO.Common.DataStore.DataAccess;
-    using PRIDATRO.Common.PcehrDataStore.DataAccess;
-    using PRIDATRO.CommonSchemas;
-    using PRIDATRO.PcehrDataStore.Schemas;
-    using PRIDATRO.PcehrDataStore.Schemas.Enumerators;
+    using HIPS.Common.DataStore.DataAccess;
+    using HIPS.Common.PcehrDataStore.DataAccess;
+    using HIPS.CommonSchemas;
+    using HIPS.PcehrDataStore.Schemas;
+    using HIPS.PcehrDataStore.Schemas.Enumerators;
 
     /// <summary>
     /// Data access layer class for Clinical Document
@@ -37,7 +37,7 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
 
             try
             {
-                using (var command = base.GetSqlCommand("pridatro.ClinicalDocumentGet"))
+                using (var command = base.GetSqlCommand("hips.ClinicalDocumentGet"))
                 {
                     command.Parameters.Add(new SqlParameter("@EpisodeId", episodeId));
                     command.Parameters.Add(new SqlParameter("@SourceSystemSetId", sourceSystemSetId));
@@ -65,7 +65,7 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
             List<ClinicalDocument> items = new List<ClinicalDocument>();
             try
             {
-                using (var command = this.GetSqlCommand("pridatro.ClinicalDocumentGet"))
+                using (var command = this.GetSqlCommand("hips.ClinicalDocumentGet"))
                 {
                     AddIntParameter("EpisodeId", episodeId, command);
                     AddIntParameter("DocumentTypeId", documentTypeId, command);
@@ -93,7 +93,7 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
 
             try
             {
-                using (var command = base.GetSqlCommand("pridatro.ClinicalDocumentGet"))
+                using (var command = base.GetSqlCommand("hips.ClinicalDocumentGet"))
                 {
                     command.Parameters.Add(new SqlParameter("@SourceSystemSetId", sourceSystemSetId));
                     DataAccessBase.PopulateBusinessObject(command.ExecuteReader(), item);
@@ -116,14 +116,14 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
         /// <param name="sourceSystemSetId">The Source SystemSetId identifies a set - this may be one version of a document or a set of previous versions.</param>
         /// <param name="sourceSystemDocumentId">The Source System Document Identifier represents a document</param>
         /// <returns>Clinical Document details</returns>
-        public PridatroResponse GetLocalUploadedDocument(int patientId, out LocalClinicalDocument result, string sourceSystemSetId, string sourceSystemDocumentId = null)
+        public HipsResponse GetLocalUploadedDocument(int patientId, out LocalClinicalDocument result, string sourceSystemSetId, string sourceSystemDocumentId = null)
         {
-            PridatroResponse response = new PridatroResponse(PridatroResponseIndicator.Success, null);
+            HipsResponse response = new HipsResponse(HipsResponseIndicator.Success, null);
 
             result = new LocalClinicalDocument();
             try
             {
-                using (var command = base.GetSqlCommand("pridatro.ClinicalDocumentVersionLocalGet"))
+                using (var command = base.GetSqlCommand("hips.ClinicalDocumentVersionLocalGet"))
                 {
                     AddIntParameter("PatientId", patientId, command);
                     AddStringParameter("SourceSystemSetId", sourceSystemSetId, command);
@@ -157,8 +157,8 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
                 EventLogger.WriteLog(string.Format(ConstantsResource.ErrorMessageClinicalDocumentLocalVersionGet, patientId, sourceSystemSetId), ex, this.User, LogMessage.ErrorMessageClinicalDocumentLocalVersionGet);
                 // Failures are reported through the response, not thrown. The out value then holds
                 // an empty document.
-                response.Status = PridatroResponseIndicator.Exception;
-                response.PridatroErrorMessage = string.Format(ConstantsResource.ErrorMessageClinicalDocumentLocalVersionGet, patientId, sourceSystemSetId);
+                response.Status = HipsResponseIndicator.Exception;
+                response.HipsErrorMessage = string.Format(ConstantsResource.ErrorMessageClinicalDocumentLocalVersionGet, patientId, sourceSystemSetId);
                 response.ResponseCode = ex.GetType().Name;
                 response.ResponseCodeDescription = ex.Message;
             }
@@ -173,15 +173,15 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
         /// <param name="results">The Results that match the filter, empty list if No results were found</param>
         /// <param name="sourceSystemSetId">Optional Source System Set Id</param>
         /// <param name="documentTypeCode">Optional Document Type - This will limit the result set, note ClinicalDocumentTypes must be populated if this is used.</param>
-        /// <returns>A Pridatro Response which includes a status made up of Success, Warning, Fatal and DataChanged</returns>
-        public PridatroResponse ListLocalUploadedDocuments(int patientId, out List<LocalClinicalDocumentMetaData> results, string sourceSystemSetId = null, string documentTypeCode = null)
+        /// <returns>A Hips Response which includes a status made up of Success, Warning, Fatal and DataChanged</returns>
+        public HipsResponse ListLocalUploadedDocuments(int patientId, out List<LocalClinicalDocumentMetaData> results, string sourceSystemSetId = null, string documentTypeCode = null)
         {
-            PridatroResponse response = new PridatroResponse(PridatroResponseIndicator.Success, null);
+            HipsResponse response = new HipsResponse(HipsResponseIndicator.Success, null);
 
             results = new List<LocalClinicalDocumentMetaData>();
             try
             {
-                using (var command = base.GetSqlCommand("pridatro.ClinicalDocumentUploadList"))
+                using (var command = base.GetSqlCommand("hips.ClinicalDocumentUploadList"))
                 {
                     AddIntParameter("PatientId", patientId, command);
                     if (!string.IsNullOrEmpty(sourceSystemSetId))
@@ -206,8 +206,8 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
             catch (Exception ex)
             {
                 EventLogger.WriteLog(string.Format(ConstantsResource.ErrorMessageClinicalDocumentList, patientId), ex, this.User, LogMessage.ErrorMessageClinicalDocumentList);
-                response.Status = PridatroResponseIndicator.Exception;
-                response.PridatroErrorMessage = string.Format(ConstantsResource.ErrorMessageClinicalDocumentList, patientId);
+                response.Status = HipsResponseIndicator.Exception;
+                response.HipsErrorMessage = string.Format(ConstantsResource.ErrorMessageClinicalDocumentList, patientId);
                 response.ResponseCode = ex.GetType().Name;
                 response.ResponseCodeDescription = ex.Message;
             }
@@ -243,7 +243,7 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
         /// <returns>Returns True if the insert operation for ClinicalDocument is successful else returns False.</returns>
         private bool Insert(ClinicalDocument ClinicalDocument, SqlTransaction transaction)
         {
-            using (var command = base.GetSqlCommand("pridatro.ClinicalDocumentInsert", transaction))
+            using (var command = base.GetSqlCommand("hips.ClinicalDocumentInsert", transaction))
             {
                 return base.Insert(ClinicalDocument, command);
             }
@@ -257,7 +257,7 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
         /// <returns>Returns True if the update operation for ClinicalDocument is successful else returns False.</returns>
         private bool Update(ClinicalDocument ClinicalDocument, SqlTransaction transaction)
         {
-            using (var command = base.GetSqlCommand("pridatro.ClinicalDocumentUpdate", transaction))
+            using (var command = base.GetSqlCommand("hips.ClinicalDocumentUpdate", transaction))
             {
                 return base.Update(ClinicalDocument, command);
             }

@@ -1,13 +1,13 @@
-namespace PRIDATRO.PcehrDataStore.DataAccess
+namespace HIPS.PcehrDataStore.DataAccess
 {
     using System;
     using System.Collections.Generic;
     using System.Data.SqlClient;
-    using PRIDATRO.Common.DataStore.DataAccess;
-    using PRIDATRO.Common.PcehrDataStore.DataAccess;
-    using PRIDATRO.CommonSchemas;
-    using PRIDATRO.PcehrDataStore.Schemas;
-    using PRIDATRO.PcehrDataStore.Schemas.Enumerators;
+    using HIPS.Common.DataStore.DataAccess;
+    using HIPS.Common.PcehrDataStore.DataAccess;
+    using HIPS.CommonSchemas;
+    using HIPS.PcehrDataStore.Schemas;
+    using HIPS.PcehrDataStore.Schemas.Enumerators;
 
     /// <summary>
     /// DataLayer for updating PatientMaster Details with an IHI
@@ -36,7 +36,7 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
             bool result = false;
             try
             {
-                using (var command = base.GetSqlCommand("pridatro.PatientMasterIhiGet"))
+                using (var command = base.GetSqlCommand("hips.PatientMasterIhiGet"))
                 {
                     command.Parameters.Add(new SqlParameter("@PatientMasterId", patientMasterID));
                     command.Parameters.Add(new SqlParameter("@HealthProviderOrganisationNetworkId", healthProviderOrganisationNetworkId));
@@ -66,7 +66,7 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
             List<PatientMasterIhi> result = new List<PatientMasterIhi>();
             try
             {
-                using (var command = base.GetSqlCommand("pridatro.PatientMasterIhiGet", transaction))
+                using (var command = base.GetSqlCommand("hips.PatientMasterIhiGet", transaction))
                 {
                     AddIntParameter("@IhiStatusId", (int)ihiStatus, command);
                     AddIntParameter("@HealthProviderOrganisationNetworkId", healthProviderOrganisationNetworkId, command);
@@ -113,7 +113,7 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
             bool updateHistory = oldItem != null && (oldItem.Ihi != newItem.Ihi || oldItem.IhiRecordStatusId != newItem.IhiRecordStatusId || oldItem.IhiStatusId != newItem.IhiStatusId);
             if (oldItem == null)
             {
-                using (var command = base.GetSqlCommand("[pridatro].[PatientMasterIhiInsert]", transaction))
+                using (var command = base.GetSqlCommand("[hips].[PatientMasterIhiInsert]", transaction))
                 {
                     result = base.Insert(newItem, command);
                 }
@@ -124,7 +124,7 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
                 // method opened the transaction. A transaction passed in by the caller is left
                 // open for the caller to finish.
                 bool transactionNotOpenBeforeCall = transaction == null;
-                using (var command = base.GetSqlCommand("[pridatro].[PatientMasterIhiUpdate]", transaction))
+                using (var command = base.GetSqlCommand("[hips].[PatientMasterIhiUpdate]", transaction))
                 {
                     try
                     {
@@ -192,7 +192,7 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
             {
                 try
                 {
-                    using (var command = base.GetSqlCommand("pridatro.IhiDuplicatePatientCount", transaction))
+                    using (var command = base.GetSqlCommand("hips.IhiDuplicatePatientCount", transaction))
                     {
                         // Unlike the other parameters, this name has no "@" prefix.
                         AddIntParameter("PatientMasterId", newItem.PatientMasterId, command);
@@ -229,7 +229,7 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
             {
                 try
                 {
-                    using (var command = base.GetSqlCommand("pridatro.IhiUsageCount", transaction))
+                    using (var command = base.GetSqlCommand("hips.IhiUsageCount", transaction))
                     {
                         AddIntParameter("@PatientMasterId", newItem.PatientMasterId, command);
                         AddStringParameter("@Ihi", newItem.Ihi, command);
@@ -270,7 +270,7 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
             if (updateResult && updateHistory)
             {
                 PatientMasterIhiHistory history = new PatientMasterIhiHistory();
-                using (var command = base.GetSqlCommand("pridatro.PatientMasterIhiHistoryInsert", transaction))
+                using (var command = base.GetSqlCommand("hips.PatientMasterIhiHistoryInsert", transaction))
                 {
                     history.PatientMasterID = patientMasterId;
                     history.Ihi = ihi;
@@ -302,12 +302,12 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
             if (oldItem != null && newItem.Ihi != oldItem.Ihi && !string.IsNullOrEmpty(oldItem.Ihi))
             {
                 // If there is a new IHI, then keep it and do not put the Old IHI into USK status.
-                if (newItem.IhiStatusId != (int)IhiStatus.Deceased)
+                if (newItem.IhiStatusId != (int)IhiStatus.Resolved)
                 {
                     // Because the IHI is restored here, the usage and duplicate counts below are
                     // run against the old IHI, not the incoming one.
                     newItem.Ihi = oldItem.Ihi;
-                    newItem.IhiStatusId = (int)IhiStatus.TryAgainLaterIhiNoLongerInUse;
+                    newItem.IhiStatusId = (int)IhiStatus.MergeConflict;
                 }
             }
 
@@ -322,7 +322,7 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
             {
                 // Being used by another patient overrides whatever status came in, but the
                 // duplicate-patient check below runs afterwards and can override it again.
-                newItem.IhiStatusId = (int)IhiStatus.RequestedIhiIsAssociatedWithMoreThanOnePCEHRRecord;
+                newItem.IhiStatusId = (int)IhiStatus.DuplicateIhi;
             }
 
             // Check if there is a duplicate patient based on a range of fields.
@@ -331,7 +331,7 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
             // multiple-record status set above.
             if (duplicatePatients > 0)
             {
-                newItem.IhiStatusId = (int)IhiStatus.PossibleDuplicateIndividual;
+                newItem.IhiStatusId = (int)IhiStatus.DuplicatePatient;
             }
 
             string alert = string.Empty;
@@ -339,16 +339,16 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
             // Check the status of the request IHI. (Status from PProvider - Not DoCA as the response is handled by the middleware)
             switch (newItem.IhiStatusId)
             {
-                case (int)IhiStatus.PossibleDuplicateIndividual:
+                case (int)IhiStatus.DuplicatePatient:
                     {
                         alertDl.Insert(new IhiLookupAlert(newItem.PatientMasterId.Value, ConstantsResource.AlertPossibleDuplicatePatient, newItem.Request, newItem.Response), transaction);
                         newItem.UsableIhi = null;
                         break;
                     }
 
-                case (int)IhiStatus.TemporarilyActive:
-                case (int)IhiStatus.PreviouslyVerified:
-                case (int)IhiStatus.RequestedIhiIsAssociatedWithMoreThanOnePCEHRRecord:
+                case (int)IhiStatus.Expired:
+                case (int)IhiStatus.Retired:
+                case (int)IhiStatus.DuplicateIhi:
                     {
                         alert = string.Format(ConstantsResource.AlertIhiStatusChanged, ((IhiStatus)newItem.IhiStatusId).ToString());
                         alertDl.Insert(new IhiLookupAlert(newItem.PatientMasterId.Value, alert, newItem.Request, newItem.Response), transaction);
@@ -356,7 +356,7 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
                         break;
                     }
 
-                case (int)IhiStatus.AssociatedWithAnotherMedicareCardHolders:
+                case (int)IhiStatus.DemographicMismatch:
                     {
                         alert = string.Format(ConstantsResource.AlertIhiStatusChanged, ((IhiStatus)newItem.IhiStatusId).ToString());
                         alertDl.Insert(new IhiLookupAlert(newItem.PatientMasterId.Value, alert, newItem.Request, newItem.Response), transaction);
@@ -364,47 +364,47 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
                         break;
                     }
 
-                case (int)IhiStatus.Deceased:
+                case (int)IhiStatus.Resolved:
                     {
                         alertDl.Insert(new IhiLookupAlert(newItem.PatientMasterId.Value, ConstantsResource.AlertIhiStatusNowResolved, newItem.Request, newItem.Response), transaction);
-                        // Setting the old item to Deceased changes only the in-memory copy. Update
-                        // still writes the history row from oldItem, so that row records Deceased.
+                        // Setting the old item to Resolved changes only the in-memory copy. Update
+                        // still writes the history row from oldItem, so that row records Resolved.
                         if (oldItem != null)
                         {
-                            oldItem.IhiStatusId = (int)IhiStatus.Deceased;
+                            oldItem.IhiStatusId = (int)IhiStatus.Resolved;
                         }
 
-                        // For a Deceased status with an uninitialised record status, the old IHI
+                        // For a Resolved status with an unknown record status, the old IHI
                         // is put back. With no previous record the IHI becomes null, and the
                         // record-status switch below then raises an alert and clears UsableIhi.
-                        if (newItem.IhiRecordStatusId == (int)IhiRecordStatus.UnitialisedStatus)
+                        if (newItem.IhiRecordStatusId == (int)IhiRecordStatus.Unknown)
                         {
-                            newItem.IhiStatusId = (int)IhiStatus.TryAgainLaterIhiNoLongerInUse;
+                            newItem.IhiStatusId = (int)IhiStatus.MergeConflict;
                             newItem.Ihi = oldItem == null ? null : oldItem.Ihi;
                         }
                         else
                         {
-                            newItem.IhiStatusId = (int)IhiStatus.Valid;
+                            newItem.IhiStatusId = (int)IhiStatus.Active;
                         }
                         
                         newItem.UsableIhi = newItem.Ihi;
                         break;
                     }
 
-                case (int)IhiStatus.Valid:
+                case (int)IhiStatus.Active:
                         {
                             newItem.UsableIhi = newItem.Ihi;
                             break;
                         }
 
-                case (int)IhiStatus.Invalid:
+                case (int)IhiStatus.Deceased:
                         {
                             alertDl.Insert(new IhiLookupAlert(newItem.PatientMasterId.Value, ConstantsResource.AlertIhiStatusNowDeceased, newItem.Request, newItem.Response), transaction);
                             newItem.UsableIhi = newItem.Ihi;
                             break;
                         }
 
-                case (int)IhiStatus.UnitialisedStatus:
+                case (int)IhiStatus.Unknown:
                         {
                             break;
                         }
@@ -413,8 +413,8 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
             // Check the Record Status, should not be corrected unless alerted of change.
             switch (newItem.IhiRecordStatusId)
             {
-                case (int)IhiRecordStatus.InvalidIhiFormat:
-                case (int)IhiRecordStatus.NotVerified:
+                case (int)IhiRecordStatus.Provisional:
+                case (int)IhiRecordStatus.Unverified:
                     {
                         alert = string.Format(ConstantsResource.AlertIhiRecordStatusChanged, ((IhiRecordStatus)newItem.IhiRecordStatusId).ToString());
                         alertDl.Insert(new IhiLookupAlert(newItem.PatientMasterId.Value, alert, newItem.Request, newItem.Response), transaction);
@@ -423,7 +423,7 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
                         break;
                     }
 
-                case (int)IhiRecordStatus.UnitialisedStatus:
+                case (int)IhiRecordStatus.Unknown:
                     {
                         alert = string.Format(ConstantsResource.AlertIhiRecordStatusChanged, ((IhiRecordStatus)newItem.IhiRecordStatusId).ToString());
                         alertDl.Insert(new IhiLookupAlert(newItem.PatientMasterId.Value, alert, newItem.Request, newItem.Response), transaction);

@@ -1,12 +1,12 @@
-namespace PRIDATRO.PcehrDataStore.DataAccess
+namespace HIPS.PcehrDataStore.DataAccess
 {
     using System;
     using System.Collections.Generic;
     using System.Data.SqlClient;
-    using PRIDATRO.Common.DataStore.DataAccess;
-    using PRIDATRO.Common.PcehrDataStore.DataAccess;
-    using PRIDATRO.PcehrDataStore.Schemas;
-    using PRIDATRO.PcehrDataStore.Schemas.Enumerators;
+    using HIPS.Common.DataStore.DataAccess;
+    using HIPS.Common.PcehrDataStore.DataAccess;
+    using HIPS.PcehrDataStore.Schemas;
+    using HIPS.PcehrDataStore.Schemas.Enumerators;
 
     /// <summary>
     /// Data access layer class for State
@@ -26,7 +26,7 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
 
             try
             {
-                using (var command = base.GetSqlCommand("pridatro.StateGet"))
+                using (var command = base.GetSqlCommand("hips.StateGet"))
                 {
                     command.Parameters.Add(new SqlParameter("@StateId", StateId));
                     DataAccessBase.PopulateBusinessObject(command.ExecuteReader(), item);
@@ -62,7 +62,7 @@ namespace PRIDATRO.PcehrDataStore.DataAccess
 
             try
             {
-                using (var command = base.GetSqlCommand("pridatro.StateGet"))
+                using (var command = base.GetSqlCommand("hips.StateGet"))
                 {
                     if (lastUpdated.HasValue)
                     {

@@ -1,0 +1,13 @@
+using System.Runtime.Serialization;
+
+namespace HIPS.ServiceContracts.Common.DTO.Views
+{
+    /// <summary>
+    /// Why an information-available value is missing. The members are those of the PCEHR
+    /// system's overview response, which maps onto this type by name.
+    /// </summary>
+    [DataContract]
+    public enum InformationAvailableDTFlavor
+    {
+    }
+}
