@@ -9,6 +9,8 @@ using SmdTypes = HIPS.SMD.Service.Contract.Types.Smd;
 using HIPS.P2P.Resource.Smd.Utility;
 using HIPS.P2P.Common.Resource;
 using HIPS.P2P.Common.Model.UserIdentity;
+using SealedMessagePayload = HIPS.P2P.Common.Model.MessagePayload;
+using ContentIdentifier = HIPS.P2P.Common.Model.PayloadScheme;
 using HIPS.SMD.Client.Proxy;
 using HIPS.P2P.Common.Extensions;
 

@@ -8,6 +8,8 @@ using HIPS.SMD.Service.Contract.Types.Trd;
 using HIPS.P2P.Resource.Smd.Utility;
 using HIPS.P2P.Common.Resource;
 using HIPS.P2P.Common.Model.UserIdentity;
+using SealedMessagePayload = HIPS.P2P.Common.Model.MessagePayload;
+using ContentIdentifier = HIPS.P2P.Common.Model.PayloadScheme;
 
 namespace HIPS.P2P.Resource.Smd.Service
 {

@@ -17,7 +17,7 @@ namespace HIPS.P2P.Resource.Neps.Mapping
         static ObjectMapper()
         {
             var tmf = new TypeMapFactory();
-            configuration = new ConfigurationStore(tmf, Mappers.MapperRegistry.Mappers);
+            configuration = new ConfigurationStore(tmf, AutoMapper.Mappers.MapperRegistry.Mappers);
             engine = new MappingEngine(configuration);
 
             //including our profiles

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using AutoMapper;
 using HIPS.P2P.Common;
-using HIPS.P2P.Common.Contract.Mapping;
 using HIPS.P2P.Common.Model;
 using HIPS.SMD.Service.Contract.Types.Error;
 
@@ -22,11 +21,11 @@ namespace HIPS.P2P.Resource.Smd.Mapping.Profiles
         protected override void Configure()
         {
             // A missing errorMessage array is replaced by an empty one, so Result is an empty
-            // list, not null. Status is always Complete, even when the list holds entries, because
+            // list, not null. Status is always OK, even when the list holds entries, because
             // each entry records a delivery failure rather than a failed retrieval.
             CreateMap<retrieveErrorResponse, ActivityResult<List<SmdLogEntry>>>()
                 .ForMember(dest => dest.Result, opt => opt.MapFrom(src => src.retrieveResponse.errorMessage ?? new ErrorMessageType[0]))
-                .ForMember(dest => dest.Status, opt => opt.UseValue(ActivityStatus.Complete));
+                .ForMember(dest => dest.Status, opt => opt.UseValue(ActivityStatus.OK));
 
             // Each certificate field reads through clientCertificateDetails. AutoMapper's MapFrom
             // handles a null in that chain, so a missing certificate leaves those four fields at
@@ -53,8 +52,8 @@ namespace HIPS.P2P.Resource.Smd.Mapping.Profiles
                 .ForMember(dest => dest.ReceiverOrganisationUri, opt => opt.MapFrom(src => src.receiverOrganisation))
                 .ForMember(dest => dest.ResponseIdentifier, opt => opt.MapFrom(src => src.responseId))
                 .ForMember(dest => dest.ResponseTime, opt => opt.MapFrom(src => src.transportResponseTime))
-                .ForMember(dest => dest.ReceiverOrganisation, opt => opt.UseValue(null))
-                .ForMember(dest => dest.SenderOrganisation, opt => opt.UseValue(null));
+                .ForMember(dest => dest.ReceiverOrganisation, opt => opt.UseValue((object)null))
+                .ForMember(dest => dest.SenderOrganisation, opt => opt.UseValue((object)null));
 
             // Sealed messages from the error log always get direction id 1 and status id 6.
             // MessagePayload is mapped from the same metadata object, through the
@@ -74,10 +73,10 @@ namespace HIPS.P2P.Resource.Smd.Mapping.Profiles
                 .ForMember(dest => dest.SenderIndividualUri, opt => opt.MapFrom(src => src.senderIndividual))
                 .ForMember(dest => dest.ReceiverIndividualUri, opt => opt.MapFrom(src => src.receiverIndividual))
                 .ForMember(dest => dest.PayloadScheme, opt => opt.MapFrom(src => src.serviceCategory))
-                .ForMember(dest => dest.SenderIndividual, opt => opt.UseValue(null))
-                .ForMember(dest => dest.SenderOrganisation, opt => opt.UseValue(null))
-                .ForMember(dest => dest.ReceiverIndividual, opt => opt.UseValue(null))
-                .ForMember(dest => dest.ReceiverOrganisation, opt => opt.UseValue(null));
+                .ForMember(dest => dest.SenderIndividual, opt => opt.UseValue((object)null))
+                .ForMember(dest => dest.SenderOrganisation, opt => opt.UseValue((object)null))
+                .ForMember(dest => dest.ReceiverIndividual, opt => opt.UseValue((object)null))
+                .ForMember(dest => dest.ReceiverOrganisation, opt => opt.UseValue((object)null));
 
             // Lets serviceCategory, a string, become a PayloadScheme. The whole string is used as
             // the QualifiedIdentifier.

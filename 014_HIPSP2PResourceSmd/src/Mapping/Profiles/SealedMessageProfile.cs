@@ -9,6 +9,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using HIPS.P2P.Common.Extensions;
 using HIPS.SMD.Service.Contract.Types;
+using DeliverResponseClassType = HIPS.SMD.Service.Contract.Types.Trd.ResponseClassType;
 
 namespace HIPS.P2P.Resource.Smd.Mapping.Profiles
 {
@@ -97,44 +98,45 @@ namespace HIPS.P2P.Resource.Smd.Mapping.Profiles
                 .ForMember(dest => dest.serviceProvider, opt => opt.MapFrom(src => src.Delegate.QualifiedIdentifier))
                 .ForMember(dest => dest.target, opt => opt.MapFrom(src => src.ProviderOrganisation.ProviderOrganisationHpios.Single().ToQualifiedUri()));
 
-            // Any reply that reaches this map counts as Success, and the service's status text
+            // Any reply that reaches this map counts as OK, and the service's status text
             // becomes the result.
             CreateMap<deliverResponse1, ActivityResult<string>>()
                 .ForMember(dest => dest.Result, opt => opt.MapFrom(src => src.deliverResponse.status))
-                .ForMember(dest => dest.Status, opt => opt.UseValue(Common.ActivityStatus.Success));
+                .ForMember(dest => dest.Status, opt => opt.UseValue(Common.ActivityStatus.OK));
 
-            // Retry is reported as Success, so only Failure and TransientFailure yield a failing
-            // status; any unlisted response class becomes Unknown. The error itself becomes the
-            // result's single message.
+            // Warning (retry) is reported as OK, so only Error and Information (a transient failure)
+            // yield a failing status; any unlisted response class becomes None. The error itself
+            // becomes the result's single message.
             CreateMap<DeliverErrorType, ActivityResult<string>>()
-                .ForMember(dest => dest.Status, opt => opt.MapFrom(src => (DeliverResponseClassType)src.deliveryResponse.responseClass == DeliverResponseClassType.Failure
-                    ? Common.ActivityStatus.Failure
-                    : (DeliverResponseClassType)src.deliveryResponse.responseClass == DeliverResponseClassType.TransientFailure
-                        ? Common.ActivityStatus.TransientFailure
-                        : (DeliverResponseClassType)src.deliveryResponse.responseClass == DeliverResponseClassType.Retry
-                            ? Common.ActivityStatus.Success
+                .ForMember(dest => dest.Status, opt => opt.MapFrom(src => (DeliverResponseClassType)src.deliveryResponse.responseClass == DeliverResponseClassType.Error
+                    ? Common.ActivityStatus.Error
+                    : (DeliverResponseClassType)src.deliveryResponse.responseClass == DeliverResponseClassType.Information
+                        ? Common.ActivityStatus.Error
+                        : (DeliverResponseClassType)src.deliveryResponse.responseClass == DeliverResponseClassType.Warning
+                            ? Common.ActivityStatus.OK
                             : (DeliverResponseClassType)src.deliveryResponse.responseClass == DeliverResponseClassType.Success
-                                ? Common.ActivityStatus.Success
-                                : Common.ActivityStatus.Unknown))
+                                ? Common.ActivityStatus.OK
+                                : Common.ActivityStatus.None))
                 .ForMember(dest => dest.Messages, opt => opt.MapFrom(src => new[] { src }));
 
-            // The level scale is independent of the status: Failure is Error, Retry is Warning,
-            // TransientFailure is only Information, and Success or any other class falls to Debug.
+            // The level scale is independent of the status: Error is Error, Warning (retry) is
+            // Warning, Information (a transient failure) is only Information, and Success or any
+            // other class falls to None.
             CreateMap<DeliverErrorType, ActivityMessage>()
-                .ForMember(dest => dest.Level, opt => opt.MapFrom(src => (DeliverResponseClassType)src.deliveryResponse.responseClass == DeliverResponseClassType.Failure
+                .ForMember(dest => dest.Level, opt => opt.MapFrom(src => (DeliverResponseClassType)src.deliveryResponse.responseClass == DeliverResponseClassType.Error
                     ? Common.ActivityMessageLevel.Error
-                    : (DeliverResponseClassType)src.deliveryResponse.responseClass == DeliverResponseClassType.Retry
+                    : (DeliverResponseClassType)src.deliveryResponse.responseClass == DeliverResponseClassType.Warning
                         ? Common.ActivityMessageLevel.Warning
-                        : (DeliverResponseClassType)src.deliveryResponse.responseClass == DeliverResponseClassType.TransientFailure
+                        : (DeliverResponseClassType)src.deliveryResponse.responseClass == DeliverResponseClassType.Information
                             ? Common.ActivityMessageLevel.Information
-                            : Common.ActivityMessageLevel.Debug))
+                            : Common.ActivityMessageLevel.None))
                 .ForMember(dest => dest.Code, opt => opt.MapFrom(src => src.deliveryResponse.responseCode))
                 .ForMember(dest => dest.Description, opt => opt.MapFrom(src => src.deliveryResponse.message))
                 .ForMember(dest => dest.Origin, opt => opt.MapFrom(src => @"torvirix.hips.smd"));
 
-            // A standard error is always a Failure, and it is carried as one Error-level message.
+            // A standard error is always an Error, and it is carried as one Error-level message.
             CreateMap<StandardErrorType, ActivityResult<string>>()
-                .ForMember(dest => dest.Status, opt => opt.UseValue(Common.ActivityStatus.Failure))
+                .ForMember(dest => dest.Status, opt => opt.UseValue(Common.ActivityStatus.Error))
                 .ForMember(dest => dest.Messages, opt => opt.MapFrom(src => new[] { src }));
 
             CreateMap<StandardErrorType, ActivityMessage>()

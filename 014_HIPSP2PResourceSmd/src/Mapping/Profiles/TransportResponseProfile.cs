@@ -10,6 +10,9 @@ namespace HIPS.P2P.Resource.Smd.Mapping.Profiles
 {
     using AutoMapper;
     using HIPS.SMD.Service.Contract.Types.Trr;
+    using DeliveryResponseClass = HIPS.SMD.Service.Contract.Types.Trd.ResponseClassType;
+    using TransportResponseClass = HIPS.P2P.Common.TransportResponseClass;
+    using TransportResponseStatus = HIPS.P2P.Common.TransportResponseStatus;
 
     internal class TransportResponseProfile : Profile
     {
@@ -61,36 +64,36 @@ namespace HIPS.P2P.Resource.Smd.Mapping.Profiles
                 .ForMember(dest => dest.metadataType, opt => opt.MapFrom(src => src.MetadataType))
                 .ForMember(dest => dest.metadataValue, opt => opt.MapFrom(src => src.MetadataValue));
 
-            // Status is set to Success unconditionally. Only the returned status text is carried
+            // Status is set to OK unconditionally. Only the returned status text is carried
             // into Result.
             CreateMap<HIPS.SMD.Service.Contract.Types.Trd.deliverResponse1, ActivityResult<string>>()
                 .ForMember(dest => dest.Result, opt => opt.MapFrom(src => src.deliverResponse.status))
-                .ForMember(dest => dest.Status, opt => opt.UseValue(ActivityStatus.Success));
+                .ForMember(dest => dest.Status, opt => opt.UseValue(ActivityStatus.OK));
 
             // A missing response list becomes an empty array, so Result is an empty list rather
             // than null.
             CreateMap<HIPS.SMD.Service.Contract.Types.Trr.retrieveResponse1, ActivityResult<List<TransportResponse>>>()
                 .ForMember(dest => dest.Result, opt => opt.MapFrom(src => src.retrieveResponse.list.response ?? new HIPS.SMD.Service.Contract.Types.Trd.TransportResponseType[0]))
-                .ForMember(dest => dest.Status, opt => opt.UseValue(ActivityStatus.Success));
+                .ForMember(dest => dest.Status, opt => opt.UseValue(ActivityStatus.OK));
 
             // Each removal result is mapped to a TransportResponse through the RemoveResultType
             // map.
             CreateMap<HIPS.SMD.Service.Contract.Types.Trr.removeResponse, ActivityResult<List<TransportResponse>>>()
                 .ForMember(dest => dest.Result, opt => opt.MapFrom(src => src.removeResponse1))
-                .ForMember(dest => dest.Status, opt => opt.UseValue(ActivityStatus.Success));
+                .ForMember(dest => dest.Status, opt => opt.UseValue(ActivityStatus.OK));
 
             // A removal result carries only the response id, and the removed response is marked
-            // Delivered. Other members are left to AutoMapper's default matching.
+            // Outbound_Received. Other members are left to AutoMapper's default matching.
             CreateMap<RemoveResultType, TransportResponse>()
                 .ForMember(dest => dest.ResponseIdentifier, opt => opt.MapFrom(src => src.responseId))
-                .ForMember(dest => dest.TransportResponseStatusId, opt => opt.UseValue(TransportResponseStatus.Delivered));
+                .ForMember(dest => dest.TransportResponseStatusId, opt => opt.UseValue(TransportResponseStatus.Outbound_Received));
 
 
-            // Every retrieved response is recorded as Delivered, whatever its delivery class. The
-            // response time is converted back to local time, mirroring the UTC conversion on the
-            // outbound map.
+            // Every retrieved response is recorded as Outbound_Received, whatever its delivery
+            // class. The response time is converted back to local time, mirroring the UTC
+            // conversion on the outbound map.
             CreateMap<HIPS.SMD.Service.Contract.Types.Trd.TransportResponseType, TransportResponse>()
-                .ForMember(dest => dest.TransportResponseStatusId, opt => opt.UseValue((int) TransportResponseStatus.Delivered))
+                .ForMember(dest => dest.TransportResponseStatusId, opt => opt.UseValue((int) TransportResponseStatus.Outbound_Received))
                 .ForMember(dest => dest.Final, opt => opt.MapFrom(src => src.final))
                 .ForMember(dest => dest.InvocationIdentifier, opt => opt.MapFrom(src => src.metadata.invocationId))
                 .ForMember(dest => dest.ReceiverOrganisationUri, opt => opt.MapFrom(src => src.metadata.receiverOrganisation))
@@ -104,11 +107,11 @@ namespace HIPS.P2P.Resource.Smd.Mapping.Profiles
                 .ForMember(dest => dest.DigestValue, opt => opt.MapFrom(src => (src.deliveryResponse.digestValue == null)? null : Convert.ToBase64String(src.deliveryResponse.digestValue)))
 
                 .ForMember(dest => dest.TransportResponseClassId, 
-                    opt => opt.MapFrom(src => (TransportResponseClass)(src.deliveryResponse.responseClass == DeliveryResponseClass.EndpointException ? 
-                                (int)TransportResponseClass.EndpointException : (  src.deliveryResponse.responseClass == DeliveryResponseClass.MessageProcessingError? 
-                                        (int)TransportResponseClass.MessageProcessingError : ( src.deliveryResponse.responseClass == DeliveryResponseClass.NotDelivered? 
-                                            (int)TransportResponseClass.NotDeliveredEnpointUnknown   : (src.deliveryResponse.responseClass == DeliveryResponseClass.PayloadProcessingError? 
-                                                (int)TransportResponseClass.PayloadProcessingError : (int)TransportResponseClass.Success  
+                    opt => opt.MapFrom(src => (TransportResponseClass)(src.deliveryResponse.responseClass == DeliveryResponseClass.Error ? 
+                                (int)TransportResponseClass.Error : (  src.deliveryResponse.responseClass == DeliveryResponseClass.Error? 
+                                        (int)TransportResponseClass.Error : ( src.deliveryResponse.responseClass == DeliveryResponseClass.Error? 
+                                            (int)TransportResponseClass.Error   : (src.deliveryResponse.responseClass == DeliveryResponseClass.Error? 
+                                                (int)TransportResponseClass.Error : (int)TransportResponseClass.Success  
                                         )
                     )))));
 

@@ -23,10 +23,10 @@ namespace HIPS.P2P.Resource.Smd.Mapping.Profiles
         protected override void Configure()
         {
             #region UnsealedMessageType mapping
-            // A retrieve response with no list maps to a null Result, yet Status is still Ok.
+            // A retrieve response with no list maps to a null Result, yet Status is still OK.
             this.CreateMap<retrieveResponse1, ActivityResult<List<SealedMessage>>>()
                 .ForMember(dest => dest.Result, opt => opt.MapFrom(src => src.retrieveResponse.list == null ? null : src.retrieveResponse.list.message))
-                .ForMember(dest => dest.Status, opt => opt.UseValue(ActivityStatus.Ok));
+                .ForMember(dest => dest.Status, opt => opt.UseValue(ActivityStatus.OK));
 
             // Each incoming message maps to one record carrying its payload, its metadata entries
             // and exactly one transport response, built from the same source.

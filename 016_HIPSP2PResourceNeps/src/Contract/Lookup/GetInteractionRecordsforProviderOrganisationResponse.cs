@@ -16,7 +16,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.Lookup
         
         private interactionTypeExtended[] elsRecordsField;
         
-        private HIPS.P2P.Resource.Neps.Contract.Lookup.serviceMessages serviceMessagesField;
+        private HIPS.P2P.Resource.Neps.Contract.serviceMessages serviceMessagesField;
         
         [XmlArrayAttribute(Namespace="http://healthdirect.org.au/neps/common/v1.0", Order=0)]
         [XmlArrayItemAttribute("interactionTypeExtended", IsNullable=false)]
@@ -30,7 +30,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.Lookup
         }
         
         [XmlElementAttribute(Namespace="http://healthdirect.org.au/neps/common/v1.0", Order=1)]
-        public HIPS.P2P.Resource.Neps.Contract.Lookup.serviceMessages serviceMessages {
+        public HIPS.P2P.Resource.Neps.Contract.serviceMessages serviceMessages {
             get {
                 return this.serviceMessagesField;
             }

@@ -59,7 +59,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.Lookup {
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/FindProviderOrg" +
             "anisationsRequest", ReplyAction="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/FindProviderOrgan" +
             "isationsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.Lookup.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/FindProviderOrgani" +
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/FindProviderOrgani" +
             "sations/Fault/serviceMessages", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         HIPS.P2P.Resource.Neps.Contract.Lookup.FindProviderOrganisationsResponse1 FindProviderOrganisations(HIPS.P2P.Resource.Neps.Contract.Lookup.FindProviderOrganisationsRequest1 request);
@@ -67,7 +67,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.Lookup {
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/GetProviderOrgani" +
             "sationRequest", ReplyAction="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/GetProviderOrganisat" +
             "ionResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.Lookup.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/GetProviderOrganis" +
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/GetProviderOrganis" +
             "ation/Fault/serviceMessages", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         HIPS.P2P.Resource.Neps.Contract.Lookup.GetProviderOrganisationResponse1 GetProviderOrganisation(HIPS.P2P.Resource.Neps.Contract.Lookup.GetProviderOrganisationRequest1 request);
@@ -75,14 +75,14 @@ namespace HIPS.P2P.Resource.Neps.Contract.Lookup {
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/RefreshProviderO" +
             "rganisationRequest", ReplyAction="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/RefreshProvider" +
             "OrganisationResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.Lookup.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/RefreshProvide" +
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/RefreshProvide" +
             "rOrganisation/Fault/serviceMessages", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         HIPS.P2P.Resource.Neps.Contract.Lookup.RefreshProviderOrganisationResponse1 RefreshProviderOrganisation(HIPS.P2P.Resource.Neps.Contract.Lookup.RefreshProviderOrganisationRequest1 request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/ValidateHPIORequ" +
             "est", ReplyAction="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/ValidateHPIOResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.Lookup.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/ValidateHPIO/Fa" +
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/ValidateHPIO/Fa" +
             "ult/serviceMessages", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         HIPS.P2P.Resource.Neps.Contract.Lookup.ValidateHPIOResponse1 ValidateHPIO(HIPS.P2P.Resource.Neps.Contract.Lookup.ValidateHPIORequest1 request);
@@ -90,7 +90,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.Lookup {
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/FindProviderInd" +
             "ividualRequest", ReplyAction="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/FindProviderIndiv" +
             "idualResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.Lookup.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/FindProviderIndivi" +
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/FindProviderIndivi" +
             "dual/Fault/serviceMessages", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         HIPS.P2P.Resource.Neps.Contract.Lookup.FindProviderIndividualResponse1 FindProviderIndividual(HIPS.P2P.Resource.Neps.Contract.Lookup.FindProviderIndividualRequest1 request);
@@ -98,7 +98,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.Lookup {
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/GetProviderInd" +
             "ividualRequest", ReplyAction="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/GetProviderIndiv" +
             "idualResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.Lookup.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/GetProviderIndivi" +
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/GetProviderIndivi" +
             "dual/Fault/serviceMessages", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         HIPS.P2P.Resource.Neps.Contract.Lookup.GetProviderIndividualResponse1 GetProviderIndividual(HIPS.P2P.Resource.Neps.Contract.Lookup.GetProviderIndividualRequest1 request);
@@ -106,7 +106,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.Lookup {
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/RefreshProvider" +
             "IndividualRequest", ReplyAction="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/RefreshProviderI" +
             "ndividualResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.Lookup.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/RefreshProviderIn" +
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/RefreshProviderIn" +
             "dividual/Fault/serviceMessages", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         HIPS.P2P.Resource.Neps.Contract.Lookup.RefreshProviderIndividualResponse1 RefreshProviderIndividual(HIPS.P2P.Resource.Neps.Contract.Lookup.RefreshProviderIndividualRequest1 request);
@@ -114,7 +114,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.Lookup {
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/GetInteractionR" +
             "ecordsforProviderOrganisationRequest", ReplyAction="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/GetInteractionRe" +
             "cordsforProviderOrganisationResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.Lookup.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/GetInteractio" +
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/GetInteractio" +
             "nRecordsforProviderOrganisation/Fault/serviceMessages", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         HIPS.P2P.Resource.Neps.Contract.Lookup.GetInteractionRecordsforProviderOrganisationResponse1 GetInteractionRecordsforProviderOrganisation(HIPS.P2P.Resource.Neps.Contract.Lookup.GetInteractionRecordsforProviderOrganisationRequest1 request);
@@ -122,14 +122,14 @@ namespace HIPS.P2P.Resource.Neps.Contract.Lookup {
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/ValidateInterac" +
             "tionRecordRequest", ReplyAction="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/ValidateIntera" +
             "ctionRecordResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.Lookup.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/ValidateInteract" +
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/ValidateInteract" +
             "ionRecord/Fault/serviceMessages", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         HIPS.P2P.Resource.Neps.Contract.Lookup.ValidateInteractionRecordResponse1 ValidateInteractionRecord(HIPS.P2P.Resource.Neps.Contract.Lookup.ValidateInteractionRecordRequest1 request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/GetCertificate" +
             "Request", ReplyAction="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/GetCertificateResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.Lookup.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/GetCertifica" +
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/GetCertifica" +
             "te/Fault/serviceMessages", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         HIPS.P2P.Resource.Neps.Contract.Lookup.GetCertificateResponse1 GetCertificate(HIPS.P2P.Resource.Neps.Contract.Lookup.GetCertificateRequest1 request);
@@ -137,7 +137,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.Lookup {
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/ValidateCertifi" +
             "cateRequest", ReplyAction="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/ValidateCertificateRes" +
             "ponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.Lookup.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/ValidateCertific" +
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/ValidateCertific" +
             "ate/Fault/serviceMessages", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         HIPS.P2P.Resource.Neps.Contract.Lookup.ValidateCertificateResponse1 ValidateCertificate(HIPS.P2P.Resource.Neps.Contract.Lookup.ValidateCertificateRequest1 request);
@@ -145,7 +145,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.Lookup {
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/GetCacheConfig" +
             "urationRequest", ReplyAction="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/GetCacheConfiguratio" +
             "nResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.Lookup.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/GetCacheConfigura" +
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/GetCacheConfigura" +
             "tion/Fault/serviceMessages", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         HIPS.P2P.Resource.Neps.Contract.Lookup.GetCacheConfigurationResponse1 GetCacheConfiguration(HIPS.P2P.Resource.Neps.Contract.Lookup.GetCacheConfigurationRequest1 request);
@@ -153,7 +153,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.Lookup {
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/SetCacheConfig" +
             "urationRequest", ReplyAction="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/SetCacheConfiguratio" +
             "nResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.Lookup.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/SetCacheConfigura" +
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="http://healthdirect.org.au/neps/lookup/v2.1/LookupServicePortType/SetCacheConfigura" +
             "tion/Fault/serviceMessages", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         HIPS.P2P.Resource.Neps.Contract.Lookup.SetCacheConfigurationResponse1 SetCacheConfiguration(HIPS.P2P.Resource.Neps.Contract.Lookup.SetCacheConfigurationRequest1 request);

@@ -16,7 +16,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.Lookup
         
         private providerIndividual providerIndividualField;
         
-        private HIPS.P2P.Resource.Neps.Contract.Lookup.serviceMessages serviceMessagesField;
+        private HIPS.P2P.Resource.Neps.Contract.serviceMessages serviceMessagesField;
         
         [XmlElementAttribute(Order=0)]
         public providerIndividual providerIndividual {
@@ -29,7 +29,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.Lookup
         }
         
         [XmlElementAttribute(Namespace="http://healthdirect.org.au/neps/common/v1.0", Order=1)]
-        public HIPS.P2P.Resource.Neps.Contract.Lookup.serviceMessages serviceMessages {
+        public HIPS.P2P.Resource.Neps.Contract.serviceMessages serviceMessages {
             get {
                 return this.serviceMessagesField;
             }

@@ -138,7 +138,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.Subscription {
         /// <remarks/>
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/AddAreaO" +
             "fInterestRequest", ReplyAction="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/AddAreaOfInterestResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.Subscription.serviceMessages), Action="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/addAre" +
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/addAre" +
             "aOfInterest/Fault/serviceMessages", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Address))]
@@ -148,7 +148,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.Subscription {
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/UpdateAre" +
             "aOfInterestRequest", ReplyAction="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/UpdateAreaOfInterestRespon" +
             "se")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.Subscription.serviceMessages), Action="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/updateAr" +
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/updateAr" +
             "eaOfInterest/Fault/serviceMessages", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Address))]
@@ -158,7 +158,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.Subscription {
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/DeleteA" +
             "reaOfInterestRequest", ReplyAction="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/DeleteAreaOfInterestRe" +
             "sponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.Subscription.serviceMessages), Action="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/deleteAr" +
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/deleteAr" +
             "eaOfInterest/Fault/serviceMessages", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Address))]
@@ -168,7 +168,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.Subscription {
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/ListSub" +
             "scriptionDefinitionsRequest", ReplyAction="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/ListSubscriptio" +
             "nDefinitionsResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.Subscription.serviceMessages), Action="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/listSub" +
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/listSub" +
             "scriptionDefinitions/Fault/serviceMessages", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Address))]
@@ -178,7 +178,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.Subscription {
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/ListSub" +
             "scriptionMembersRequest", ReplyAction="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/ListSubscriptionM" +
             "embersResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.Subscription.serviceMessages), Action="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/listSub" +
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/listSub" +
             "scriptionMembers/Fault/serviceMessages", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Address))]
@@ -188,7 +188,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.Subscription {
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/GetSub" +
             "scriptionChangesRequest", ReplyAction="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/GetSubscriptionCh" +
             "angesResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.Subscription.serviceMessages), Action="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/getSub" +
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/getSub" +
             "scriptionChanges/Fault/serviceMessages", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Address))]
@@ -198,7 +198,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.Subscription {
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/GetDet" +
             "ailsForIdentifiersRequest", ReplyAction="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/GetDetailsForId" +
             "entifiersResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.Subscription.serviceMessages), Action="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/getDet" +
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="http://healthdirect.org.au/neps/subscription/v1.0/SubscriptionServicePortType/getDet" +
             "ailsForIdentifiers/Fault/serviceMessages", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Address))]

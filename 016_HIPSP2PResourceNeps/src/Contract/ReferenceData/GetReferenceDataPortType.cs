@@ -12,7 +12,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.ReferenceData {
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/reference-data/v2.0/GetReferenceDataPortType/GetR" +
             "eferenceDataRequest", ReplyAction="http://healthdirect.org.au/neps/reference-data/v2.0/GetReferenceDataPortType/GetRef" +
             "erenceDataResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.ReferenceData.serviceMessages), Action="http://healthdirect.org.au/neps/reference-data/v2.0/GetReferenceDataPortType/" +
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="http://healthdirect.org.au/neps/reference-data/v2.0/GetReferenceDataPortType/" +
             "GetReferenceData/Fault/serviceMessages", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         HIPS.P2P.Resource.Neps.Contract.ReferenceData.GetReferenceDataResponse1 GetReferenceData(HIPS.P2P.Resource.Neps.Contract.ReferenceData.GetReferenceDataRequest1 request);
@@ -26,7 +26,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.ReferenceData {
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/reference-data/v2.0/GetReferenceProfilePortType/G" +
             "etReferenceProfileRequest", ReplyAction="http://healthdirect.org.au/neps/reference-data/v2.0/GetReferenceProfilePortType/GetRe" +
             "ferenceProfileResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.ReferenceData.serviceMessages), Action="", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
+        [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
         HIPS.P2P.Resource.Neps.Contract.ReferenceData.GetReferenceProfileResponse1 GetReferenceProfile(HIPS.P2P.Resource.Neps.Contract.ReferenceData.GetReferenceProfileRequest1 request);
         

@@ -40,7 +40,7 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
             // Status is worked out by the shared SubscriptionProfile rule, so add and update
             // replies are judged alike.
             CreateMap<AddAreaOfInterestResponse, ActivityResult<NepsSubscriptionChangeSet>>()
-                .ForMember(dest => dest.Messages, opt => opt.MapFrom(src => src.serviceMessages))
+                .ForMember(dest => dest.Messages, opt => opt.MapFrom(src => src.serviceMessages.serviceMessage))
                 .ForMember(dest => dest.Result, opt => opt.MapFrom(src => src))
                 .ForMember(dest => dest.Status, opt => 
                 opt.MapFrom(src => SubscriptionProfile.MapStatus(src.serviceMessages)));

@@ -28,7 +28,7 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
                 .ForMember(dest => dest.Status, opt => opt.MapFrom(src => SubscriptionProfile.MapStatus(src)));
 
             CreateMap<DeleteAreaOfInterestResponse, ActivityResult<NepsSubscriptionChangeSet>>()
-                .ForMember(dest => dest.Messages, opt => opt.MapFrom(src => src.serviceMessages))
+                .ForMember(dest => dest.Messages, opt => opt.MapFrom(src => src.serviceMessages.serviceMessage))
                 .ForMember(dest => dest.Result, opt => opt.MapFrom(src => src))
                 .ForMember(dest => dest.Status, opt => opt.MapFrom(src => SubscriptionProfile.MapStatus(src.serviceMessages)));
 

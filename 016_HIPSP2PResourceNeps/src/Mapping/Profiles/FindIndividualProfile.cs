@@ -5,7 +5,6 @@ using HIPS.P2P.Common;
 using HIPS.P2P.Common.Model;
 using HIPS.P2P.Resource.Neps.Contract;
 using HIPS.P2P.Resource.Neps.Contract.Lookup;
-using HIPS.P2P.Resource.Neps.Contract.Providers;
 using Address = HIPS.P2P.Resource.Neps.Contract.Lookup.Address;
 using AddressExtended = HIPS.P2P.Resource.Neps.Contract.Lookup.AddressExtended;
 

@@ -6,6 +6,7 @@ using HIPS.P2P.Common;
 using HIPS.P2P.Common.Model;
 using HIPS.P2P.Resource.Neps.Contract;
 using HIPS.P2P.Resource.Neps.Contract.Subscription;
+using ProviderStatus = HIPS.P2P.Common.Model.ProviderStatus;
 
 namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
 {
@@ -42,7 +43,7 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
             // standalone serviceMessages map. Result1 holds the individuals and Result2 the
             // organisations, which matches the generic argument order.
             CreateMap<GetDetailsForIdentifiersResponse, ActivityResult<List<ProviderIndividual>, List<ProviderOrganisation>>>()
-                .ForMember(dest => dest.Messages, opt => opt.MapFrom(src => src.serviceMessages))
+                .ForMember(dest => dest.Messages, opt => opt.MapFrom(src => src.serviceMessages.serviceMessage))
                 .ForMember(dest => dest.Result1, opt => opt.MapFrom(src => src.providerIndividual))
                 .ForMember(dest => dest.Result2, opt => opt.MapFrom(src => src.providerOrganisation))
                 .ForMember(dest => dest.Status, opt => opt.MapFrom(src => SubscriptionProfile.MapStatus(src.serviceMessages)));

@@ -5,6 +5,7 @@ using AutoMapper;
 using HIPS.P2P.Common;
 using HIPS.P2P.Common.Model;
 using C = HIPS.P2P.Resource.Neps.Contract;
+using Delegate = HIPS.P2P.Common.Model.Delegate;
 
 namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
 {

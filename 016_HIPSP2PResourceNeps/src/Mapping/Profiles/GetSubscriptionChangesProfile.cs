@@ -20,7 +20,7 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
         public override string ProfileName { get { return GetType().Name; } }
 
         /// <summary>
-        /// A fault is always reported as UnhandledException and wrapped as the sole message, while
+        /// A fault is always reported as Error and wrapped as the sole message, while
         /// service messages take their status from SubscriptionProfile.MapStatus, so both mapping
         /// paths stay consistent with the subscription calls.
         /// </summary>
@@ -29,7 +29,7 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
             // from fault
             CreateMap<System.ServiceModel.FaultException, ActivityResult<NepsSubscriptionChangeSet>>()
                 .ForMember(dest => dest.Messages, opt => opt.MapFrom(src => new[] { src }))
-                .ForMember(dest => dest.Status, opt => opt.MapFrom(src => ActivityStatus.UnhandledException));
+                .ForMember(dest => dest.Status, opt => opt.MapFrom(src => ActivityStatus.Error));
 
             // from serviceMessages
             CreateMap<serviceMessages, ActivityResult<NepsSubscriptionChangeSet>>()

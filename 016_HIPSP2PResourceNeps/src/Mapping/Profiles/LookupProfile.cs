@@ -8,6 +8,9 @@ using HIPS.P2P.Common.Model.UserIdentity;
 using HIPS.P2P.Resource.Neps.Contract;
 using HIPS.P2P.Resource.Neps.Contract.Lookup;
 using serviceMessages = HIPS.P2P.Resource.Neps.Contract.serviceMessages;
+using ProviderEntityType = HIPS.P2P.Common.ProviderEntityType;
+using ReferenceSet = HIPS.P2P.Common.Model.ReferenceSet;
+using Sex = HIPS.P2P.Common.Model.Sex;
 
 namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
 {
@@ -57,25 +60,25 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
         }
         /// <summary>
         /// A missing message block counts as success. Fatal and Error count as failure. Any
-        /// severity not listed falls through to Unknown.
+        /// severity not listed falls through to None.
         /// </summary>
         internal static ActivityStatus MapStatus(serviceMessages src)
         {
             if (src == null)
-                return ActivityStatus.Successful;
+                return ActivityStatus.OK;
 
             switch (src.highestSeverity)
             {
                 case SeverityType.Fatal:
                 case SeverityType.Error:
-                    return ActivityStatus.Failed;
+                    return ActivityStatus.Error;
                 case SeverityType.Informational:
-                    return ActivityStatus.Successful;
+                    return ActivityStatus.OK;
                 case SeverityType.Warning:
-                    return ActivityStatus.SuccessfulWithWarnings;
+                    return ActivityStatus.Warning;
             }
 
-            return ActivityStatus.Unknown;
+            return ActivityStatus.None;
         }
 
         /// <summary>
@@ -170,7 +173,7 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
 
 
             // Fatal is reported at the same Error level as Error. Any severity not listed becomes
-            // Unknown. Every message is tagged with the same origin.
+            // None. Every message is tagged with the same origin.
             CreateMap<ServiceMessageType, ActivityMessage>()
                 .ForMember(dest => dest.Code, opt => opt.MapFrom(src => src.code))
                 .ForMember(dest => dest.Messages, opt => opt.MapFrom(src => src.details.Any))
@@ -181,9 +184,9 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
                                src =>
                                src.severity == SeverityType.Error ? ActivityMessageLevel.Error :
                                src.severity == SeverityType.Fatal ? ActivityMessageLevel.Error :
-                               src.severity == SeverityType.Informational ? ActivityMessageLevel.Informational :
+                               src.severity == SeverityType.Informational ? ActivityMessageLevel.Information :
                                src.severity == SeverityType.Warning ? ActivityMessageLevel.Warning :
-                               ActivityMessageLevel.Unknown))
+                               ActivityMessageLevel.None))
                 .ForMember(dest => dest.Origin, opt => opt.MapFrom(src => "hda.neps"));
 
             // Maps an extra XML detail element from a service message, using its element name as
@@ -191,7 +194,7 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
             CreateMap<System.Xml.XmlElement, ActivityMessage>()
                 .ForMember(dest => dest.Code, opt => opt.MapFrom(src => src.Name))
                 .ForMember(dest => dest.Description, opt => opt.MapFrom(src => src.InnerXml))
-                .ForMember(dest => dest.Level, opt => opt.MapFrom(src => ActivityMessageLevel.Unknown))
+                .ForMember(dest => dest.Level, opt => opt.MapFrom(src => ActivityMessageLevel.None))
                 .ForMember(dest => dest.Origin, opt => opt.MapFrom(src => "hda.neps"));
 
 
@@ -442,7 +445,7 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
 
         /// <summary>
         /// Returns the numeric local identifier type for the same code and entity rules as
-        /// MapIdentifierType. Unrecognised codes, and NHSD codes on a Link, give Unknown instead of
+        /// MapIdentifierType. Unrecognised codes, and NHSD codes on a Link, give None instead of
         /// throwing.
         /// </summary>
         private static int MapIdentifierTypeId(identifier src, ProviderEntityType providerEntityType)
@@ -461,28 +464,28 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
                     switch (providerEntityType)
                     {
                         case ProviderEntityType.Individual:
-                            return (int) NationalProviderIdentifierType.NHSDIndividualURI;
+                            return (int) NationalProviderIdentifierType.NHSDI;
                         case ProviderEntityType.Location:
-                            return (int) NationalProviderIdentifierType.NHSDServiceURI;
+                            return (int) NationalProviderIdentifierType.NHSDS;
                         case ProviderEntityType.Organisation:
-                            return (int) NationalProviderIdentifierType.NHSDOrganisationURI;
+                            return (int) NationalProviderIdentifierType.NHSDO;
                         default:
-                            return (int)NationalProviderIdentifierType.Unknown;
+                            return (int)NationalProviderIdentifierType.None;
                     }
                 case "ABN":
                     return (int)NationalProviderIdentifierType.ABN;
                 case "ACN":
                     return (int)NationalProviderIdentifierType.ACN;
                 case "AHPRA_Registration_Number":
-                    return (int)NationalProviderIdentifierType.AHPRARegistration;
+                    return (int)NationalProviderIdentifierType.AHPRA;
                 case "Provider_Number":
-                    return (int)NationalProviderIdentifierType.NEPSProviderIdentifier;
+                    return (int)NationalProviderIdentifierType.PVN;
                 case "HPI-O":
                     return (int)NationalProviderIdentifierType.HPIO;
                 case "HPI-I":
                     return (int)NationalProviderIdentifierType.HPII;
                 default:
-                    return (int)NationalProviderIdentifierType.Unknown;
+                    return (int)NationalProviderIdentifierType.None;
             }
         }
     }

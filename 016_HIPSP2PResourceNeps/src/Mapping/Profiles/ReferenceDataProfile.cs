@@ -12,6 +12,7 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
     using P2P.Common.Model.UserIdentity;
     using Contract;
     using ContractReference = HIPS.P2P.Resource.Neps.Contract.ReferenceData;
+    using ReferenceSet = HIPS.P2P.Common.Model.ReferenceSet;
 
     internal class ReferenceDataProfile : Profile
     {
@@ -38,23 +39,23 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
         {
             if (src == null)
             {
-                return ActivityStatus.Completed;
+                return ActivityStatus.OK;
             }
 
             switch (src.highestSeverity)
             {
                 case SeverityType.Error:
-                    return ActivityStatus.Failed;
+                    return ActivityStatus.Error;
                 case SeverityType.Fatal:
-                    return ActivityStatus.Failed;
+                    return ActivityStatus.Error;
                 case SeverityType.Informational:
-                    return ActivityStatus.Completed;
+                    return ActivityStatus.OK;
                 case SeverityType.Warning:
-                    return ActivityStatus.SucceededWithWarning;
+                    return ActivityStatus.Warning;
             }
 
             // Reached only when the severity is not one of the four values handled above.
-            return ActivityStatus.Normal;
+            return ActivityStatus.None;
         }
 
         #endregion
@@ -77,13 +78,13 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
                 ForMember(dest => dest.UserId, opt => opt.MapFrom(src => src.HpiI)).
                 ForMember(dest => dest.HPIO, opt => opt.MapFrom(src => src.AccessingHpio));
 
-            // A successful response is always marked Completed, whatever severities its service
+            // A successful response is always marked OK, whatever severities its service
             // messages carry; MapStatus is applied only when a bare service message block is
             // mapped.
             this.CreateMap<ContractReference.GetReferenceDataResponse, ActivityResult<ReferenceSet>>().
                 ForMember(dest => dest.Result, opt => opt.MapFrom(src => src.referenceData)).
                 ForMember(dest => dest.Messages, opt => opt.MapFrom(src => src.serviceMessages.serviceMessage)).
-                ForMember(dest => dest.Status, opt => opt.MapFrom(src => ActivityStatus.Completed));
+                ForMember(dest => dest.Status, opt => opt.MapFrom(src => ActivityStatus.OK));
 
             this.CreateMap<ContractReference.referenceData, ReferenceSet>().
                 ForMember(dest => dest.Category, opt => opt.MapFrom(src => src.referenceSet.setCategory)).
@@ -110,7 +111,7 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
             // result through the FaultException to ActivityMessage map.
             this.CreateMap<FaultException, ActivityResult<ReferenceSet>>().
                 ForMember(dest => dest.Messages, opt => opt.MapFrom(src => new[] { src })).
-                ForMember(dest => dest.Status, opt => opt.MapFrom(src => ActivityStatus.Failed));
+                ForMember(dest => dest.Status, opt => opt.MapFrom(src => ActivityStatus.Error));
 
             this.CreateMap<FaultException, ActivityMessage>().
                 ForMember(dest => dest.Code, opt => opt.MapFrom(src => src.Code.Name)).
@@ -127,14 +128,14 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
                 ForMember(dest => dest.Code, opt => opt.MapFrom(src => src.code)).
                 ForMember(dest => dest.Messages, opt => opt.MapFrom(src => src.details.Any)).
                 ForMember(dest => dest.Description, opt => opt.MapFrom(src => src.reason)).
-                ForMember(dest => dest.Level, opt => opt.MapFrom(src => src.severity == SeverityType.Error ? ActivityMessageLevel.Error : src.severity == SeverityType.Fatal ? ActivityMessageLevel.Error : src.severity == SeverityType.Informational ? ActivityMessageLevel.Information : src.severity == SeverityType.Warning ? ActivityMessageLevel.Warning : ActivityMessageLevel.Debug)).
+                ForMember(dest => dest.Level, opt => opt.MapFrom(src => src.severity == SeverityType.Error ? ActivityMessageLevel.Error : src.severity == SeverityType.Fatal ? ActivityMessageLevel.Error : src.severity == SeverityType.Informational ? ActivityMessageLevel.Information : src.severity == SeverityType.Warning ? ActivityMessageLevel.Warning : ActivityMessageLevel.None)).
                 ForMember(dest => dest.Origin, opt => opt.MapFrom(src => "hda.neps"));
 
             // Mapping for NEPS Service Message Details
             this.CreateMap<XmlElement, ActivityMessage>().
                 ForMember(dest => dest.Code, opt => opt.MapFrom(src => src.Name)).
                 ForMember(dest => dest.Description, opt => opt.MapFrom(src => src.InnerXml)).
-                ForMember(dest => dest.Level, opt => opt.MapFrom(src => ActivityMessageLevel.Debug)).
+                ForMember(dest => dest.Level, opt => opt.MapFrom(src => ActivityMessageLevel.None)).
                 ForMember(dest => dest.Origin, opt => opt.MapFrom(src => "hda.neps"));
         }
 

@@ -4,6 +4,9 @@ using HIPS.P2P.Common.Model;
 using HIPS.P2P.Common.Model.UserIdentity;
 using HIPS.P2P.Resource.Neps.Contract;
 using HIPS.P2P.Resource.Neps.Contract.Subscription;
+using ProviderEntityType = HIPS.P2P.Common.ProviderEntityType;
+using ReferenceSet = HIPS.P2P.Common.Model.ReferenceSet;
+using Sex = HIPS.P2P.Common.Model.Sex;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -52,7 +55,7 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
             // A missing message block is read as success rather than unknown.
             if (src == null)
             {
-                return ActivityStatus.Success; //success default
+                return ActivityStatus.OK; //success default
             }
             switch (src.highestSeverity)
             {
@@ -62,12 +65,12 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
                 case SeverityType.Fatal:
                     return ActivityStatus.Error;
                 case SeverityType.Informational:
-                    return ActivityStatus.Success; //change information to success
+                    return ActivityStatus.OK; //change information to success
                 case SeverityType.Warning:
                     return ActivityStatus.Warning;
-                // Any severity not listed above yields Unknown rather than Success.
+                // Any severity not listed above yields None rather than OK.
                 default:
-                    return ActivityStatus.Unknown;
+                    return ActivityStatus.None;
             }
         }
 
@@ -77,9 +80,9 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
             // throws, and that exception surfaces when the member mapping runs.
             switch (providerIdentifierType.ProviderEntityTypeId)
             {
-                case (long)ProviderEntityType.Individual:
+                case (int)ProviderEntityType.Individual:
                     return PartyType.INDIVIDUAL;
-                case (long)ProviderEntityType.Organisation:
+                case (int)ProviderEntityType.Organisation:
                     return PartyType.ORGANISATION;
             }
             throw new ArgumentException("Unexpected provider identifier type");
@@ -131,7 +134,7 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
                 opt => opt.MapFrom(src => src.partyType == PartyType.INDIVIDUAL ? NationalProviderIdentifierType.HPII : NationalProviderIdentifierType.HPIO));
 
             // The Level mapping matches the grouping in MapStatus, with Fatal shown as Error. A
-            // severity outside the four known values becomes Verbose instead of failing.
+            // severity outside the four known values becomes None instead of failing.
             CreateMap<ServiceMessageType, ActivityMessage>()
                .ForMember(dest => dest.Code, opt => opt.MapFrom(src => src.code))
                .ForMember(dest => dest.Messages, opt => opt.MapFrom(src => src.details.Any))
@@ -140,7 +143,7 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
                                                                         src.severity == SeverityType.Fatal ? ActivityMessageLevel.Error :
                                                                         src.severity == SeverityType.Informational ? ActivityMessageLevel.Information :
                                                                         src.severity == SeverityType.Warning ? ActivityMessageLevel.Warning :
-                                                                        ActivityMessageLevel.Verbose))
+                                                                        ActivityMessageLevel.None))
                .ForMember(dest => dest.Origin, opt => opt.MapFrom(src => "soltebex.neps"));
 
             // Raw XML detail elements become verbose messages, using the element name as the code
@@ -148,7 +151,7 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
             CreateMap<System.Xml.XmlElement, ActivityMessage>()
                .ForMember(dest => dest.Code, opt => opt.MapFrom(src => src.Name))
                .ForMember(dest => dest.Description, opt => opt.MapFrom(src => src.InnerXml))
-               .ForMember(dest => dest.Level, opt => opt.MapFrom(src => ActivityMessageLevel.Verbose))
+               .ForMember(dest => dest.Level, opt => opt.MapFrom(src => ActivityMessageLevel.None))
                .ForMember(dest => dest.Origin, opt => opt.MapFrom(src => "soltebex.neps"));
 
             CreateMap<refUriAttr, Sex>()

@@ -43,7 +43,7 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
             // Result is mapped from the whole response, which relies on the change-set map below;
             // Status comes from the same service messages as Messages.
             CreateMap<UpdateAreaOfInterestResponse, ActivityResult<NepsSubscriptionChangeSet>>()
-                .ForMember(dest => dest.Messages, opt => opt.MapFrom(src => src.serviceMessages))
+                .ForMember(dest => dest.Messages, opt => opt.MapFrom(src => src.serviceMessages.serviceMessage))
                 .ForMember(dest => dest.Result, opt => opt.MapFrom(src => src))
                 .ForMember(dest => dest.Status,
                             opt => opt.MapFrom(src => SubscriptionProfile.MapStatus(src.serviceMessages)));

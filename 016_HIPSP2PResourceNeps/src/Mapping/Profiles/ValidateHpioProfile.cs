@@ -38,7 +38,7 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
                 .ForMember(dest => dest.Status, opt => opt.MapFrom(src => LookupProfile.MapStatus(src)));
             
             CreateMap<ValidateHPIOResponse, ActivityResult<ProviderOrganisationHpio>>()
-                .ForMember(dest => dest.Messages, opt => opt.MapFrom(src => src.serviceMessages))
+                .ForMember(dest => dest.Messages, opt => opt.MapFrom(src => src.serviceMessages.serviceMessage))
                 .ForMember(dest => dest.Result, opt => opt.MapFrom(src => src.providerOrganisations.FirstOrDefault()))
                 .ForMember(dest => dest.Status, opt => opt.MapFrom(src => LookupProfile.MapStatus(src.serviceMessages)));
 

@@ -9,9 +9,7 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
     using HIPS.P2P.Common.Model;
     using HIPS.P2P.Resource.Neps.Contract;
     using HIPS.P2P.Resource.Neps.Contract.Lookup;
-    using HIPS.P2P.Resource.Neps.Model;
 
-    using LookupProfile = HIPS.P2P.Resource.Neps.Mapping.Profiles.LookupProfile;
     using ProviderOrganisation = HIPS.P2P.Common.Model.ProviderOrganisation;
     using ProviderOrganisationIdentifier = HIPS.P2P.Common.Model.ProviderOrganisationIdentifier;
 

@@ -1,0 +1,41 @@
+namespace HIPS.P2P.Resource.Neps.Contract.Lookup
+{
+    using System;
+    using System.CodeDom.Compiler;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+    
+    
+    [GeneratedCodeAttribute("svcutil", "4.0.30319.33440")]
+    [SerializableAttribute()]
+    [DebuggerStepThroughAttribute()]
+    [DesignerCategoryAttribute("code")]
+    [XmlTypeAttribute(Namespace="http://healthdirect.org.au/neps/common/v1.0")]
+    public class ElsCertRefType {
+        
+        private string useQualifierField;
+        
+        private QualifiedCertRefType qualifiedCertRefField;
+        
+        [XmlElementAttribute(DataType="anyURI", Order=0)]
+        public string useQualifier {
+            get {
+                return this.useQualifierField;
+            }
+            set {
+                this.useQualifierField = value;
+            }
+        }
+        
+        [XmlElementAttribute(Order=1)]
+        public QualifiedCertRefType qualifiedCertRef {
+            get {
+                return this.qualifiedCertRefField;
+            }
+            set {
+                this.qualifiedCertRefField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,53 @@
+namespace HIPS.P2P.Resource.Neps.Contract.Lookup
+{
+    using System;
+    using System.CodeDom.Compiler;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+    
+    
+    [GeneratedCodeAttribute("svcutil", "4.0.30319.33440")]
+    [SerializableAttribute()]
+    [DebuggerStepThroughAttribute()]
+    [DesignerCategoryAttribute("code")]
+    [XmlTypeAttribute(AnonymousType=true, Namespace="http://healthdirect.org.au/neps/lookup/v2.1")]
+    public class GetProviderOrganisationResponse {
+        
+        private providerOrganisation providerOrganisationField;
+        
+        private string informationalMessageField;
+        
+        private HIPS.P2P.Resource.Neps.Contract.serviceMessages serviceMessagesField;
+        
+        [XmlElementAttribute(Namespace="http://healthdirect.org.au/neps/common/v1.0", Order=0)]
+        public providerOrganisation providerOrganisation {
+            get {
+                return this.providerOrganisationField;
+            }
+            set {
+                this.providerOrganisationField = value;
+            }
+        }
+        
+        [XmlElementAttribute(Order=1)]
+        public string informationalMessage {
+            get {
+                return this.informationalMessageField;
+            }
+            set {
+                this.informationalMessageField = value;
+            }
+        }
+        
+        [XmlElementAttribute(Namespace="http://healthdirect.org.au/neps/common/v1.0", Order=2)]
+        public HIPS.P2P.Resource.Neps.Contract.serviceMessages serviceMessages {
+            get {
+                return this.serviceMessagesField;
+            }
+            set {
+                this.serviceMessagesField = value;
+            }
+        }
+    }
+}

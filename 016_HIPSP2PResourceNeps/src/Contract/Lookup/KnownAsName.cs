@@ -1,0 +1,41 @@
+namespace HIPS.P2P.Resource.Neps.Contract.Lookup
+{
+    using System;
+    using System.CodeDom.Compiler;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+    
+    
+    [GeneratedCodeAttribute("svcutil", "4.0.30319.33440")]
+    [SerializableAttribute()]
+    [DebuggerStepThroughAttribute()]
+    [DesignerCategoryAttribute("code")]
+    [XmlTypeAttribute(Namespace="http://healthdirect.org.au/neps/common/v1.0")]
+    public class KnownAsName {
+        
+        private refUriAttr knownAsTypeField;
+        
+        private string knownAsValueField;
+        
+        [XmlElementAttribute(Order=0)]
+        public refUriAttr knownAsType {
+            get {
+                return this.knownAsTypeField;
+            }
+            set {
+                this.knownAsTypeField = value;
+            }
+        }
+        
+        [XmlElementAttribute(Order=1)]
+        public string knownAsValue {
+            get {
+                return this.knownAsValueField;
+            }
+            set {
+                this.knownAsValueField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,30 @@
+namespace HIPS.P2P.Resource.Neps.Contract.Lookup
+{
+    using System;
+    using System.CodeDom.Compiler;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+    
+    
+    [GeneratedCodeAttribute("svcutil", "4.0.30319.33440")]
+    [SerializableAttribute()]
+    [DebuggerStepThroughAttribute()]
+    [DesignerCategoryAttribute("code")]
+    [XmlTypeAttribute(Namespace="http://healthdirect.org.au/neps/common/v1.0")]
+    public class PostCodeType {
+        
+        private object itemField;
+        
+        [XmlElementAttribute("postCode", typeof(refUriAttr), Order=0)]
+        [XmlElementAttribute("postCodeValue", typeof(string), Order=0)]
+        public object Item {
+            get {
+                return this.itemField;
+            }
+            set {
+                this.itemField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,41 @@
+namespace HIPS.P2P.Resource.Neps.Contract.Lookup
+{
+    using System;
+    using System.CodeDom.Compiler;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+    
+    
+    [GeneratedCodeAttribute("svcutil", "4.0.30319.33440")]
+    [SerializableAttribute()]
+    [DebuggerStepThroughAttribute()]
+    [DesignerCategoryAttribute("code")]
+    [XmlTypeAttribute(AnonymousType=true, Namespace="http://healthdirect.org.au/neps/lookup/v2.1")]
+    public class ValidateInteractionRecordRequest {
+        
+        private identifier identifierField;
+        
+        private InteractionType interactionTypeField;
+        
+        [XmlElementAttribute(Namespace="http://healthdirect.org.au/neps/common/v1.0", Order=0)]
+        public identifier identifier {
+            get {
+                return this.identifierField;
+            }
+            set {
+                this.identifierField = value;
+            }
+        }
+        
+        [XmlElementAttribute(Namespace="http://healthdirect.org.au/neps/common/v1.0", Order=1)]
+        public InteractionType interactionType {
+            get {
+                return this.interactionTypeField;
+            }
+            set {
+                this.interactionTypeField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,42 @@
+namespace HIPS.P2P.Resource.Neps.Contract.Lookup
+{
+    using System;
+    using System.CodeDom.Compiler;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+    
+    
+    [GeneratedCodeAttribute("svcutil", "4.0.30319.33440")]
+    [SerializableAttribute()]
+    [DebuggerStepThroughAttribute()]
+    [DesignerCategoryAttribute("code")]
+    [XmlTypeAttribute(Namespace="http://healthdirect.org.au/neps/common/v1.0")]
+    public class documentType {
+        
+        private refUriAttr documentTypeUriField;
+        
+        private channelType[] channelTypesField;
+        
+        [XmlElementAttribute(Order=0)]
+        public refUriAttr documentTypeUri {
+            get {
+                return this.documentTypeUriField;
+            }
+            set {
+                this.documentTypeUriField = value;
+            }
+        }
+        
+        [XmlArrayAttribute(Order=1)]
+        [XmlArrayItemAttribute("channelType", IsNullable=false)]
+        public channelType[] channelTypes {
+            get {
+                return this.channelTypesField;
+            }
+            set {
+                this.channelTypesField = value;
+            }
+        }
+    }
+}

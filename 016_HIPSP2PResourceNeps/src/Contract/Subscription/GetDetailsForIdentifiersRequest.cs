@@ -1,0 +1,42 @@
+namespace HIPS.P2P.Resource.Neps.Contract.Subscription
+{
+    using System;
+    using System.CodeDom.Compiler;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+    
+    
+    [GeneratedCodeAttribute("svcutil", "4.0.30319.33440")]
+    [SerializableAttribute()]
+    [DebuggerStepThroughAttribute()]
+    [DesignerCategoryAttribute("code")]
+    [XmlTypeAttribute(AnonymousType=true, Namespace="http://healthdirect.org.au/neps/subscription/v1.0")]
+    public class GetDetailsForIdentifiersRequest {
+        
+        private subRefUri subscriptionSystemIdField;
+        
+        private MemberIdentifier[] identifiersField;
+        
+        [XmlElementAttribute(Namespace="http://healthdirect.org.au/neps/subscription/common/v1.0", Order=0)]
+        public subRefUri subscriptionSystemId {
+            get {
+                return this.subscriptionSystemIdField;
+            }
+            set {
+                this.subscriptionSystemIdField = value;
+            }
+        }
+        
+        [XmlArrayAttribute(Order=1)]
+        [XmlArrayItemAttribute("memberIdentifier", Namespace="http://healthdirect.org.au/neps/subscription/common/v1.0", IsNullable=false)]
+        public MemberIdentifier[] identifiers {
+            get {
+                return this.identifiersField;
+            }
+            set {
+                this.identifiersField = value;
+            }
+        }
+    }
+}
