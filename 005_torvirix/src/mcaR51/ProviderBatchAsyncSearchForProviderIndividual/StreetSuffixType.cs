@@ -1,0 +1,20 @@
+// Completes the vendor-generated HI-service types of this namespace: the types the generated
+// messages and client beside it refer to, written as plain XmlSerializer types.
+namespace torvirix.mcaR51.ProviderBatchAsyncSearchForProviderIndividual {
+    
+    /// <summary>
+    /// Street suffix of an Australian address: north, south, east or west.
+    /// </summary>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://ns.electronichealth.net.au/hi/xsd/common/AddressCore/3.0")]
+    public enum StreetSuffixType {
+        
+        N,
+        
+        S,
+        
+        E,
+        
+        W,
+    }
+}

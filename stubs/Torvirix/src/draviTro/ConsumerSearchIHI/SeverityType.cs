@@ -1,0 +1,20 @@
+// Stand-in for the Torvirix vendor library: the generated HI-service types that the parts and
+// the HI-service stand-in clients use, written as plain XmlSerializer types.
+namespace torvirix.draviTro.ConsumerSearchIHI {
+    
+    /// <summary>
+    /// Severity of an HI-service message.
+    /// </summary>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://ns.electronichealth.net.au/hi/xsd/common/CommonCoreElements/3.0")]
+    public enum SeverityType {
+        
+        E,
+        
+        Error,
+        
+        Info,
+        
+        W,
+    }
+}
