@@ -1,4 +1,6 @@
 using System;
+using System.Runtime.Remoting.Metadata.W3cXsd2001;
+using System.Text;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using HIPS.Decrypter.Service.Contract.Types;
@@ -12,6 +14,7 @@ namespace HIPS.Decrypter.Service.Implementation.Utility
     public class CertificateUtility
     {
         private const string SubjectKeyIdentifierOid = "2.5.29.14";
+        private const string MonoUriPrefix = "Unknown (134)=";
 
         public static X509Certificate2 GetCertificate(string ski)
         {
@@ -118,9 +121,11 @@ namespace HIPS.Decrypter.Service.Implementation.Utility
             foreach (string altName in altNames)
             {
                 string prefix = "URL=";
-                if (altName.StartsWith(prefix))
+                // Mono formats a URI entry as "Unknown (134)=" and the hex of its characters.
+                string name = altName.StartsWith(MonoUriPrefix) ? prefix + Encoding.ASCII.GetString(SoapHexBinary.Parse(altName.Substring(MonoUriPrefix.Length)).Value) : altName;
+                if (name.StartsWith(prefix))
                 {
-                    return altName.Substring(prefix.Length).Trim()
+                    return name.Substring(prefix.Length).Trim()
                         .Replace("http://ns.electronichealth.net.au/id/hi/hpi-o/1.0", "http://ns.electronichealth.net.au/id/hi/hpio/1.0");
                 }
             }

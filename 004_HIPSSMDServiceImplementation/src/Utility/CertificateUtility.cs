@@ -1,4 +1,6 @@
 using System;
+using System.Runtime.Remoting.Metadata.W3cXsd2001;
+using System.Text;
 using System.IdentityModel.Claims;
 using System.IdentityModel.Tokens;
 using System.Security.Cryptography.X509Certificates;
@@ -16,6 +18,7 @@ namespace HIPS.SMD.Service.Implementation.Utility
     {
         private const string SubjectAltNameOid = "2.5.29.17";
         private const string SubjectKeyIdentifierOid = "2.5.29.14";
+        private const string MonoUriPrefix = "Unknown (134)=";
 
         /// <summary>
         /// Determines whether the client certificate of the current call is one of the configured
@@ -99,9 +102,11 @@ namespace HIPS.SMD.Service.Implementation.Utility
             foreach (string altName in extension.Format(false).Split(new string[] { ", " }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string prefix = "URL=";
-                if (altName.StartsWith(prefix))
+                // Mono formats a URI entry as "Unknown (134)=" and the hex of its characters.
+                string name = altName.StartsWith(MonoUriPrefix) ? prefix + Encoding.ASCII.GetString(SoapHexBinary.Parse(altName.Substring(MonoUriPrefix.Length)).Value) : altName;
+                if (name.StartsWith(prefix))
                 {
-                    return altName.Substring(prefix.Length).Trim()
+                    return name.Substring(prefix.Length).Trim()
                         .Replace("http://ns.electronichealth.net.au/id/hi/hpi-o/1.0", "http://ns.electronichealth.net.au/id/hi/hpio/1.0");
                 }
             }

@@ -7,6 +7,7 @@ namespace HIPS.SMD.Service.Contract.Contracts
     /// Transport Response Retrieval: hands stored transport responses to internal clients and removes them once taken.
     /// </summary>
     [ServiceContract(Name = "TransportResponseRetrieval", Namespace = "http://ns.electronichealth.net.au/smd/svc/TransportResponseRetrieval/2010")]
+    // Also on each operation: Mono takes the serializer from the operation only.
     [XmlSerializerFormat(SupportFaults = true)]
     public interface ITransportResponseRetrieval
     {
@@ -14,6 +15,7 @@ namespace HIPS.SMD.Service.Contract.Contracts
         /// Retrieves stored transport responses, oldest first, up to the limit given.
         /// </summary>
         [OperationContract]
+        [XmlSerializerFormat(SupportFaults = true)]
         [FaultContract(typeof(Trr.RetrieveErrorType))]
         [FaultContract(typeof(Types.StandardErrorType))]
         Trr.retrieveResponse1 retrieve(Trr.retrieveRequest request);
@@ -21,6 +23,7 @@ namespace HIPS.SMD.Service.Contract.Contracts
         /// Removes transport responses that were retrieved.
         /// </summary>
         [OperationContract]
+        [XmlSerializerFormat(SupportFaults = true)]
         [FaultContract(typeof(Trr.RemoveErrorType))]
         [FaultContract(typeof(Types.StandardErrorType))]
         Trr.removeResponse remove(Trr.removeRequest request);

@@ -7,6 +7,7 @@ namespace HIPS.Decrypter.Service.Contract.Contracts
     /// Sealed Message Retrieval as the decrypter calls it: the stored sealed messages, still encrypted.
     /// </summary>
     [ServiceContract(Name = "SealedMessageRetrieval", Namespace = "http://torvirix.hips.smd/smd/svc/SealedMessageRetrieval/2011")]
+    // Also on each operation: Mono takes the serializer from the operation only.
     [XmlSerializerFormat(SupportFaults = true)]
     public interface ISealedMessageRetrieval
     {
@@ -14,6 +15,7 @@ namespace HIPS.Decrypter.Service.Contract.Contracts
         /// Retrieves stored sealed messages, oldest first, up to the limit given.
         /// </summary>
         [OperationContract]
+        [XmlSerializerFormat(SupportFaults = true)]
         [FaultContract(typeof(Types.StandardErrorType))]
         Smr.retrieveResponse1 retrieve(Smr.retrieveRequest request);
     }

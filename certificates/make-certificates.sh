@@ -1,0 +1,70 @@
+#!/usr/bin/env bash
+# Makes the certificates the SMD and decrypter services look up, with fixed subject key identifiers (SKIs) that the
+# host configurations name, and puts them with their private keys into Mono's LocalMachine store:
+#   CA       HIPS Test CA (into Root and Mono's new-certs Trust, so the organisation certificates have a valid chain)
+#   local    HPI-O 8003621111111111: TLS client/signing certificate (SKI 1101...01), encryption certificate (1102...02)
+#   partner  HPI-O 8003622222222222: TLS client/signing certificate (SKI 2201...01), encryption certificate (2202...02)
+# Private keys are made here at run time and stay outside the repository (in /var/lib/hips-backend/certificates).
+# Usage: make-certificates.sh
+set -euo pipefail
+here="$(cd "$(dirname "$0")" && pwd)"
+out=/var/lib/hips-backend/certificates
+hi=http://ns.electronichealth.net.au/id/hi/hpio/1.0
+mkdir -p "$out" && cd "$out"
+
+openssl req -x509 -newkey rsa:2048 -nodes -keyout ca.key -out ca.pem -days 3650 -subj "/CN=HIPS Test CA" \
+    -addext "basicConstraints=critical,CA:true" -addext "keyUsage=critical,keyCertSign,cRLSign" 2>/dev/null
+openssl x509 -in ca.pem -outform DER -out ca.cer
+# An empty CRL of the CA: WCF's chain trust under Mono checks revocation and fails when the CA has no CRL.
+printf '%s\n' '[ca]' 'default_ca = hips' '[hips]' 'database = index.txt' 'crlnumber = crlnumber' 'default_md = sha256' \
+    'default_crl_days = 3650' 'crl_extensions = crl_ext' '[crl_ext]' 'authorityKeyIdentifier = keyid:always' > ca.cnf
+: > index.txt && echo 01 > crlnumber
+openssl ca -config ca.cnf -gencrl -keyfile ca.key -cert ca.pem -out ca.crl.pem 2>/dev/null
+openssl crl -in ca.crl.pem -outform DER -out ca.crl
+
+# make NAME SUBJECT SKI EXTENSIONS...: a CA-signed certificate, its PFX (PBE-SHA1-3DES, which Mono reads) and DER form.
+make() {
+    local name=$1 subject=$2 ski=$3; shift 3
+    local ext=(-addext "subjectKeyIdentifier=$ski" -addext "basicConstraints=CA:false")
+    for e in "$@"; do ext+=(-addext "$e"); done
+    openssl req -x509 -newkey rsa:2048 -nodes -keyout "$name.key" -out "$name.pem" -days 3650 -subj "$subject" \
+        -CA ca.pem -CAkey ca.key "${ext[@]}" 2>/dev/null
+    openssl x509 -in "$name.pem" -outform DER -out "$name.cer"
+    openssl pkcs12 -export -in "$name.pem" -inkey "$name.key" -out "$name.pfx" -passout pass:hips \
+        -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1
+}
+
+# 003 opens new X509Store(StoreLocation.LocalMachine), whose store name is "MY"; Mono keeps that store in the folder
+# "My", and Linux file names are case-sensitive: both names lead to the one folder.
+machine=/usr/share/.mono/certs
+mkdir -p "$machine/My"
+[ -L "$machine/MY" ] || { rmdir "$machine/MY" 2>/dev/null || true; ln -s My "$machine/MY"; }
+
+# organisation NAME SUBJECT SKI EXTENSIONS...: makes the certificate and puts it into My, with a new key until Mono
+# can use the key it reads back from the store.
+organisation() {
+    for try in 1 2 3 4 5 6 7 8; do
+        make "$@"
+        if mono ImportCertificate.exe My "$1.pfx" hips; then return 0; fi
+    done
+    return 1
+}
+
+mcs -nologo -r:Mono.Security.dll -out:ImportCertificate.exe "$here/ImportCertificate.cs"
+mono ImportCertificate.exe Root ca.cer
+rm -f "$machine"/*/*.crl
+mono ImportCertificate.exe Crl ca.crl
+cp ca.pem "/usr/share/.mono/new-certs/Trust/$(openssl x509 -in ca.pem -noout -subject_hash).0" 2>/dev/null || true
+organisation local-tls "/O=Local Health Service/CN=8003621111111111 TLS" 1101000000000000000000000000000000000001 \
+    "subjectAltName=URI:$hi/8003621111111111" "keyUsage=critical,digitalSignature,keyEncipherment" \
+    "extendedKeyUsage=clientAuth,serverAuth"
+organisation local-enc "/O=Local Health Service/CN=8003621111111111 Encryption" 1102000000000000000000000000000000000002 \
+    "subjectAltName=URI:$hi/8003621111111111" "keyUsage=critical,keyEncipherment,dataEncipherment"
+organisation partner-tls "/O=Partner Health Service/CN=8003622222222222 TLS" 2201000000000000000000000000000000000001 \
+    "subjectAltName=URI:$hi/8003622222222222" "keyUsage=critical,digitalSignature,keyEncipherment" \
+    "extendedKeyUsage=clientAuth,serverAuth"
+organisation partner-enc "/O=Partner Health Service/CN=8003622222222222 Encryption" 2202000000000000000000000000000000000002 \
+    "subjectAltName=URI:$hi/8003622222222222" "keyUsage=critical,keyEncipherment,dataEncipherment"
+
+touch made
+echo "Certificates made in $out"

@@ -1,0 +1,47 @@
+#!/usr/bin/env bash
+# Starts the back end: builds the service host (026), makes the certificates if missing, makes the data folders the
+# host configurations name, then starts the host for the local organisation (http://127.0.0.1:8401/) and a second
+# instance, a copy of the same output with partner.config, for the partner organisation (http://127.0.0.1:8402/) that
+# the local host forwards to, and waits until both answer. Logs and process ids: /var/lib/hips-backend/run.
+# Usage: ./start-backend.sh [stop]
+set -euo pipefail
+cd "$(dirname "$0")"
+data=/var/lib/hips-backend
+run=$data/run
+
+stop() {
+    for name in local partner; do
+        if [ -f "$run/$name.pid" ]; then
+            kill "$(cat "$run/$name.pid")" 2>/dev/null || true
+            rm -f "$run/$name.pid"
+        fi
+    done
+}
+
+stop
+if [ "${1:-}" = stop ]; then exit 0; fi
+
+dotnet build 026_HIPSSelfHost/HIPS.SelfHost.csproj -nologo -v q
+[ -f "$data/certificates/made" ] || certificates/make-certificates.sh
+for name in local partner; do
+    mkdir -p "$data/$name"/{sealed/{receive,archive,error},response/{receive,archive},error/{receive,archive},log}
+done
+mkdir -p "$run"
+rm -rf "$run/local-host" "$run/partner-host"
+cp -r 026_HIPSSelfHost/bin/Debug/net48 "$run/local-host"
+cp -r 026_HIPSSelfHost/bin/Debug/net48 "$run/partner-host"
+cp 026_HIPSSelfHost/partner.config "$run/partner-host/HIPS.SelfHost.exe.config"
+
+export MONO_IOMAP=all
+for name in local partner; do
+    (cd "$run/$name-host"; nohup mono HIPS.SelfHost.exe > "$run/$name.log" 2>&1 < /dev/null & echo $! > "$run/$name.pid")
+done
+
+for port in 8401 8402; do
+    for i in $(seq 1 60); do
+        if curl -s -m 5 -o /dev/null "http://127.0.0.1:$port/UnsealedMessageRetrieval"; then break; fi
+        if [ "$i" = 60 ]; then echo "The host on port $port did not answer; see $run/*.log" >&2; exit 1; fi
+        sleep 1
+    done
+done
+echo "Back end started: local organisation on http://127.0.0.1:8401/, partner on http://127.0.0.1:8402/"
