@@ -22,7 +22,11 @@ stop
 if [ "${1:-}" = stop ]; then exit 0; fi
 
 dotnet build 026_HIPSSelfHost/HIPS.SelfHost.csproj -nologo -v q
-[ -f "$data/certificates/made" ] || certificates/make-certificates.sh
+if [ ! -f "$data/certificates/made" ]; then
+    certificates/make-certificates.sh
+    # Messages stored earlier were sealed for the old keys, which the new certificates can't open.
+    rm -rf "$data/local" "$data/partner"
+fi
 for name in local partner; do
     mkdir -p "$data/$name"/{sealed/{receive,archive,error},response/{receive,archive},error/{receive,archive},log}
 done

@@ -38,7 +38,7 @@ public static class ImportCertificate
         string ski = SubjectKeyIdentifier(certificate);
         foreach (X509Certificate2 existing in new X509Certificate2Collection(store.Certificates))
         {
-            if (existing.Subject == certificate.Subject)
+            if (existing.Subject == certificate.Subject || (ski != null && SubjectKeyIdentifier(existing) == ski))
             {
                 store.Remove(existing);
                 new Mono.Security.Cryptography.KeyPairPersistence(Container(existing)).Remove();

@@ -3,7 +3,7 @@
 # host configurations name, and puts them with their private keys into Mono's LocalMachine store:
 #   CA       HIPS Test CA (into Root and Mono's new-certs Trust, so the organisation certificates have a valid chain)
 #   local    HPI-O 8003621111111111: TLS client/signing certificate (SKI 1101...01), encryption certificate (1102...02)
-#   partner  HPI-O 8003622222222222: TLS client/signing certificate (SKI 2201...01), encryption certificate (2202...02)
+#   partner  HPI-O 8003622222222227: TLS client/signing certificate (SKI 2201...01), encryption certificate (2202...02)
 # Private keys are made here at run time and stay outside the repository (in /var/lib/hips-backend/certificates).
 # Usage: make-certificates.sh
 set -euo pipefail
@@ -60,11 +60,11 @@ organisation local-tls "/O=Local Health Service/CN=8003621111111111 TLS" 1101000
     "extendedKeyUsage=clientAuth,serverAuth"
 organisation local-enc "/O=Local Health Service/CN=8003621111111111 Encryption" 1102000000000000000000000000000000000002 \
     "subjectAltName=URI:$hi/8003621111111111" "keyUsage=critical,keyEncipherment,dataEncipherment"
-organisation partner-tls "/O=Partner Health Service/CN=8003622222222222 TLS" 2201000000000000000000000000000000000001 \
-    "subjectAltName=URI:$hi/8003622222222222" "keyUsage=critical,digitalSignature,keyEncipherment" \
+organisation partner-tls "/O=Partner Health Service/CN=8003622222222227 TLS" 2201000000000000000000000000000000000001 \
+    "subjectAltName=URI:$hi/8003622222222227" "keyUsage=critical,digitalSignature,keyEncipherment" \
     "extendedKeyUsage=clientAuth,serverAuth"
-organisation partner-enc "/O=Partner Health Service/CN=8003622222222222 Encryption" 2202000000000000000000000000000000000002 \
-    "subjectAltName=URI:$hi/8003622222222222" "keyUsage=critical,keyEncipherment,dataEncipherment"
+organisation partner-enc "/O=Partner Health Service/CN=8003622222222227 Encryption" 2202000000000000000000000000000000000002 \
+    "subjectAltName=URI:$hi/8003622222222227" "keyUsage=critical,keyEncipherment,dataEncipherment"
 
 touch made
 echo "Certificates made in $out"

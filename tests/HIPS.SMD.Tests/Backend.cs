@@ -22,7 +22,7 @@ namespace HIPS.SMD.Tests
     public sealed class Backend : IDisposable
     {
         public const string Hpio = "http://ns.electronichealth.net.au/id/hi/hpio/1.0/";
-        public const string Local = Hpio + "8003621111111111", Partner = Hpio + "8003622222222222";
+        public const string Local = Hpio + "8003621111111111", Partner = Hpio + "8003622222222227";
         public const string LocalTls = "1101000000000000000000000000000000000001", LocalEnc = "1102000000000000000000000000000000000002";
         public const string PartnerTls = "2201000000000000000000000000000000000001", PartnerEnc = "2202000000000000000000000000000000000002";
         private readonly bool started;
