@@ -8,6 +8,7 @@ using HIPS.P2P.Common.Model.UserIdentity;
 using HIPS.P2P.Common.Resource;
 using HIPS.P2P.Data.DataAccess.Repository;
 using log4net;
+using CertificateUtility = HIPS.P2P.Business.Utility.CertificateUtility;
 
 namespace HIPS.P2P.Business.Service
 {
@@ -94,7 +95,7 @@ namespace HIPS.P2P.Business.Service
 
             if (!hasValidHpio)
             {
-                var message = CreateActivityMessage(ActivityMessageLevel.Critical,
+                var message = CreateActivityMessage(ActivityMessageLevel.Error,
                     "Certificate subject does not match with HPI-O provided.");
                 result.Messages.Add(message);
                 Log.ActivityMessage(UserContext, message);
@@ -102,7 +103,7 @@ namespace HIPS.P2P.Business.Service
             }
             if (!hasValidPolicyOid)
             {
-                var message = CreateActivityMessage(ActivityMessageLevel.Critical,
+                var message = CreateActivityMessage(ActivityMessageLevel.Error,
                     "Policy OID does not match with NASH Provider OID.");
                 result.Messages.Add(message);
                 Log.ActivityMessage(UserContext, message);
@@ -122,7 +123,7 @@ namespace HIPS.P2P.Business.Service
             {
                 foreach (var status in chain.ChainStatus)
                 {
-                    var message = CreateActivityMessage(ActivityMessageLevel.Critical,
+                    var message = CreateActivityMessage(ActivityMessageLevel.Error,
                         string.Format("STATUS: {0}, STATUS INFORMATION: {1}", status.Status, status.StatusInformation));
                     result.Messages.Add(message);
                     Log.ActivityMessage(UserContext, message);

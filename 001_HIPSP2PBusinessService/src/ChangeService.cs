@@ -6,6 +6,7 @@ using HIPS.P2P.Common.Exception;
 using HIPS.P2P.Common.Model;
 using HIPS.P2P.Common.Model.UserIdentity;
 using HIPS.P2P.Data.DataAccess.Repository;
+using ProviderIdentifierStatus = HIPS.P2P.Common.Model.ProviderIdentifierStatus;
 
 namespace HIPS.P2P.Business.Service
 {
@@ -268,8 +269,8 @@ namespace HIPS.P2P.Business.Service
                         Description = "PLID",
                         ProviderEntityType = new HIPS.P2P.Common.Model.ProviderEntityType
                         {
-                            ProviderEntityTypeId = (int)HIPS.P2P.Common.ProviderEntityType.ProviderLink,
-                            Description = HIPS.P2P.Common.ProviderEntityType.ProviderLink.ToString()
+                            ProviderEntityTypeId = (int)HIPS.P2P.Common.ProviderEntityType.Link,
+                            Description = HIPS.P2P.Common.ProviderEntityType.Link.ToString()
                         },
                     },
                     ProviderIdentifierStatus = new ProviderIdentifierStatus

@@ -12,7 +12,6 @@ using HIPS.P2P.Common.Resource;
 using HIPS.P2P.Data.DataAccess.Repository;
 using HIPS.P2P.Resource.Hips.Service;
 using HIPS.P2P.Resource.Neps.Service;
-using HIPS.P2P.Resource.Smd.Request;
 using HIPS.P2P.Resource.Smd.Service;
 using Delegate = HIPS.P2P.Common.Model.Delegate;
 
@@ -32,7 +31,7 @@ namespace HIPS.P2P.Business.Service
         internal void RetrieveInteractionRecordsForDocumentChannelPreferences(ProviderOrganisationIdentifier nhsdo)
         {
             // The IC lookup requires an NHSD URI
-            if (nhsdo.ProviderIdentifierTypeId != (int)ProviderIdentifierType.NhsdUri)
+            if (nhsdo.ProviderIdentifierTypeId != (int)NationalProviderIdentifierType.NHSDO)
             {
                 throw new UnsupportedCriteriaException(
                     "RetrieveInteractionRecordsForDocumentChannelPreferences requires the NHSD URI for the organisation.");
@@ -46,8 +45,8 @@ namespace HIPS.P2P.Business.Service
                 // of its locations, each found by its NHSD URI.
                 documentChannels = repo.List(
                     c => (c.ChannelTypes.Any(ct => ct.ChannelTypeReferenceItem.Code == "SMD")) &&
-                         ((c.ProviderOrganisation != null && c.ProviderOrganisation.ProviderOrganisationIdentifiers.Any(poi => poi.ProviderIdentifierTypeId == (int)ProviderIdentifierType.NhsdUri && poi.Value == nhsdo.Value)) ||
-                          (c.ProviderLocation != null && c.ProviderLocation.ProviderOrganisation.ProviderOrganisationIdentifiers.Any(poi => poi.ProviderIdentifierTypeId == (int)ProviderIdentifierType.NhsdUri && poi.Value == nhsdo.Value))),
+                         ((c.ProviderOrganisation != null && c.ProviderOrganisation.ProviderOrganisationIdentifiers.Any(poi => poi.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.NHSDO && poi.Value == nhsdo.Value)) ||
+                          (c.ProviderLocation != null && c.ProviderLocation.ProviderOrganisation.ProviderOrganisationIdentifiers.Any(poi => poi.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.NHSDO && poi.Value == nhsdo.Value))),
                     c => c.ChannelTypes,
                     c => c.ChannelTypes.Select(ct => ct.ChannelTypeReferenceItem),
                     c => c.ChannelTypes.Select(ct => ct.DocumentFormat));
@@ -80,7 +79,7 @@ namespace HIPS.P2P.Business.Service
         internal void RetrieveInteractionRecords(ProviderOrganisationIdentifier nhsdo, List<PayloadScheme> payloadSchemes, List<ServiceInterface> serviceInterfaces)
         {
             // The IC lookup requires an NHSD URI
-            if (nhsdo.ProviderIdentifierTypeId != (int)ProviderIdentifierType.NhsdUri)
+            if (nhsdo.ProviderIdentifierTypeId != (int)NationalProviderIdentifierType.NHSDO)
             {
                 throw new UnsupportedCriteriaException("RetrieveInteractionRecords requires the NHSD URI for the organisation.");
             }
@@ -124,7 +123,7 @@ namespace HIPS.P2P.Business.Service
                 string warning = string.Format("Warning getting interaction records for {0}", nhsdo.Value);
                 Log.Warn(warning, new NepsServiceException(response.Messages));
             }
-            else  if (response.Status != ActivityStatus.Success)
+            else  if (response.Status != ActivityStatus.OK)
             {
                 // Don't store the interaction records if something bad is going on
                 string error = string.Format("Error getting interaction records for {0}.", nhsdo.Value);
@@ -189,7 +188,7 @@ namespace HIPS.P2P.Business.Service
         internal void ValidateAndRefreshInteractionRecords(ICollection<InteractionRecord> interactionRecords, ProviderOrganisationIdentifier nhsdo)
         {
             // The IC lookup requires an NHSD URI
-            if (nhsdo.ProviderIdentifierTypeId != (int)ProviderIdentifierType.NhsdUri)
+            if (nhsdo.ProviderIdentifierTypeId != (int)NationalProviderIdentifierType.NHSDO)
             {
                 throw new UnsupportedCriteriaException("ValidateAndRefreshInteractionRecords requires the NHSD URI for the organisation.");
             }
@@ -254,7 +253,7 @@ namespace HIPS.P2P.Business.Service
                         a => a.Delegate.QualifiedIdentifier == newRecord.Delegate.QualifiedIdentifier &&
                              a.PayloadScheme.QualifiedIdentifier == newRecord.PayloadScheme.QualifiedIdentifier &&
                              a.ServiceInterface.QualifiedIdentifier == newRecord.ServiceInterface.QualifiedIdentifier &&
-                             a.ProviderOrganisation.ProviderOrganisationIdentifiers.Any(b => b.ProviderIdentifierTypeId == (int)ProviderIdentifierType.NhsdUri && b.Value == nhsdo.Value));
+                             a.ProviderOrganisation.ProviderOrganisationIdentifiers.Any(b => b.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.NHSDO && b.Value == nhsdo.Value));
 
                     // The Resolve calls replace the navigation objects with foreign-key ids and
                     // null the objects out. This stops the repository from inserting duplicate
@@ -296,7 +295,7 @@ namespace HIPS.P2P.Business.Service
                 using (var repo = new ProviderOrganisationIdentifierRepository(UserContext, true))
                 {
                     ProviderOrganisationIdentifier orgID = repo.Get(
-                        a => a.ProviderIdentifierTypeId == (int) ProviderIdentifierType.NhsdUri && a.Value == nhsdo.Value,
+                        a => a.ProviderIdentifierTypeId == (int) NationalProviderIdentifierType.NHSDO && a.Value == nhsdo.Value,
                         a => a.ProviderOrganisation,
                         a => a.ProviderOrganisation.ProviderOrganisationHpios
                         );

@@ -21,6 +21,10 @@ using HIPS.P2P.Common.Model.UserIdentity;
 using HIPS.P2P.Resource.Hips.Service;
 using HIPS.P2P.Resource.Smd.Service;
 using System.Transactions;
+using MessageStatus = HIPS.P2P.Common.MessageStatus;
+using MessageDirection = HIPS.P2P.Common.MessageDirection;
+using PayloadPackaging = HIPS.P2P.Common.PayloadPackaging;
+using DeliverStatusType = HIPS.SMD.Service.Contract.Types.Smd.DeliverStatusType;
 
 #endregion
 
@@ -69,7 +73,8 @@ namespace HIPS.P2P.Business.Service
                         m => m.InteractionRecord,
                         m => m.InteractionRecord.PayloadScheme,
                         m => m.InteractionRecord.Delegate,
-                        m => m.InteractionRecord.Delegate.Intermediary);
+                        m => m.InteractionRecord.Delegate.Intermediary,
+                        m => m.TransportResponses);
 
                 foreach (SealedMessage message in messages)
                 {              
@@ -188,8 +193,7 @@ namespace HIPS.P2P.Business.Service
 
                         // Receiver interaction records are refreshed only when the message already
                         // has a final transport response.
-                        if (message.TransportResponses.Where(t => t.TransportResponseClassId ==
-                                    (int)TransportResponseClassType.Final).Count() > 0)
+                        if (message.TransportResponses.Where(t => t.Final).Count() > 0)
                         {
                             ICollection<InteractionRecord> interactionRecords =
                                 message.MessagePayload.ReceiverOrganisation.InteractionRecords;
@@ -197,7 +201,7 @@ namespace HIPS.P2P.Business.Service
                                 new InteractionRecordService(this.UserContext);
 
                             interactionRecordService.ValidateAndRefreshInteractionRecords(interactionRecords,
-                                message.MessagePayload.ReceiverOrganisation.IdentifierOfType(NationalProviderIdentifierType.Hpio));
+                                message.MessagePayload.ReceiverOrganisation.IdentifierOfType(NationalProviderIdentifierType.HPIO));
                         }
  
                         InteractionRecord interactionRecord = null;
@@ -210,13 +214,13 @@ namespace HIPS.P2P.Business.Service
                         // SOAP Base64 messages may only use SOAP Base64 records; all other
                         // messages may only use CDA R1 or R2 records, so a message is never moved
                         // between the two families.
-                        if (paymentId == (int)PayloadPackaging.SoapBase64)
+                        if (paymentId == (int)PayloadPackaging.Binary)
                         {//soapbase64
                             interactionRecord =
                             (from i in
                                 message.MessagePayload.ReceiverOrganisation.InteractionRecords
                              where
-                                 i.PayloadScheme.DocumentTypeId == message.MessagePayload.PayloadScheme.DocumentTypeId && i.PayloadScheme.PayloadPackagingId == (int)PayloadPackaging.SoapBase64 && message.MessagePayload.PayloadScheme.PayloadPackagingId == (int)PayloadPackaging.SoapBase64 && recordService.IsActive(i)
+                                 i.PayloadScheme.DocumentTypeId == message.MessagePayload.PayloadScheme.DocumentTypeId && i.PayloadScheme.PayloadPackagingId == (int)PayloadPackaging.Binary && message.MessagePayload.PayloadScheme.PayloadPackagingId == (int)PayloadPackaging.Binary && recordService.IsActive(i)
                              orderby i.Delegate.PriorityNumber descending,
                                      i.PayloadScheme.PriorityNumber descending
                              select i).FirstOrDefault();
@@ -227,7 +231,7 @@ namespace HIPS.P2P.Business.Service
                             (from i in
                                 message.MessagePayload.ReceiverOrganisation.InteractionRecords
                              where
-                                 i.PayloadScheme.DocumentTypeId == message.MessagePayload.PayloadScheme.DocumentTypeId && (i.PayloadScheme.PayloadPackagingId == (int)PayloadPackaging.CDA_R1 || i.PayloadScheme.PayloadPackagingId == (int)PayloadPackaging.CDA_R2) && (message.MessagePayload.PayloadScheme.PayloadPackagingId == (int)PayloadPackaging.CDA_R1 || message.MessagePayload.PayloadScheme.PayloadPackagingId == (int)PayloadPackaging.CDA_R2) && recordService.IsActive(i)
+                                 i.PayloadScheme.DocumentTypeId == message.MessagePayload.PayloadScheme.DocumentTypeId && (i.PayloadScheme.PayloadPackagingId == (int)PayloadPackaging.XdmZip || i.PayloadScheme.PayloadPackagingId == (int)PayloadPackaging.Hl7Mdm) && (message.MessagePayload.PayloadScheme.PayloadPackagingId == (int)PayloadPackaging.XdmZip || message.MessagePayload.PayloadScheme.PayloadPackagingId == (int)PayloadPackaging.Hl7Mdm) && recordService.IsActive(i)
                              orderby i.Delegate.PriorityNumber descending,
                                      i.PayloadScheme.PriorityNumber descending
                              select i).FirstOrDefault();
@@ -464,8 +468,8 @@ namespace HIPS.P2P.Business.Service
 
                 SealedMessage message = ValidateGetMessage(messages, MessageDirection.Outbound);
 
-                if (message.MessagePayload.PayloadScheme.PayloadPackagingId != (int)PayloadPackaging.CDA_R2 &&
-                    message.MessagePayload.PayloadScheme.PayloadPackagingId != (int)PayloadPackaging.CDA_R1)
+                if (message.MessagePayload.PayloadScheme.PayloadPackagingId != (int)PayloadPackaging.Hl7Mdm &&
+                    message.MessagePayload.PayloadScheme.PayloadPackagingId != (int)PayloadPackaging.XdmZip)
                 {
                     throw new MessageValidationException("The Payload Scheme associated with the Sealed Message uses a non-CDA Payload Packaging format.");
                 }
@@ -507,7 +511,7 @@ namespace HIPS.P2P.Business.Service
                     InteractionRecordService interactionRecordService = new InteractionRecordService(this.UserContext);
                     List<InteractionRecord>  interactionRecords = new List<InteractionRecord>{sealedMessage.InteractionRecord};
 
-                    var hpioIdentifier = sealedMessage.MessagePayload.ReceiverOrganisation.IdentifierOfType(NationalProviderIdentifierType.Hpio);
+                    var hpioIdentifier = sealedMessage.MessagePayload.ReceiverOrganisation.IdentifierOfType(NationalProviderIdentifierType.HPIO);
                     // Records are refreshed only when the receiver has an HPI-O identifier.
                     if (hpioIdentifier != null)
                     {
@@ -527,7 +531,7 @@ namespace HIPS.P2P.Business.Service
                                  MessageDirectionId = sealedMessage.MessageDirectionId,
                                  MessagePayloadId = sealedMessage.MessagePayloadId,
                                  InvocationIdentifier = invocationId,
-                                 MessageStatusId = (int)MessageStatus.New,
+                                 MessageStatusId = (int)MessageStatus.Outbound_Undelivered,
                                  InteractionRecordId = sealedMessage.InteractionRecordId,
                                  DigestValue = sealedMessage.DigestValue,
                                  CreationTime = DateTime.Now,
@@ -555,14 +559,14 @@ namespace HIPS.P2P.Business.Service
 
             // Throws only when every related message is already aborted; a mix is aborted again as
             // a whole.
-            if (messages.All(m => m.MessageStatusId == (int)MessageStatus.Aborted))
+            if (messages.All(m => m.MessageStatusId == (int)MessageStatus.Outbound_Removed))
             {
                 throw new MessageValidationException("All messages were already aborted.");
             }
 
             foreach (SealedMessage sealedMessage in messages)
             {
-                SetMessageStatus(sealedMessage, MessageStatus.Aborted);
+                SetMessageStatus(sealedMessage, MessageStatus.Outbound_Removed);
             }
         }
 
@@ -756,7 +760,7 @@ namespace HIPS.P2P.Business.Service
                     ActivityResult<CdaDocumentContent> contentResult =
                         cdaService.GetCdaContent(cdaPackage.Content);
 
-                    if (contentResult.Status != ActivityStatus.Success)
+                    if (contentResult.Status != ActivityStatus.OK)
                     {
                         throw new CdaServiceException(String.Format("Unable to validate CDA document content. {0}",
                                                                     String.Join("\n",
@@ -803,7 +807,7 @@ namespace HIPS.P2P.Business.Service
 
                             var validationResult = ihiService.ValidateSendingPatient(consumerIdentity);
 
-                            if (validationResult.Status != ActivityStatus.Success)
+                            if (validationResult.Status != ActivityStatus.OK)
                             {
                                 string responseMessage =
                                     "The patient's IHI required validation, but it was unable to be validated via the national system. Validation via the national system failed.";
@@ -850,7 +854,7 @@ namespace HIPS.P2P.Business.Service
                         cdaService.PackageCdaDocument(cdaPackage, (PayloadPackaging)interactionRecord.PayloadScheme.PayloadPackagingId,
                                                       receiver, sender, invocationIdentifier);
 
-                    if (payload.Status != ActivityStatus.Success)
+                    if (payload.Status != ActivityStatus.OK)
                     {
                         throw new UnexpectedResultException(
                             String.Format("The CDA document was unable to be packaged. {0}",
@@ -886,7 +890,7 @@ namespace HIPS.P2P.Business.Service
 
             // A failed unpack returns null, and the caller then delivers the original payload
             // unchanged.
-            if (result.Status == ActivityStatus.Success)
+            if (result.Status == ActivityStatus.OK)
             {
                 // Takes the hospital's first code; a hospital with no codes throws here.
                 string hospitalCode = hospital.Codes[0].Code;
@@ -1022,15 +1026,15 @@ namespace HIPS.P2P.Business.Service
                 {
                     var deliverResult = svcMessageDelivery.Deliver(message, encryptedPayload, interactionRecord);
 
-                    if (deliverResult.Status == ActivityStatus.Success &&
+                    if (deliverResult.Status == ActivityStatus.OK &&
                         deliverResult.Result != null)
                     {
-                        // Either ACCEPTED or PARTIALLY_DELIVERED anywhere in the result text
-                        // counts as submitted.
-                        if (deliverResult.Result.Contains(DeliverStatusType.ACCEPTED.ToString()) ||
-                            deliverResult.Result.Contains(DeliverStatusType.PARTIALLY_DELIVERED.ToString()))
+                        // Either Success or Warning (already delivered) anywhere in the result
+                        // text counts as submitted.
+                        if (deliverResult.Result.Contains(DeliverStatusType.Success.ToString()) ||
+                            deliverResult.Result.Contains(DeliverStatusType.Warning.ToString()))
                         {
-                            message.MessageStatusId = (int)MessageStatus.Submitted;
+                            message.MessageStatusId = (int)MessageStatus.Outbound_Delivered;
                         }
                         else
                         {

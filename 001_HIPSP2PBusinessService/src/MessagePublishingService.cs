@@ -5,6 +5,7 @@ using HIPS.P2P.Common.Model.UserIdentity;
 using HIPS.P2P.Data.DataAccess.Repository;
 using System;
 using System.Collections.Generic;
+using MessageStatus = HIPS.P2P.Common.MessageStatus;
 
 namespace HIPS.P2P.Business.Service
 {
@@ -21,7 +22,7 @@ namespace HIPS.P2P.Business.Service
             {
                 try
                 {
-                    var messageStatusIds = new List<MessageStatus> { MessageStatus.ResponseDelivered };
+                    var messageStatusIds = new List<MessageStatus> { MessageStatus.Inbound_Unpublished };
                     var service = new MessageReceiptService(UserContext);
                     // Only inbound messages whose response has already been delivered are
                     // published. The empty addressee and id lists, the full date range and the two
@@ -47,7 +48,7 @@ namespace HIPS.P2P.Business.Service
                             messagePublishingService.PublishMessage(sealedMessage, new MessageContent { Payload = messageContent.Payload });
 
                             // Update SealedMessage State
-                            sealedMessage.MessageStatusId = (int)MessageStatus.MessagePublished;
+                            sealedMessage.MessageStatusId = (int)MessageStatus.Inbound_Published;
                             // Moving the status to MessagePublished takes the message out of the
                             // ResponseDelivered query, so a later run does not publish it again
                             // once the save succeeds.

@@ -18,8 +18,12 @@ using HIPS.P2P.Common.Resource;
 using HIPS.P2P.Data.DataAccess.Repository;
 using HIPS.P2P.Data.DataAccess.Utility;
 using HIPS.P2P.Resource.Hips.Service;
-using HIPS.P2P.Resource.Hips.Web.FaultContracts.Fault;
 using HIPS.P2P.Resource.Smd.Service;
+using MessageStatus = HIPS.P2P.Common.MessageStatus;
+using MessageDirection = HIPS.P2P.Common.MessageDirection;
+using TransportResponseStatus = HIPS.P2P.Common.TransportResponseStatus;
+using TransportResponseClass = HIPS.P2P.Common.TransportResponseClass;
+using PayloadPackaging = HIPS.P2P.Common.PayloadPackaging;
 
 namespace HIPS.P2P.Business.Service
 {
@@ -63,7 +67,7 @@ namespace HIPS.P2P.Business.Service
                     // that identifier do not block it. This check is what stops a message from
                     // being stored twice when the bus returns it again.
                     retrieved = repo.List()
-                    .Any(s => s.InvocationIdentifier == sealedMessage.InvocationIdentifier && s.MessageDirectionId == (int)MessageDirection.FromBus);
+                    .Any(s => s.InvocationIdentifier == sealedMessage.InvocationIdentifier && s.MessageDirectionId == (int)MessageDirection.Inbound);
                 }
 
                 // Already stored messages are skipped entirely, so no second payload, sealed
@@ -374,7 +378,7 @@ namespace HIPS.P2P.Business.Service
                                 message = "OK";
                             }
                             transportResponse.ResponseCode = "http://ns.electronichealth.net.au/smd/codes/Success";
-                            transportResponse.TransportResponseClassId = (int)TransportResponseClass.Delivery;
+                            transportResponse.TransportResponseClassId = (int)TransportResponseClass.Success;
                             transportResponse.Message = message;
                         }
 
@@ -399,14 +403,14 @@ namespace HIPS.P2P.Business.Service
                         transportResponse.ResponseIdentifier = GenerateInvocationIdentifier();
                         // The response is saved as Pending and Final. It is not sent here; it is
                         // queued for a later sending step.
-                        transportResponse.TransportResponseStatusId = (int)TransportResponseStatus.Pending;
+                        transportResponse.TransportResponseStatusId = (int)TransportResponseStatus.Inbound_Undelivered;
                         transportResponse.Final = true;
 
                         SealedMessage saveSealedMessage = new SealedMessage();
-                        saveSealedMessage.MessageDirectionId = (int)MessageDirection.FromBus;
+                        saveSealedMessage.MessageDirectionId = (int)MessageDirection.Inbound;
                         // Every newly stored inbound message starts as PendingActionRead, whether
                         // the response is Success or Error.
-                        saveSealedMessage.MessageStatusId = (int)MessageStatus.PendingActionRead;
+                        saveSealedMessage.MessageStatusId = (int)MessageStatus.Inbound_Received;
                         saveSealedMessage.MessagePayloadId = messagePayload.MessagePayloadId;
                         saveSealedMessage.InteractionRecordId = null;
                         saveSealedMessage.DigestValue = receivedDigestValue;
@@ -474,7 +478,7 @@ namespace HIPS.P2P.Business.Service
             {
                 List<SealedMessage> sealedMessages = new List<SealedMessage>();
                 var messagePredicate = new List<Expression<Func<SealedMessage, bool>>>();
-                messagePredicate.Add(sm => sm.MessageDirectionId == (int)MessageDirection.FromBus);
+                messagePredicate.Add(sm => sm.MessageDirectionId == (int)MessageDirection.Inbound);
                 // Both ends of the range are inclusive.
                 messagePredicate.Add(sm => sm.CreationTime >= start && sm.CreationTime <= end);
 
@@ -537,13 +541,13 @@ namespace HIPS.P2P.Business.Service
                     prop => prop.MessagePayload.PayloadScheme);
                 // The list is matched on invocation identifier only. The direction and the number
                 // of matches are left to ValidateGetMessage.
-                SealedMessage sm = ValidateGetMessage(sealedMessage, MessageDirection.FromBus);
+                SealedMessage sm = ValidateGetMessage(sealedMessage, MessageDirection.Inbound);
 
                 // Marking as read is saved before the contents are returned. A failure after this
                 // point does not undo the status change.
                 if (markAsRead)
                 {
-                    sm.MessageStatusId = (int)MessageStatus.Read;
+                    sm.MessageStatusId = (int)MessageStatus.Inbound_Retrieved;
                     repo.Modify(sm);
                 }
                 return new MessageContent { Payload = sm.MessagePayload.Contents };
@@ -563,11 +567,11 @@ namespace HIPS.P2P.Business.Service
                     o => o.InvocationIdentifier == invocationIdentifier, 
                     prop => prop.MessagePayload,
                     prop => prop.MessagePayload.PayloadScheme);
-                SealedMessage sm = ValidateGetMessage(sealedMessage, MessageDirection.FromBus);
+                SealedMessage sm = ValidateGetMessage(sealedMessage, MessageDirection.Inbound);
                 // Only StandardXmlCda and CdaRimHeader packagings can be unpacked as CDA. Any
                 // other scheme is rejected before the message is read or its status is changed.
-                if (sm.MessagePayload.PayloadScheme.PayloadPackagingId != (int)PayloadPackaging.StandardXmlCda && 
-                    sm.MessagePayload.PayloadScheme.PayloadPackagingId != (int)PayloadPackaging.CdaRimHeader)
+                if (sm.MessagePayload.PayloadScheme.PayloadPackagingId != (int)PayloadPackaging.XdmZip && 
+                    sm.MessagePayload.PayloadScheme.PayloadPackagingId != (int)PayloadPackaging.Hl7Mdm)
                 {
                     throw new MessageValidationException("The Payload Scheme associated with the Sealed Message uses a non-CDA Payload Packaging format.");
                 }
@@ -578,7 +582,7 @@ namespace HIPS.P2P.Business.Service
                     // message that fails to unpack keeps its current status.
                     if (markAsRead)
                     {
-                        sm.MessageStatusId = (int)MessageStatus.Read;
+                        sm.MessageStatusId = (int)MessageStatus.Inbound_Retrieved;
                         repo.Modify(sm);
                     }
                     return activityResult.Result;
@@ -594,23 +598,23 @@ namespace HIPS.P2P.Business.Service
         {
             using (SealedMessageRepository repo = new SealedMessageRepository(UserContext, true))
             {
-                SealedMessage sm = GetSealedMessage(invocationIdentifier, MessageDirection.FromBus);
+                SealedMessage sm = GetSealedMessage(invocationIdentifier, MessageDirection.Inbound);
 
                 // Only messages in these five states may be removed. In particular, a message
                 // still PendingActionRead, which is the state of every newly stored message, has
                 // to be read or acted on first.
-                if (sm.MessageStatusId != (int)MessageStatus.Read &&
-                     sm.MessageStatusId != (int)MessageStatus.Unread &&
-                     sm.MessageStatusId != (int)MessageStatus.PendingActionAccepted &&
-                     sm.MessageStatusId != (int)MessageStatus.PendingActionVerified && 
-                     sm.MessageStatusId != (int)MessageStatus.DeliveryReceived)
+                if (sm.MessageStatusId != (int)MessageStatus.Inbound_Retrieved &&
+                     sm.MessageStatusId != (int)MessageStatus.Inbound_Published &&
+                     sm.MessageStatusId != (int)MessageStatus.Inbound_Unpublished &&
+                     sm.MessageStatusId != (int)MessageStatus.Inbound_Unacknowledged && 
+                     sm.MessageStatusId != (int)MessageStatus.Inbound_Failed)
                 {
                     throw new MessageValidationException(string.Format("The Message Status of the Sealed Message is invalid. Expected {0},{1},{2},{3} or {4} found {5}",
-                        MessageStatus.Read, MessageStatus.Unread, MessageStatus.PendingActionAccepted, MessageStatus.PendingActionVerified,  MessageStatus.DeliveryReceived, (MessageStatus)sm.MessageStatusId));
+                        MessageStatus.Inbound_Retrieved, MessageStatus.Inbound_Published, MessageStatus.Inbound_Unpublished, MessageStatus.Inbound_Unacknowledged,  MessageStatus.Inbound_Failed, (MessageStatus)sm.MessageStatusId));
                 }
                 
                 // Removal only changes the status. The stored payload is kept.
-                SetMessageStatus(sm, MessageStatus.Removed);
+                SetMessageStatus(sm, MessageStatus.Inbound_Removed);
             }
         }
 

@@ -14,6 +14,14 @@ using HIPS.P2P.Data.DataAccess.Repository;
 using HIPS.P2P.Data.DataAccess.Utility;
 using HIPS.P2P.Resource.Hips.Service;
 using HIPS.P2P.Common.Model.UserIdentity;
+using MessageStatus = HIPS.P2P.Common.MessageStatus;
+using MessageDirection = HIPS.P2P.Common.MessageDirection;
+using TransportResponseStatus = HIPS.P2P.Common.TransportResponseStatus;
+using TransportResponseClass = HIPS.P2P.Common.TransportResponseClass;
+using PayloadPackaging = HIPS.P2P.Common.PayloadPackaging;
+using ProviderIdentifierStatus = HIPS.P2P.Common.ProviderIdentifierStatus;
+using HIPS.P2P.Common.Extensions;
+using CertificateUtility = HIPS.P2P.Business.Utility.CertificateUtility;
 
 namespace HIPS.P2P.Business.Service {
     public class MessagingServiceBase : BusinessServiceBase {
@@ -24,7 +32,7 @@ namespace HIPS.P2P.Business.Service {
             // SingleOrDefault throws if more than one undelivered response exists for the message.
             // That enforces at most one pending delivery per inbound message.
             TransportResponse transportResponse = message.TransportResponses.SingleOrDefault( 
-                tr => tr.TransportResponseStatusId == (int)TransportResponseStatus.Undelivered);
+                tr => tr.TransportResponseStatusId == (int)TransportResponseStatus.Inbound_Undelivered);
             if (transportResponse == null) {
                 throw new Exception.ItemNotFoundException(
                     "Unable to retrieve the undelivered transport response associated with the " +
@@ -34,18 +42,18 @@ namespace HIPS.P2P.Business.Service {
                 // failure in SetMessageStatus also undoes the Aborted response status.
                 using (TransactionScope scope = new TransactionScope()) {
                     using (TransportResponseRepository repo = new TransportResponseRepository(UserContext, true)) {
-                        transportResponse.TransportResponseStatusId = (int)TransportResponseStatus.Aborted;
+                        transportResponse.TransportResponseStatusId = (int)TransportResponseStatus.Inbound_Aborted;
                         repo.Modify(transportResponse);
                     }
                     // The message status is only moved out of Pending. A message already in a
                     // final state keeps its status, and only the transport response is aborted.
-                    if (message.MessageStatusId == (int)MessageStatus.Pending) {
+                    if (message.MessageStatusId == (int)MessageStatus.Inbound_Received) {
                         // Aborting a positive acknowledgement aborts the whole message. Aborting
                         // any other response class means a fault was delivered.
-                        if (transportResponse.TransportResponseClassId == (int)TransportResponseClass.PositiveAcknowledgement) {
-                            SetMessageStatus(message, MessageStatus.Aborted);
+                        if (transportResponse.TransportResponseClassId == (int)TransportResponseClass.Success) {
+                            SetMessageStatus(message, MessageStatus.Inbound_Removed);
                         } else {
-                            SetMessageStatus(message, MessageStatus.FaultDelivered);
+                            SetMessageStatus(message, MessageStatus.Inbound_Failed);
                         }
                     }
                     scope.Complete();
@@ -72,15 +80,15 @@ namespace HIPS.P2P.Business.Service {
                     // Undelivered or delivered responses are rejected, so they are never queued
                     // twice.
                     if (transportResponse.TransportResponseStatusId !=
-                            (int)TransportResponseStatus.Expired &&
+                            (int)TransportResponseStatus.Inbound_Expired &&
                         transportResponse.TransportResponseStatusId !=
-                            (int)TransportResponseStatus.Aborted) {
+                            (int)TransportResponseStatus.Inbound_Aborted) {
                         throw new Exception.MessageValidationException(
                             "Transport response delivery can only be retried if " +
                             "the transport response is expired or aborted.");
                     } else {
                         using (TransportResponseRepository repo = new TransportResponseRepository(UserContext, true)) {
-                            transportResponse.TransportResponseStatusId = (int)TransportResponseStatus.Undelivered;
+                            transportResponse.TransportResponseStatusId = (int)TransportResponseStatus.Inbound_Undelivered;
                             repo.Modify(transportResponse);
                         }
                     }
@@ -126,8 +134,8 @@ namespace HIPS.P2P.Business.Service {
         /// this throws.
         /// </summary>
         protected bool IsCdaDocument(MessagePayload payload) {
-            if (payload.PayloadScheme.PayloadPackagingId == (int)PayloadPackaging.CdaR1 ||
-                payload.PayloadScheme.PayloadPackagingId == (int)PayloadPackaging.CdaR2) {
+            if (payload.PayloadScheme.PayloadPackagingId == (int)PayloadPackaging.XdmZip ||
+                payload.PayloadScheme.PayloadPackagingId == (int)PayloadPackaging.Hl7Mdm) {
                 return true;
             } else {
                 return false;
@@ -218,7 +226,7 @@ namespace HIPS.P2P.Business.Service {
                 // unpublished with no validation date, and any later check treats it as
                 // unvalidated.
                 requestedHpii.DateLastValidated = null;
-                requestedHpii.ProviderIdentifierStatusId = (int)ProviderIdentifierStatus.Unpublished;
+                requestedHpii.ProviderIdentifierStatusId = (int)ProviderIdentifierStatus.None;
                 requestedHpii.AccessingOrganisationNetworkId = OrganisationContext.AccessingOrganisationNetworkId;
                 return requestedHpii;
             }
@@ -343,25 +351,25 @@ namespace HIPS.P2P.Business.Service {
             } catch (HIPS.P2P.Common.Exception.IdentifierAcquisitionException e) {
                 result.Messages.Add(new ActivityMessage {
                     Description = string.Format("The {0}'s HPI-I could not be validated. {1}", hpiiLabel, e.Message),
-                    Level = ActivityMessageLevel.Critical,
+                    Level = ActivityMessageLevel.Error,
                     Origin = "torvirix.hips.p2p"
                 });
             } catch (HIPS.P2P.Common.Exception.IdentifierValidationException e) {
                 result.Messages.Add(new ActivityMessage {
                     Description = string.Format("The {0}'s HPI-I could not be validated. {1}", hpiiLabel, e.Message),
-                    Level = ActivityMessageLevel.Critical,
+                    Level = ActivityMessageLevel.Error,
                     Origin = "torvirix.hips.p2p"
                 });
             } catch (HIPS.P2P.Common.Exception.IdentifierResolvedValidationException e) {
                 result.Messages.Add(new ActivityMessage {
                     Description = string.Format("The {0}'s HPI-I could not be validated. {1}", hpiiLabel, e.Message),
-                    Level = ActivityMessageLevel.Critical,
+                    Level = ActivityMessageLevel.Error,
                     Origin = "torvirix.hips.p2p"
                 });
             } catch (HIPS.P2P.Common.Exception.ItemNotFoundException e) {
                 result.Messages.Add(new ActivityMessage {
                     Description = string.Format("The {0}'s HPI-I could not be validated. {1}", hpiiLabel, e.Message),
-                    Level = ActivityMessageLevel.Critical,
+                    Level = ActivityMessageLevel.Error,
                     Origin = "torvirix.hips.p2p"
                 });
             }
@@ -398,7 +406,7 @@ namespace HIPS.P2P.Business.Service {
                         // If it is null, the result depends on how RetrieveInteractionRecords
                         // treats a null identifier.
                         identifier = repo.Get(a => a.ProviderOrganisationId == receiverHpio.ProviderOrganisationId &&
-                            a.ProviderIdentifierTypeId == (int) ProviderIdentifierTypeEnum.LseId,
+                            a.ProviderIdentifierTypeId == (int) NationalProviderIdentifierType.NHSDO,
                             poi => poi.ProviderIdentifierType,               
                             poi => poi.ProviderIdentifierType.IdentifierType,
                             poi => poi.ProviderOrganisation);
@@ -447,8 +455,8 @@ namespace HIPS.P2P.Business.Service {
             using (PayloadSchemeRepository repo = new PayloadSchemeRepository(UserContext, true)) {
                 payloadSchemes = repo.List(i => i.DocumentType.Code == documentType
                                                &&
-                                               (i.PayloadPackagingId == (int) PayloadPackaging.CdaR1 ||
-                                                i.PayloadPackagingId == (int) PayloadPackaging.CdaR2));
+                                               (i.PayloadPackagingId == (int) PayloadPackaging.XdmZip ||
+                                                i.PayloadPackagingId == (int) PayloadPackaging.Hl7Mdm));
                 // There must be at least one CDA scheme for the document type, because all of them
                 // are passed to the remote retrieval below.
                 if (payloadSchemes.Count == 0) {
@@ -464,7 +472,7 @@ namespace HIPS.P2P.Business.Service {
                     ProviderOrganisationIdentifier identifier;
                     using (ProviderOrganisationIdentifierRepository repo = new ProviderOrganisationIdentifierRepository(UserContext, true)) {
                         identifier = repo.Get(a => a.ProviderOrganisationId == receiverHpio.ProviderOrganisationId &&
-                            a.ProviderIdentifierTypeId == (int)ProviderIdentifierTypeEnum.LseId,
+                            a.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.NHSDO,
                             poi => poi.ProviderIdentifierType,
                             poi => poi.ProviderIdentifierType.IdentifierType,
                             poi => poi.ProviderOrganisation);
@@ -547,7 +555,7 @@ namespace HIPS.P2P.Business.Service {
                     sealedMessage.InteractionRecordId = interactionRecord.InteractionRecordId;
                     sealedMessage.InvocationIdentifier = invocationIdentifier;
                     sealedMessage.MessageDirectionId = (int)MessageDirection.Outbound;
-                    sealedMessage.MessageStatusId = (int)MessageStatus.InPreparation;
+                    sealedMessage.MessageStatusId = (int)MessageStatus.Outbound_Undelivered;
                     // The sealed message is added through the payload's collection, so one Add
                     // call inserts both rows and links them.
                     messagePayload.SealedMessages.Add(sealedMessage);
@@ -585,12 +593,12 @@ namespace HIPS.P2P.Business.Service {
             else if (message.MessageDirectionId != (int)MessageDirection.Outbound) {
                 throw new Exception.MessageValidationException("The message direction is invalid.");
             }
-            else if (repo.List(o => o.MessagePayloadId == message.MessagePayloadId).Any(o => o.MessageStatusId != (int)MessageStatus.Aborted && 
-                                                                                              o.MessageStatusId != (int)MessageStatus.DeliveredOkay &&
-                                                                                              o.MessageStatusId != (int)MessageStatus.FaultDelivered &&
-                                                                                              o.MessageStatusId != (int)MessageStatus.MessageMissingTransportResponse &&
-                                                                                              o.MessageStatusId != (int)MessageStatus.Submitted &&
-                                                                                              o.MessageStatusId != (int)MessageStatus.WarningDelivered)) {
+            else if (repo.List(o => o.MessagePayloadId == message.MessagePayloadId).Any(o => o.MessageStatusId != (int)MessageStatus.Outbound_Removed && 
+                                                                                              o.MessageStatusId != (int)MessageStatus.Outbound_Acknowledged &&
+                                                                                              o.MessageStatusId != (int)MessageStatus.Outbound_Failed &&
+                                                                                              o.MessageStatusId != (int)MessageStatus.Outbound_Expired &&
+                                                                                              o.MessageStatusId != (int)MessageStatus.Outbound_Delivered &&
+                                                                                              o.MessageStatusId != (int)MessageStatus.Outbound_Responded)) {
                 throw new Exception.MessageValidationException("Delivery still in progress.");
             }
         }
@@ -669,7 +677,7 @@ namespace HIPS.P2P.Business.Service {
                     // The HPI-O must belong to the current accessing organisation's network, so
                     // the same HPI-O value under another network does not match.
                     hpioCriteria.Add(sm => sm.MessagePayload.SenderOrganisation.ProviderOrganisationHpios.Any(poh => poh.Value == orgHpio.Value &&
-                                                                                                                      poh.AccessingOrganisationNetworkId == OrganisationContext.AccessingOrganisationId));
+                                                                                                                      poh.AccessingOrganisationNetworkId == OrganisationContext.AccessingOrganisationNetworkId));
                     string uri = orgHpio.ToQualifiedUri();
                     hpioCriteria.Add(sm => sm.MessagePayload.SenderOrganisationUri == uri);
                     organisationCriteria.Add(hpioCriteria.Any());
@@ -739,7 +747,7 @@ namespace HIPS.P2P.Business.Service {
                 if (receiver.Organisation.Hpio != null) {
                     List<Expression<Func<SealedMessage, bool>>> hpioCriteria = new List<Expression<Func<SealedMessage, bool>>>();
                     hpioCriteria.Add(sm => sm.MessagePayload.ReceiverOrganisation.ProviderOrganisationHpios.Any(poh => poh.Value == receiver.Organisation.Hpio.Value 
-                        && poh.AccessingOrganisationNetworkId == OrganisationContext.AccessingOrganisationId));
+                        && poh.AccessingOrganisationNetworkId == OrganisationContext.AccessingOrganisationNetworkId));
                     // The URI is built before the expression, so the query compares a constant.
                     string uri = receiver.Organisation.Hpio.ToQualifiedUri();
                     hpioCriteria.Add(sm => sm.MessagePayload.ReceiverOrganisationUri == uri);

@@ -6,6 +6,7 @@ using HIPS.P2P.Common.Exception;
 using HIPS.P2P.Common.Model;
 using HIPS.P2P.Data.DataAccess.Repository;
 using HIPS.P2P.Resource.Neps.Service;
+using ProviderEntityType = HIPS.P2P.Common.ProviderEntityType;
 
 namespace HIPS.P2P.Business.Service
 {
@@ -18,7 +19,7 @@ namespace HIPS.P2P.Business.Service
         /// Constructor
         /// </summary>
         /// <param name="userContext">User Identity</param>
-        public NhsdSearchService(UserIdentity.UserBase userContext) : base(userContext)
+        public NhsdSearchService(Common.Model.UserIdentity.UserBase userContext) : base(userContext)
         {            
         }
 
@@ -75,7 +76,7 @@ namespace HIPS.P2P.Business.Service
                 // Replaces the caller's type with the stored one, which carries the id checked
                 // below. This throws when the code is unknown or belongs to an organisation type.
                 criteria.Identifier.ProviderIdentifierType = GetIdentifierType(criteria.Identifier.ProviderIdentifierType.Code, ProviderEntityType.Individual);
-                if (criteria.Identifier.ProviderIdentifierType.ProviderIdentifierTypeId == (int) ProviderIdentifierTypeList.HPII)
+                if (criteria.Identifier.ProviderIdentifierType.ProviderIdentifierTypeId == (int) NationalProviderIdentifierType.HPII)
                 {
                     throw new UnsupportedCriteriaException("Identifier type cannot be HPII.");
                 }
@@ -109,7 +110,7 @@ namespace HIPS.P2P.Business.Service
                     audit.AuditFindProviderIndividuals(service, criteria, result);
                 }
                 
-                if (result.Status != ActivityStatus.Success)
+                if (result.Status != ActivityStatus.OK)
                 {
                     throw new NepsServiceException(result.Messages);
                 }
@@ -130,7 +131,7 @@ namespace HIPS.P2P.Business.Service
                 {
                     // Only members of subscriptions owned by the current accessing organisation
                     // count, so flags differ between organisations for the same search.
-                    var subscriptionMembers = subscriptionRepo.List(id => id.ProviderIdentifierTypeId == (int) ProviderIdentifierTypeList.HPIIOwnerId && id.ProviderIndividual.SubscriptionMemberIndividuals.Any(smi => smi.Subscription.AccessingOrganisationId == OrganisationContext.AccessingOrganisationId));
+                    var subscriptionMembers = subscriptionRepo.List(id => id.ProviderIdentifierTypeId == (int) NationalProviderIdentifierType.NHSDI && id.ProviderIndividual.SubscriptionMemberIndividuals.Any(smi => smi.Subscription.AccessingOrganisationId == OrganisationContext.AccessingOrganisationId));
                     // Cross-joins every result with every subscription member, keeping a result
                     // when one of its NHSD_URI identifiers equals a member's HPIIOwnerId value. A
                     // result that matches several members is flagged once per match, which only
@@ -215,7 +216,7 @@ namespace HIPS.P2P.Business.Service
                 // Replaces the caller's type with the stored one, which carries the id checked
                 // below. This throws when the code is unknown or belongs to an individual type.
                 criteria.Identifier.ProviderIdentifierType = GetIdentifierType(criteria.Identifier.ProviderIdentifierType.Code, ProviderEntityType.Organisation);
-                if (criteria.Identifier.ProviderIdentifierType.ProviderIdentifierTypeId == (int)ProviderIdentifierTypeList.HPIO)
+                if (criteria.Identifier.ProviderIdentifierType.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.HPIO)
                 {
                     throw new UnsupportedCriteriaException("Identifier type cannot be HPIO.");
                 }
@@ -247,7 +248,7 @@ namespace HIPS.P2P.Business.Service
                     audit.AuditFindProviderOrganisations(service, criteria, result);
                 }
                                 
-                if (result.Status != ActivityStatus.Success)
+                if (result.Status != ActivityStatus.OK)
                 {
                     throw new NepsServiceException(result.Messages);
                 }
@@ -268,7 +269,7 @@ namespace HIPS.P2P.Business.Service
                 {
                     // Only members of subscriptions owned by the current accessing organisation
                     // count, so flags differ between organisations for the same search.
-                    var subscriptionMembers = subscriptionRepo.List(id => id.ProviderIdentifierTypeId == (int)ProviderIdentifierTypeList.HPIOwnerId && id.ProviderOrganisation.SubscriptionMemberOrganisations.Any(smi => smi.Subscription.AccessingOrganisationId == OrganisationContext.AccessingOrganisationId));
+                    var subscriptionMembers = subscriptionRepo.List(id => id.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.NHSDO && id.ProviderOrganisation.SubscriptionMemberOrganisations.Any(smi => smi.Subscription.AccessingOrganisationId == OrganisationContext.AccessingOrganisationId));
                     // Cross-joins every result with every subscription member, keeping a result
                     // when one of its NHSD_URI identifiers equals a member's HPIOwnerId value. A
                     // result that matches several members is flagged once per match, which only

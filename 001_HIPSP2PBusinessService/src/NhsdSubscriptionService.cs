@@ -99,7 +99,7 @@ namespace HIPS.P2P.Business.Service
 
                 // Checked only after the audit in the finally block has run. If the remote call
                 // threw, the exception propagates from here and nothing is stored locally.
-                if (addActivityResult.Status != ActivityStatus.Success)
+                if (addActivityResult.Status != ActivityStatus.OK)
                 {
                     throw new NepsServiceException(addActivityResult.Messages.FirstOrDefault().Description);
                 }
@@ -180,7 +180,7 @@ namespace HIPS.P2P.Business.Service
                     resourceAuditService.AuditSubscriptionOperation(accessingOrganisationSubscription, nepsSubscriptionService);
                 }
 
-                if (updateActivityResult.Status != ActivityStatus.Success)
+                if (updateActivityResult.Status != ActivityStatus.OK)
                 {
                     throw new NepsServiceException(updateActivityResult.Messages.FirstOrDefault().Description);
                 }
@@ -236,7 +236,7 @@ namespace HIPS.P2P.Business.Service
                     resourceAuditService.AuditSubscriptionOperation(accessingOrganisationSubscription, nepsSubscriptionService);
                 }
 
-                if (deleteActivityResult.Status != ActivityStatus.Success)
+                if (deleteActivityResult.Status != ActivityStatus.OK)
                 {
                     throw new NepsServiceException(deleteActivityResult.Messages.FirstOrDefault().Description);
                 }

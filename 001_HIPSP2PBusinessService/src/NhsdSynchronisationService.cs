@@ -8,6 +8,8 @@ using HIPS.P2P.Common.Model.UserIdentity;
 using HIPS.P2P.Data.DataAccess.Repository;
 using HIPS.P2P.Resource.Neps.Service;
 using HIPS.P2P.Common.Exception;
+using ReferenceSet = HIPS.P2P.Common.ReferenceSet;
+using ChangeType = HIPS.P2P.Common.ChangeType;
 
 namespace HIPS.P2P.Business.Service
 {
@@ -102,7 +104,7 @@ namespace HIPS.P2P.Business.Service
                     // Any non-success result aborts the whole retrieval, so
                     // LastSynchronisationCompleted is not advanced and the same window is fetched
                     // again next time.
-                    if (changeSetActivityResult.Status != ActivityStatus.Success)
+                    if (changeSetActivityResult.Status != ActivityStatus.OK)
                         throw new NepsServiceException(changeSetActivityResult.Messages);
 
                     ProcessNepsChangeSet(subscription, changeSetActivityResult.Result);
@@ -150,7 +152,7 @@ namespace HIPS.P2P.Business.Service
                     {
                         var pendingChange = new PendingChange
                         {
-                            ChangeTypeId = (int)ModelChangeType.Add,
+                            ChangeTypeId = (int)ChangeType.Add,
                             NepsSubscriptionId = subscription.NepsSubscriptionId,
                             ProviderIdentifierTypeId = member.ProviderIdentifierTypeId,
                             Value = member.Value
@@ -163,7 +165,7 @@ namespace HIPS.P2P.Business.Service
                     {
                         var pendingChange = new PendingChange
                         {
-                            ChangeTypeId = (int)ModelChangeType.Modify,
+                            ChangeTypeId = (int)ChangeType.Modify,
                             NepsSubscriptionId = subscription.NepsSubscriptionId,
                             ProviderIdentifierTypeId = member.ProviderIdentifierTypeId,
                             Value = member.Value
@@ -176,7 +178,7 @@ namespace HIPS.P2P.Business.Service
                     {
                         var pendingChange = new PendingChange
                         {
-                            ChangeTypeId = (int)ModelChangeType.Delete,
+                            ChangeTypeId = (int)ChangeType.Deactivate,
                             NepsSubscriptionId = subscription.NepsSubscriptionId,
                             ProviderIdentifierTypeId = member.ProviderIdentifierTypeId,
                             Value = member.Value
@@ -208,13 +210,13 @@ namespace HIPS.P2P.Business.Service
                     else
                         try
                         {
-                            switch ((ModelChangeType)change.ChangeTypeId)
+                            switch ((ChangeType)change.ChangeTypeId)
                             {
-                                case ModelChangeType.Delete:
+                                case ChangeType.Deactivate:
                                     ProcessRemovedMember(subscription, change);
                                     break;
-                                case ModelChangeType.Add:
-                                case ModelChangeType.Modify:
+                                case ChangeType.Add:
+                                case ChangeType.Modify:
                                     ApplyMemberChange(subscription, change);
                                     break;
                             }
@@ -259,7 +261,7 @@ namespace HIPS.P2P.Business.Service
         {
             using (var repo = new ProviderIndividualRepository(UserContext, OrganisationContext, true))
             {
-                var member = repo.GetForSynchronisation(removedMember.Value, (int)NationalProviderIdentifierType.HealthProfessionalPractitionerIndex);
+                var member = repo.GetForSynchronisation(removedMember.Value, (int)NationalProviderIdentifierType.NHSDI);
                 if (member != null)
                 {
                     var subscriptionMembership = member.SubscriptionMemberIndividuals
@@ -276,14 +278,14 @@ namespace HIPS.P2P.Business.Service
                         // Use the delete indicator at the provider level, if the member is no longer in any subscription
                         // (We don't want to delete HPI-I as we could have it subscribed to via another subscription or it
                         //  might be in the HPI.)
-                        member.Changes.Add(new Change { ChangeTypeId = (int)ChangeType.Delete });
+                        member.Changes.Add(new Change { ChangeTypeId = (int)ChangeType.Deactivate });
                     }
                     repo.Modify(member);
                 }
             }
             using (var repo = new ProviderOrganisationRepository(UserContext, OrganisationContext, true))
             {
-                var member = repo.GetForSynchronisation(removedMember.Value, (int)NationalProviderIdentifierType.HealthProfessionalOrganisationIndex);
+                var member = repo.GetForSynchronisation(removedMember.Value, (int)NationalProviderIdentifierType.NHSDO);
                 if (member != null)
                 {
                     var subscriptionMembership = member.SubscriptionMemberOrganisations
@@ -298,7 +300,7 @@ namespace HIPS.P2P.Business.Service
                         // Use the delete indicator at the provider level, if the member is no longer in any subscription
                         // (We don't want to delete HPI-O as we could have it subscribed to via another subscription or it
                         //  might be in the HPI.)
-                        member.Changes.Add(new Change { ChangeTypeId = (int)ChangeType.Delete });
+                        member.Changes.Add(new Change { ChangeTypeId = (int)ChangeType.Deactivate });
                     }
                     repo.Modify(member);
                 }
@@ -312,7 +314,7 @@ namespace HIPS.P2P.Business.Service
         /// </summary>
         private void ApplyMemberChange(Subscription subscription, PendingChange change)
         {
-            if (change.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.HealthProfessionalPractitionerIndex)
+            if (change.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.NHSDI)
             {
                 var identifier = new ProviderIndividualIdentifier
                 {
@@ -320,13 +322,13 @@ namespace HIPS.P2P.Business.Service
                     ProviderIdentifierType = GetProviderIdentifierType(change.ProviderIdentifierTypeId)
                 };
                 var nhsdIndividual = GetIndividual(identifier);
-                var hpii = nhsdIndividual.IdentifierOfType(NationalProviderIdentifierType.HealthProfessionalPractitionerIndex);    // Always should be present
+                var hpii = nhsdIndividual.IdentifierOfType(NationalProviderIdentifierType.NHSDI);    // Always should be present
 
                 if (hpii != null)
                 {
                     using (var repo = new ProviderIndividualRepository(UserContext, OrganisationContext, true))
                     {
-                        var existingIndividual = repo.GetForSynchronisation(hpii.Value, (int)NationalProviderIdentifierType.HealthProfessionalPractitionerIndex);
+                        var existingIndividual = repo.GetForSynchronisation(hpii.Value, (int)NationalProviderIdentifierType.NHSDI);
                         if (existingIndividual != null)
                         {
                             existingIndividual.IsInSubscription = true;
@@ -370,7 +372,7 @@ namespace HIPS.P2P.Business.Service
                                 existingIndividual.SubscriptionMemberIndividuals.Add(new SubscriptionMemberIndividual
                                     { NepsSubscriptionId = subscription.NepsSubscriptionId });
 
-                            existingIndividual.Changes.Add(new Change { ChangeTypeId = (int)ChangeType.Update });
+                            existingIndividual.Changes.Add(new Change { ChangeTypeId = (int)ChangeType.Modify });
                             repo.Modify(existingIndividual);
                         }
                         else
@@ -387,29 +389,29 @@ namespace HIPS.P2P.Business.Service
 
                             ResolveOptionalReferenceData(nhsdIndividual, r => r.Sex, r => r.SexReferenceItemId, ReferenceSet.Gender);
                             nhsdIndividual.SubscriptionMemberIndividuals.Add(new SubscriptionMemberIndividual { NepsSubscriptionId = subscription.NepsSubscriptionId });
-                            nhsdIndividual.Changes.Add(new Change { ChangeTypeId = (int)ChangeType.Create });
+                            nhsdIndividual.Changes.Add(new Change { ChangeTypeId = (int)ChangeType.Add });
                             repo.Add(nhsdIndividual);
                         }
                     }
                 }
             }
 
-            if (change.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.HealthProfessionalOrganisationIndex)
+            if (change.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.NHSDO)
             {
                 var identifier = new ProviderOrganisationIdentifier
                 {
                     Value = change.Value,
                     ProviderIdentifierType = GetProviderIdentifierType(change.ProviderIdentifierTypeId),
-                    ProviderIdentifierTypeId = (int) NationalProviderIdentifierType.HealthProfessionalOrganisationIndex
+                    ProviderIdentifierTypeId = (int) NationalProviderIdentifierType.NHSDO
                 };
                 var nhsdOrganisation = GetOrganisation(identifier);
-                var hpio = nhsdOrganisation.IdentifierOfType(NationalProviderIdentifierType.HealthProfessionalOrganisationIndex);   // Always should be present
+                var hpio = nhsdOrganisation.IdentifierOfType(NationalProviderIdentifierType.NHSDO);   // Always should be present
 
                 using (var orgRepo = new ProviderOrganisationRepository(UserContext, OrganisationContext, true))
                 {
                     // The lookup assumes the directory always returns an HPI-O; without one this
                     // line throws and the change stays queued.
-                    var existingOrganisation = orgRepo.GetForSynchronisation(hpio.Value, (int)NationalProviderIdentifierType.HealthProfessionalOrganisationIndex);
+                    var existingOrganisation = orgRepo.GetForSynchronisation(hpio.Value, (int)NationalProviderIdentifierType.NHSDO);
                     if (existingOrganisation != null)
                     {
                         existingOrganisation.IsInSubscription = true;
@@ -437,7 +439,7 @@ namespace HIPS.P2P.Business.Service
                         var membership = existingOrganisation.SubscriptionMemberOrganisations.SingleOrDefault(a => a.NepsSubscriptionId == subscription.NepsSubscriptionId);
                         if (membership == null)
                             existingOrganisation.SubscriptionMemberOrganisations.Add(new SubscriptionMemberOrganisation { NepsSubscriptionId = subscription.NepsSubscriptionId });
-                        existingOrganisation.Changes.Add(new Change{ ChangeTypeId = (int)ChangeType.Update });
+                        existingOrganisation.Changes.Add(new Change{ ChangeTypeId = (int)ChangeType.Modify });
                         orgRepo.Modify(existingOrganisation);
                     }
                     else
@@ -452,7 +454,7 @@ namespace HIPS.P2P.Business.Service
                         HandleOrganisationHpios(null, nhsdOrganisation);
 
                         nhsdOrganisation.SubscriptionMemberOrganisations.Add(new SubscriptionMemberOrganisation { NepsSubscriptionId = subscription.NepsSubscriptionId });
-                        nhsdOrganisation.Changes.Add(new Change { ChangeTypeId = (int)ChangeType.Create });
+                        nhsdOrganisation.Changes.Add(new Change { ChangeTypeId = (int)ChangeType.Add });
                         orgRepo.Add(nhsdOrganisation);
                     }
                     // retrieve interaction records
@@ -475,17 +477,17 @@ namespace HIPS.P2P.Business.Service
             var existingLocationUris = existingIndividual == null
                 ? new List<string>()
                 : existingIndividual.ProviderLinks.SelectMany(link => link.ProviderLocation.ProviderLocationIdentifiers, (link, pli) => new { link, pli })
-                    .Where(a => a.pli.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.ProviderLocationId)
+                    .Where(a => a.pli.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.NHSDS)
                     .Select(a => a.pli.Value);
 
             // Get Uris of locations currently being returned in provider directory
-            var correctLocationUris = nhsdIndividual.ProviderLinks.Select(link => link.ProviderLocation.IdentifierOfType(NationalProviderIdentifierType.ProviderLocationId).Value);
+            var correctLocationUris = nhsdIndividual.ProviderLinks.Select(link => link.ProviderLocation.IdentifierOfType(NationalProviderIdentifierType.NHSDS).Value);
 
             // Get removed locations from provider directory
             var removedLinks = existingIndividual == null
                 ? new List<ProviderLink>()
                 : existingIndividual.ProviderLinks.SelectMany(link => link.ProviderLocation.ProviderLocationIdentifiers, (link, pli) => new {link, pli})
-                    .Where(a => a.pli.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.ProviderLocationId)
+                    .Where(a => a.pli.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.NHSDS)
                     .Where(a => !correctLocationUris.Contains(a.pli.Value))
                     .Select(a => a.link);
             // An already end-dated link is left as is, so a repeat removal does not add a second
@@ -495,7 +497,7 @@ namespace HIPS.P2P.Business.Service
                 if (link.LinkActiveEnd == null)
                 {
                     link.LinkActiveEnd = DateTime.Now;
-                    link.Changes.Add(new Change {ProviderLinkId = link.ProviderLinkId, ChangeTypeId = (int) ChangeType.Delete});
+                    link.Changes.Add(new Change {ProviderLinkId = link.ProviderLinkId, ChangeTypeId = (int) ChangeType.Deactivate});
                 }
             }
             
@@ -504,27 +506,27 @@ namespace HIPS.P2P.Business.Service
                 link => new
                 {
                     link,
-                    pli = link.ProviderLocation.IdentifierOfType(NationalProviderIdentifierType.ProviderLocationId)
+                    pli = link.ProviderLocation.IdentifierOfType(NationalProviderIdentifierType.NHSDS)
                 })
                 .Where(a => !existingLocationUris.Contains(a.pli.Value))
                 .Select(a => a.link)
                 .ToArray();
             foreach (var link in addedLinks)
             {
-                string locUri = link.ProviderLocation.IdentifierOfType(NationalProviderIdentifierType.ProviderLocationId).Value;
-                string orgUri = link.ProviderLocation.ProviderOrganisation.IdentifierOfType(NationalProviderIdentifierType.HealthProfessionalOrganisationIndex).Value;
+                string locUri = link.ProviderLocation.IdentifierOfType(NationalProviderIdentifierType.NHSDS).Value;
+                string orgUri = link.ProviderLocation.ProviderOrganisation.IdentifierOfType(NationalProviderIdentifierType.NHSDO).Value;
                 using (var repo = new ProviderOrganisationRepository(UserContext, OrganisationContext, true))
                 {
                     // A new link's organisation and location are reused when already stored, by
                     // HPI-O and location id; otherwise they are saved from the directory copy.
                     // Clearing the navigation property keeps the stored entity from being inserted
                     // again.
-                    var existingOrganisation = repo.Get(a => a.ProviderOrganisationIdentifiers.Any(pli => pli.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.HealthProfessionalOrganisationIndex && pli.Value == orgUri));
+                    var existingOrganisation = repo.Get(a => a.ProviderOrganisationIdentifiers.Any(pli => pli.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.NHSDO && pli.Value == orgUri));
                     if (existingOrganisation != null)
                     {
                         using (var locRepo = new ProviderLocationRepository(UserContext, true))
                         {
-                            var existingLocation = locRepo.Get(a => a.ProviderLocationIdentifiers.Any(pli => pli.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.ProviderLocationId && pli.Value == locUri));
+                            var existingLocation = locRepo.Get(a => a.ProviderLocationIdentifiers.Any(pli => pli.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.NHSDS && pli.Value == locUri));
                             if (existingLocation == null)
                             {
                                 ResolveLocationIdentifiers(link.ProviderLocation.ProviderLocationIdentifiers);
@@ -556,7 +558,7 @@ namespace HIPS.P2P.Business.Service
                         link.ProviderLocation.ProviderOrganisation = null;
                     }
                 }
-                link.Changes.Add(new Change { ChangeTypeId = (int)ChangeType.Create });
+                link.Changes.Add(new Change { ChangeTypeId = (int)ChangeType.Add });
                 ResolveLinkIdentifiers(link.ProviderLinkIdentifiers);
                 // For a new individual the links already sit on the directory copy being added, so
                 // they are attached only to an existing individual.
@@ -573,10 +575,10 @@ namespace HIPS.P2P.Business.Service
                 // Each kept link must have exactly one location id; Single throws otherwise, which
                 // fails the change.
                 string locUri = link.ProviderLocation.ProviderLocationIdentifiers
-                    .Where(pli => pli.ProviderIdentifierTypeId == (int) NationalProviderIdentifierType.ProviderLocationId)
+                    .Where(pli => pli.ProviderIdentifierTypeId == (int) NationalProviderIdentifierType.NHSDS)
                     .Select(pli => pli.Value)
                     .Single();
-                var correctLink = nhsdIndividual.ProviderLinks.Select(nl => new {nl, pli = nl.ProviderLocation.IdentifierOfType(NationalProviderIdentifierType.ProviderLocationId)})
+                var correctLink = nhsdIndividual.ProviderLinks.Select(nl => new {nl, pli = nl.ProviderLocation.IdentifierOfType(NationalProviderIdentifierType.NHSDS)})
                     .Where(a => a.pli.Value == locUri)
                     .Select(a => a.nl)
                     .Single();
@@ -587,11 +589,11 @@ namespace HIPS.P2P.Business.Service
                 // A link that had been end-dated and appears again is reopened and recorded as a
                 // Create rather than an Update.
                 if (link.LinkActiveEnd == null)
-                    link.Changes.Add(new Change { ProviderLinkId = link.ProviderLinkId, ChangeTypeId = (int) ChangeType.Update });
+                    link.Changes.Add(new Change { ProviderLinkId = link.ProviderLinkId, ChangeTypeId = (int) ChangeType.Modify });
                 else
                 {
                     link.LinkActiveEnd = null;
-                    link.Changes.Add(new Change { ProviderLinkId = link.ProviderLinkId, ChangeTypeId = (int)ChangeType.Create });
+                    link.Changes.Add(new Change { ProviderLinkId = link.ProviderLinkId, ChangeTypeId = (int)ChangeType.Add });
                 }
             }
         }
@@ -612,7 +614,7 @@ namespace HIPS.P2P.Business.Service
             // leaves no trailing space. Example: "Ann" and null give "Ann".
             newHpii.GivenNames = (nhsdIndividual.GivenName + " " + nhsdIndividual.MiddleName).Trim();
             newHpii.DateLastValidated = DateTime.Now;
-            var ahpra = nhsdIndividual.IdentifierOfType(NationalProviderIdentifierType.AHPRARegistrationNumber);
+            var ahpra = nhsdIndividual.IdentifierOfType(NationalProviderIdentifierType.AHPRA);
             newHpii.AHPRA = ahpra == null ? null : ahpra.Value;
             if (existingIndividual != null)
             {
@@ -624,7 +626,7 @@ namespace HIPS.P2P.Business.Service
                     // A changed HPI-I value is logged as a warning before being overwritten.
                     if (existingHpii.Value != newHpii.Value)
                     {
-                        string logMessage = string.Format("Individual \"{0}\"'s HPI-I changed from {1} to {2}.", existingIndividual.IdentifierOfType(NationalProviderIdentifierType.HealthProfessionalPractitionerIndex).Value,
+                        string logMessage = string.Format("Individual \"{0}\"'s HPI-I changed from {1} to {2}.", existingIndividual.IdentifierOfType(NationalProviderIdentifierType.NHSDI).Value,
                             existingHpii.Value, newHpii.Value);
                         Log.Warn(logMessage);
                         existingHpii.Value = newHpii.Value;
@@ -650,8 +652,8 @@ namespace HIPS.P2P.Business.Service
             newHpio.ProviderIdentifierStatusId = 1;
             newHpio.LegalName = nhsdOrganisation.LegalName;
             newHpio.DateLastValidated = DateTime.Now;
-            var abn = nhsdOrganisation.IdentifierOfType(NationalProviderIdentifierType.AustralianBusinessNumber);
-            var acn = nhsdOrganisation.IdentifierOfType(NationalProviderIdentifierType.AustralianCompanyNumber);
+            var abn = nhsdOrganisation.IdentifierOfType(NationalProviderIdentifierType.ABN);
+            var acn = nhsdOrganisation.IdentifierOfType(NationalProviderIdentifierType.ACN);
             newHpio.ABN = abn == null ? null : abn.Value;
             newHpio.ACN = acn == null ? null : acn.Value;
             if (existingOrganisation != null)
@@ -664,7 +666,7 @@ namespace HIPS.P2P.Business.Service
                     if (existingHpio.Value != newHpio.Value)
                     {
                         string logMessage = string.Format("Organisation \"{0}\"'s HPI-O changed from {1} to {2}.",
-                            existingOrganisation.IdentifierOfType(NationalProviderIdentifierType.HealthProfessionalOrganisationIndex).Value,
+                            existingOrganisation.IdentifierOfType(NationalProviderIdentifierType.NHSDO).Value,
                             existingHpio.Value, newHpio.Value);
                         Log.Warn(logMessage);
                         existingHpio.Value = newHpio.Value;
@@ -686,31 +688,31 @@ namespace HIPS.P2P.Business.Service
         {
             // Get list of URIs for provided locations
             var existingLocations = existingOrganisation == null ? new List<ProviderLocation>() : existingOrganisation.ProviderLocations.ToList();
-            var existingLocationUris = existingLocations.Select(pl => pl.IdentifierOfType(NationalProviderIdentifierType.ProviderLocationId).Value);
+            var existingLocationUris = existingLocations.Select(pl => pl.IdentifierOfType(NationalProviderIdentifierType.NHSDS).Value);
 
             // Get Uris of locations currently being returned in provider directory
-            var correctLocationUris = nhsdOrganisation.ProviderLocations.Select(pl => pl.IdentifierOfType(NationalProviderIdentifierType.ProviderLocationId).Value);
+            var correctLocationUris = nhsdOrganisation.ProviderLocations.Select(pl => pl.IdentifierOfType(NationalProviderIdentifierType.NHSDS).Value);
 
             // Get removed locations from provider directory
             var removedLocations = existingLocations
                 .SelectMany(pl => pl.ProviderLocationIdentifiers, (pl, pli) => new {pl, pli})
-                .Where(a => a.pli.ProviderIdentifierTypeId == (int) NationalProviderIdentifierType.ProviderLocationId)
+                .Where(a => a.pli.ProviderIdentifierTypeId == (int) NationalProviderIdentifierType.NHSDS)
                 .Where(a => !correctLocationUris.Contains(a.pli.Value))
                 .Select(a => a.pl);
             foreach (var removedLocation in removedLocations)
             {
                 if (removedLocation.LocationActiveEnd == null)
                 {
-                    removedLocation.Changes.Add(new Change {ProviderLocationId = removedLocation.ProviderLocationId, ChangeTypeId = (int) ChangeType.Delete});
+                    removedLocation.Changes.Add(new Change {ProviderLocationId = removedLocation.ProviderLocationId, ChangeTypeId = (int) ChangeType.Deactivate});
                     removedLocation.LocationActiveEnd = DateTime.Now;
                 }
             }
             foreach (var newLocation in nhsdOrganisation.ProviderLocations.Select(
-                pl => new {pl, pli = pl.IdentifierOfType(NationalProviderIdentifierType.ProviderLocationId)})
+                pl => new {pl, pli = pl.IdentifierOfType(NationalProviderIdentifierType.NHSDS)})
                 .Where(a => !existingLocationUris.Contains(a.pli.Value))
                 .Select(a => a.pl))
             {
-                newLocation.Changes.Add(new Change {ChangeTypeId = (int) ChangeType.Create});
+                newLocation.Changes.Add(new Change {ChangeTypeId = (int) ChangeType.Add});
                 ResolveLocationIdentifiers(newLocation.ProviderLocationIdentifiers);
                 ResolveAddresses(newLocation.ProviderLocationAddresses);
                 ResolveClassifications(newLocation.ProviderLocationClassifications);
@@ -722,13 +724,13 @@ namespace HIPS.P2P.Business.Service
 
             // Update remaining locations
             foreach (var existingLocation in existingLocations.SelectMany(pl => pl.ProviderLocationIdentifiers, (pl, pli) => new {pl, pli})
-                .Where(a => a.pli.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.ProviderLocationId)
+                .Where(a => a.pli.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.NHSDS)
                 .Where(a => correctLocationUris.Contains(a.pli.Value))
                 .Select(a => a.pl))
             {
-                string locUri = existingLocation.IdentifierOfType(NationalProviderIdentifierType.ProviderLocationId).Value;
+                string locUri = existingLocation.IdentifierOfType(NationalProviderIdentifierType.NHSDS).Value;
                 // Exactly one directory location must carry this id; Single throws otherwise.
-                var correctLocation = nhsdOrganisation.ProviderLocations.Where(pl => pl.IdentifierOfType(NationalProviderIdentifierType.ProviderLocationId).Value == locUri).Single();
+                var correctLocation = nhsdOrganisation.ProviderLocations.Where(pl => pl.IdentifierOfType(NationalProviderIdentifierType.NHSDS).Value == locUri).Single();
                 existingLocation.ProviderLocationIdentifiers = existingLocation.ProviderLocationIdentifiers.WhereLocal().Union(correctLocation.ProviderLocationIdentifiers).ToList();
                 existingLocation.ProviderLocationAddresses = correctLocation.ProviderLocationAddresses;
                 existingLocation.ProviderLocationClassifications = correctLocation.ProviderLocationClassifications;
@@ -742,10 +744,10 @@ namespace HIPS.P2P.Business.Service
                 // A reappearing end-dated location is recorded as a Create and reopened; an active
                 // one gets an Update.
                 if (existingLocation.LocationActiveEnd == null)
-                    existingLocation.Changes.Add(new Change { ProviderLocationId = existingLocation.ProviderLocationId, ChangeTypeId = (int)ChangeType.Update });
+                    existingLocation.Changes.Add(new Change { ProviderLocationId = existingLocation.ProviderLocationId, ChangeTypeId = (int)ChangeType.Modify });
                 else
                 {
-                    existingLocation.Changes.Add(new Change { ProviderLocationId = existingLocation.ProviderLocationId, ChangeTypeId = (int)ChangeType.Create });
+                    existingLocation.Changes.Add(new Change { ProviderLocationId = existingLocation.ProviderLocationId, ChangeTypeId = (int)ChangeType.Add });
                     existingLocation.LocationActiveEnd = null;
                 }
             }
@@ -773,7 +775,7 @@ namespace HIPS.P2P.Business.Service
                 
                 // Any non-success status raises an exception, which leaves the pending change
                 // queued.
-                if (result.Status != ActivityStatus.Success)
+                if (result.Status != ActivityStatus.OK)
                     throw new NepsServiceException(result.Messages);
 
                 return result.Result;
@@ -796,7 +798,7 @@ namespace HIPS.P2P.Business.Service
                     auditService.AuditGetProviderOrganisation(service, identifier, result);
                 }
 
-                if (result.Status != ActivityStatus.Success)
+                if (result.Status != ActivityStatus.OK)
                     throw new NepsServiceException(result.Messages);
 
                 return result.Result;
@@ -860,10 +862,10 @@ namespace HIPS.P2P.Business.Service
                     {
                         ResolveOptionalReferenceData(channelCarrier, r => r.ChannelCarrierReferenceItem, r => r.ChannelCarrierReferenceItemId, ReferenceSet.ChannelCarrier);
                         foreach (var channelCarrierProprietaryValue in channelCarrier.ChannelCarrierProprietaryValues)
-                            ResolveOptionalReferenceData(channelCarrierProprietaryValue, r => r.ReferenceItem, r => r.ValueTypeReferenceItemId, ReferenceSet.ProprietaryValue);
+                            ResolveOptionalReferenceData(channelCarrierProprietaryValue, r => r.ReferenceItem, r => r.ValueTypeReferenceItemId, ReferenceSet.IdentifierType);
                     }
                     foreach (var proprietaryValue in channelType.ProprietaryValues)
-                        ResolveOptionalReferenceData(proprietaryValue, v => v.ReferenceItem, v => v.ValueTypeReferenceItemId, ReferenceSet.ProprietaryValue);
+                        ResolveOptionalReferenceData(proprietaryValue, v => v.ReferenceItem, v => v.ValueTypeReferenceItemId, ReferenceSet.IdentifierType);
                 }
             }
         }

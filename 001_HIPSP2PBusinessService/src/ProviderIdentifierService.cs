@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Caching;
 using System.Reflection;
-using HIPS.P2P.Data.DataAccess.Exceptions;
 using HIPS.P2P.Resource.Neps;
-using HIPS.P2P.Resource.Smd.ExceptionModel;
-using HIPS.P2P.Resource.Smd.Sm;
 using log4net.ObjectRenderer;
 using HIPS.P2P.Data.DataAccess.Repository;
 using HIPS.P2P.Common.Model;
@@ -59,7 +56,7 @@ namespace HIPS.P2P.Business.Service
             ProviderIdentifierType pit = ListProviderIdentifierTypes(true).Single(t => t.Code == "HPIO");
             ProviderOrganisationHpio hpio = new ProviderOrganisationHpio
             {
-                Value = qualifiedUri.Substring(pit.UriQualifier.Length),
+                Value = qualifiedUri.Substring(pit.UriQualifier.Length + 1),
                 AccessingOrganisationNetwork = this.OrganisationContext.AccessingOrganisationNetwork,
                 AccessingOrganisationNetworkId = this.OrganisationContext.AccessingOrganisationNetworkId,
             };

@@ -36,9 +36,9 @@ namespace HIPS.P2P.Business.Service
             using (var providerIndividualRepository = new ProviderIndividualRepository(UserContext, OrganisationContext))
                 return providerIndividualRepository.List(
                     o => o.ProviderIndividualIdentifiers.FirstOrDefault(
-                        identifier => identifier.ProviderIdentifierTypeId != (int)ProviderIdentifierTypeName.IHI
-                        && identifier.ProviderIdentifierTypeId != (int)ProviderIdentifierTypeName.AHPRA
-                        && identifier.ProviderIdentifierTypeId != (int)ProviderIdentifierTypeName.HPII) != null,
+                        identifier => identifier.ProviderIdentifierTypeId != (int)Common.NationalProviderIdentifierType.NHSDI
+                        && identifier.ProviderIdentifierTypeId != (int)Common.NationalProviderIdentifierType.AHPRA
+                        && identifier.ProviderIdentifierTypeId != (int)Common.NationalProviderIdentifierType.HPII) != null,
                     o => o.ProviderIndividualContacts,
                     o => o.ProviderIndividualContacts.Select(pic => pic.ContactType),
                     o => o.ProviderIndividualContacts.Select(pic => pic.ContactPurpose),
@@ -98,7 +98,7 @@ namespace HIPS.P2P.Business.Service
                         // The checked type must be for individuals and must not be a national
                         // identifier type. A type linked to a reference item is treated as
                         // national.
-                        if (localIdentifierType.ProviderEntityTypeId != (int)ProviderEntityTypeName.Individual)
+                        if (localIdentifierType.ProviderEntityTypeId != (int)Common.ProviderEntityType.Individual)
                             throw new ProviderLocationIdentifierException("The identifier type that was supplied is not used for individuals");
 
                         if (localIdentifierType.IdentifierTypeReferenceItemId.HasValue)
@@ -200,7 +200,7 @@ namespace HIPS.P2P.Business.Service
 
             // HPI-I values are stored per accessing organisation network, so an HPII identifier is
             // looked up in the HPI-I table for this network and not among the general identifiers.
-            if (identifier.ProviderIdentifierType.Code == ProviderIdentifierTypeName.HPII.ToString())
+            if (identifier.ProviderIdentifierType.Code == Common.NationalProviderIdentifierType.HPII.ToString())
             {
                 var hpii = new ProviderIndividualHpii
                 {
@@ -244,17 +244,17 @@ namespace HIPS.P2P.Business.Service
                 }
                 catch (IdentifierResolvedValidationException e)
                 {
-                    SaveHpiiValidationFailure(individual, Common.ProviderIdentifierStatus.Resolved);
+                    SaveHpiiValidationFailure(individual, Common.ProviderIdentifierStatus.UnresolvedAlert_Resolved);
                     throw e;
                 }
                 catch (IdentifierAcquisitionException e)
                 {
-                    SaveHpiiValidationFailure(individual, Common.ProviderIdentifierStatus.NotValidated);
+                    SaveHpiiValidationFailure(individual, Common.ProviderIdentifierStatus.UnresolvedAlert_Send);
                     throw e;
                 }
                 catch (IdentifierValidationException e)
                 {
-                    SaveHpiiValidationFailure(individual, Common.ProviderIdentifierStatus.NotValidated);
+                    SaveHpiiValidationFailure(individual, Common.ProviderIdentifierStatus.UnresolvedAlert_Send);
                     throw e;
                 }
 
@@ -313,7 +313,7 @@ namespace HIPS.P2P.Business.Service
                 if (uri.StartsWith("http://ns.electronichealth.net.au/id/hi/hpii/1.0"))
                     return providerIndividualRepository.Get(pi => (!excludeInactive || (excludeInactive && pi.IsInSubscription)) && pi.ProviderIndividualHpiis.Any(pih => pih.AccessingOrganisationNetworkId == OrganisationContext.AccessingOrganisationNetworkId && ("http://ns.electronichealth.net.au/id/hi/hpii/1.0/" + pih.Value == uri)));
                 else
-                    return providerIndividualRepository.Get(pi => (!excludeInactive || (excludeInactive && pi.IsInSubscription)) && pi.ProviderIndividualIdentifiers.Any(pii => pii.ProviderIdentifierType.UriQualifier != null && pii.ProviderIdentifierType.UriQualifier + pii.Value == uri));
+                    return providerIndividualRepository.Get(pi => (!excludeInactive || (excludeInactive && pi.IsInSubscription)) && pi.ProviderIndividualIdentifiers.Any(pii => pii.ProviderIdentifierType.UriQualifier != null && pii.ProviderIdentifierType.UriQualifier + "/" + pii.Value == uri));
             }
         }
 
@@ -523,7 +523,7 @@ namespace HIPS.P2P.Business.Service
                         // A Warn result is accepted only when the alert has been resolved. Any
                         // other warning or error is treated as not found, and the search falls
                         // through to the next step.
-                        if (foundHpii.Status == ActivityStatus.Success || (foundHpii.Status == ActivityStatus.Warn && foundHpii.Result.HasAlertResolved()))
+                        if (foundHpii.Status == ActivityStatus.OK || (foundHpii.Status == ActivityStatus.Warning && foundHpii.Result.HasAlertResolved()))
                         {
                             // The national result carries no accessing organisation network, so it
                             // is stamped with the current one before it is stored or compared.
@@ -548,7 +548,7 @@ namespace HIPS.P2P.Business.Service
                         
                         if (foundHpii.Result != null)
                         {
-                            if (foundHpii.Status == ActivityStatus.Success || (foundHpii.Status == ActivityStatus.Warn && foundHpii.Result.HasAlertResolved()))
+                            if (foundHpii.Status == ActivityStatus.OK || (foundHpii.Status == ActivityStatus.Warning && foundHpii.Result.HasAlertResolved()))
                             {
                                 foundHpii.Result.AccessingOrganisationNetworkId = OrganisationContext.AccessingOrganisationNetworkId;
                                 return foundHpii.Result;
@@ -558,12 +558,12 @@ namespace HIPS.P2P.Business.Service
 
                     // The AHPRA registration identifiers are tried in order, and the first
                     // accepted match wins.
-                    foreach (var upin in individual.ProviderIndividualIdentifiers.Where(pii => pii.ProviderIdentifierTypeId == (int)ProviderIdentifierTypeName.AHPRA))
+                    foreach (var upin in individual.ProviderIndividualIdentifiers.Where(pii => pii.ProviderIdentifierTypeId == (int)Common.NationalProviderIdentifierType.AHPRA))
                     {
                         var foundHpii = hpiiService.FindByRegistrationId(individual.FamilyName, individual.GivenName, upin);
                         if (foundHpii.Result != null)
                         {
-                            if (foundHpii.Status == ActivityStatus.Success || (foundHpii.Status == ActivityStatus.Warn && foundHpii.Result.HasAlertResolved()))
+                            if (foundHpii.Status == ActivityStatus.OK || (foundHpii.Status == ActivityStatus.Warning && foundHpii.Result.HasAlertResolved()))
                             {
                                 foundHpii.Result.AccessingOrganisationNetworkId = OrganisationContext.AccessingOrganisationNetworkId;
                                 return foundHpii.Result;
@@ -584,7 +584,7 @@ namespace HIPS.P2P.Business.Service
                                 var foundHpii = hpiiService.FindByDemographics(individual.Sex, individual.FamilyName, individual.GivenName, individual.DateOfBirth, address);
                                 if (foundHpii.Result != null)
                                 {
-                                    if (foundHpii.Status == ActivityStatus.Success || (foundHpii.Status == ActivityStatus.Warn && foundHpii.Result.HasAlertResolved()))
+                                    if (foundHpii.Status == ActivityStatus.OK || (foundHpii.Status == ActivityStatus.Warning && foundHpii.Result.HasAlertResolved()))
                                     {
                                         foundHpii.Result.AccessingOrganisationNetworkId = OrganisationContext.AccessingOrganisationNetworkId;
                                         return foundHpii.Result;
@@ -674,7 +674,7 @@ namespace HIPS.P2P.Business.Service
                     providerIndividualHpiiRepository.Modify(storedPih);
 
                 var change = new Change();
-                change.ChangeTypeId = (int)ProviderChangeType.HpiiValidated;
+                change.ChangeTypeId = (int)Common.ChangeType.Modify;
                 change.ProviderIndividualId = individual.ProviderIndividualId;
 
                 changeRepository.Add(change);
@@ -774,7 +774,7 @@ namespace HIPS.P2P.Business.Service
                             LoadLocationClassifications(retVal.Locations);
                         if (entities.Contains(Common.Entity.LocationContact))
                             LoadLocationContacts(retVal.Locations);
-                        if (entities.Contains(Common.Entity.DocumentChannel))
+                        if (entities.Contains(Common.Entity.DocumentChannelPreference))
                             retVal.DocumentChannelPreferences = GetLocationChannels(retVal.Locations);
 
                         if (entities.Contains(Common.Entity.Organisation))
@@ -785,7 +785,7 @@ namespace HIPS.P2P.Business.Service
                             if (entities.Contains(Common.Entity.InteractionRecord))
                                 retVal.InteractionRecords = GetInteractionRecords(retVal.Organisations);
 
-                            if (entities.Contains(Common.Entity.DocumentChannel))
+                            if (entities.Contains(Common.Entity.DocumentChannelPreference))
                                 retVal.DocumentChannelPreferences.AddRange(GetOrganisationChannels(retVal.Organisations));
                         }
                     }
@@ -1054,7 +1054,7 @@ namespace HIPS.P2P.Business.Service
                 {
                     var id = individualCriteria.ProviderIndividualIdentifiers.First();
 
-                    if (id.ProviderIdentifierType.Code == ProviderIdentifierTypeName.HPII.ToString())
+                    if (id.ProviderIdentifierType.Code == Common.NationalProviderIdentifierType.HPII.ToString())
                         queryParts.Add(o => o.ProviderIndividualHpiis.Any(i => (i.Value == id.Value || id.Value == null) && i.AccessingOrganisationNetworkId == OrganisationContext.AccessingOrganisationNetworkId));
                     else
                         queryParts.Add(o => o.ProviderIndividualIdentifiers.Any(i => (i.Value == id.Value || id.Value == null) && (i.ProviderIdentifierType.Code == id.ProviderIdentifierType.Code || id.ProviderIdentifierType.Code == null)));
@@ -1216,7 +1216,7 @@ namespace HIPS.P2P.Business.Service
                 if (organisation.ProviderOrganisationIdentifiers.Any(i => i != null))
                 {
                     var id = organisation.ProviderOrganisationIdentifiers.First();
-                    if (id.ProviderIdentifierType.Code == ProviderIdentifierTypeName.HPIO.ToString())
+                    if (id.ProviderIdentifierType.Code == Common.NationalProviderIdentifierType.HPIO.ToString())
                         queryParts.Add(o => o.ProviderOrganisationHpios.Any(i => (i.Value == id.Value || id.Value == null) && i.AccessingOrganisationNetworkId == OrganisationContext.AccessingOrganisationNetworkId));
                     else
                         queryParts.Add(o => o.ProviderOrganisationIdentifiers.Any(i => (i.Value == id.Value || id.Value == null) && (i.ProviderIdentifierType.Code == id.ProviderIdentifierType.Code || id.ProviderIdentifierType.Code == null)));

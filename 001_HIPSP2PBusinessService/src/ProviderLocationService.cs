@@ -38,7 +38,7 @@ namespace HIPS.P2P.Business.Service
             {
                 // The later expressions eager-load the identifiers with their status and type so
                 // callers can read them after the repository is disposed.
-                return repo.List(o => o.ProviderLocationIdentifiers.FirstOrDefault(identifier => identifier.ProviderIdentifierTypeId != (int)IdentifierTypeIdEnum.STATEUNIQUELOCID) != null
+                return repo.List(o => o.ProviderLocationIdentifiers.FirstOrDefault(identifier => identifier.ProviderIdentifierTypeId != (int)Common.NationalProviderIdentifierType.NHSDS) != null
                                       , o => o.ProviderLocationIdentifiers
                                       , o => o.ProviderLocationIdentifiers.Select(i => i.ProviderIdentifierStatus)
                                       , o => o.ProviderLocationIdentifiers.Select(i => i.ProviderIdentifierType));
@@ -82,7 +82,7 @@ namespace HIPS.P2P.Business.Service
                             throw new ProviderLocationIdentifierException("The Identifier Type that was supplied does not exist");
 
                         // The type must belong to locations, not to some other provider entity.
-                        if (type.ProviderEntityTypeId != (int)ProviderEntityTypeEnum.ProviderLocation)
+                        if (type.ProviderEntityTypeId != (int)Common.ProviderEntityType.Location)
                             throw new ProviderLocationIdentifierException("The identifier type that was supplied is not used for locations");
 
                         // A type linked to a reference item counts as national; only types without

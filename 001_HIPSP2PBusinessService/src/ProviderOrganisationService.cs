@@ -11,9 +11,9 @@ using HIPS.P2P.Common.Model.UserIdentity;
 using HIPS.P2P.Common.Resource;
 using HIPS.P2P.Data.DataAccess.Repository;
 using HIPS.P2P.Data.DataAccess.Utility;
-using CommonProviderEntityTypeKey = HIPS.P2P.Common.ProviderEntityTypeKey;
+using CommonProviderEntityTypeKey = HIPS.P2P.Common.ProviderEntityType;
 using CommonProviderIdentifierStatus = HIPS.P2P.Common.ProviderIdentifierStatus;
-using CommonProviderIdentifierType = HIPS.P2P.Common.ProviderIdentifierType;
+using CommonProviderIdentifierType = HIPS.P2P.Common.NationalProviderIdentifierType;
 using ProviderIdentifierStatus = HIPS.P2P.Common.Model.ProviderIdentifierStatus;
 using ProviderIdentifierType = HIPS.P2P.Common.Model.ProviderIdentifierType;
 
@@ -33,8 +33,8 @@ namespace HIPS.P2P.Business.Service
             // and ACN, so only locally mapped organisations appear.
             using (var repository = new ProviderOrganisationRepository(UserContext, OrganisationContext))
                 return repository.List(
-                    o => o.ProviderOrganisationIdentifiers.FirstOrDefault(identifier => identifier.ProviderIdentifierTypeId != (int)CommonProviderIdentifierType.Hpio
-                                                                                        && identifier.ProviderIdentifierTypeId != (int)CommonProviderIdentifierType.InternalId
+                    o => o.ProviderOrganisationIdentifiers.FirstOrDefault(identifier => identifier.ProviderIdentifierTypeId != (int)CommonProviderIdentifierType.HPIO
+                                                                                        && identifier.ProviderIdentifierTypeId != (int)CommonProviderIdentifierType.NHSDO
                                                                                         && identifier.ProviderIdentifierTypeId != (int)CommonProviderIdentifierType.ABN
                                                                                         && identifier.ProviderIdentifierTypeId != (int)CommonProviderIdentifierType.ACN) != null, 
                     o => o.ProviderOrganisationIdentifiers,
@@ -66,7 +66,7 @@ namespace HIPS.P2P.Business.Service
                 // national identifier exactly.
                 if (oi.ProviderOrganisation.LegalName != organisationName)
                 {
-                    throw new ProviderOrganisationIdentifierException("Validation failure on specified sex code parameter");
+                    throw new ProviderOrganisationIdentifierException("Validation failure on specified organisation name parameter");
                 }
 
                 try
@@ -133,7 +133,7 @@ namespace HIPS.P2P.Business.Service
                     // Removal happens only when both identifiers belong to the same organisation.
                     if (oiNational.ProviderOrganisationId != oiLocal.ProviderOrganisationId)
                     {
-                        throw new ProviderOrganisationIdentifierException("Provider individual ID of the natiional and local identifiers do not much!");
+                        throw new ProviderOrganisationIdentifierException("Provider organisation ID of the natiional and local identifiers do not much!");
                     }
 
                     try
@@ -174,7 +174,7 @@ namespace HIPS.P2P.Business.Service
                 LoadOrganisationIdentifiers(result.Organisations);
 
                 // Retrieve Organisations Names if requested
-                if (entities.Contains(Entity.Names))
+                if (entities.Contains(Entity.OrganisationName))
                     LoadOrganisationNames(result.Organisations);
 
                 // Retrieve Interaction Records if requested
@@ -182,7 +182,7 @@ namespace HIPS.P2P.Business.Service
                     result.InteractionRecords = GetInteractionRecords(result.Organisations);
 
                 // Retrieve Channel if requested
-                if (entities.Contains(Entity.Channel))
+                if (entities.Contains(Entity.DocumentChannelPreference))
                     result.DocumentChannelPreferences = GetOrganisationChannels(result.Organisations);
 
                 // Retrieve Locations if requested
@@ -192,19 +192,19 @@ namespace HIPS.P2P.Business.Service
                     result.Locations = GetLocations(result.Organisations);
 
                     // Retrieve Location Addresses if requested
-                    if (entities.Contains(Entity.Address))
+                    if (entities.Contains(Entity.LocationAddress))
                         LoadLocationAddresses(result.Locations);
 
                     // Retrieve Location Classifications if requested
-                    if (entities.Contains(Entity.Classification))
+                    if (entities.Contains(Entity.LocationClassification))
                         LoadLocationClassifications(result.Locations);
 
                     // Retrieve Location Contacts if requested
-                    if (entities.Contains(Entity.Contact))
+                    if (entities.Contains(Entity.LocationContact))
                         LoadLocationContacts(result.Locations);
 
                     // Retrieve Channel if requested
-                    if (entities.Contains(Entity.Channel))
+                    if (entities.Contains(Entity.DocumentChannelPreference))
                         result.DocumentChannelPreferences.AddRange(GetLocationChannels(result.Locations));
                 }
             }
@@ -490,6 +490,18 @@ namespace HIPS.P2P.Business.Service
         }
 
         /// <summary>
+        /// A child entity may be requested only with its parent: Location requires Organisation,
+        /// because locations are loaded from the retrieved organisations.
+        /// </summary>
+        private bool ValidateEntities(List<Entity> entities)
+        {
+            if (entities.Contains(Entity.Location))
+                return entities.Contains(Entity.Organisation);
+
+            return true;
+        }
+
+        /// <summary>
         /// Builds and executes a search for ProviderOrganisation Identifiers using the parameters provided in the ProviderOrganisation object hierarchy.
         /// </summary>
         /// <param name="organisation">ProviderOrganisation object hierarchy to execute search against</param>
@@ -731,7 +743,7 @@ namespace HIPS.P2P.Business.Service
                 }
 
                 // Process Validation Result
-                if (hpioValidation.Result != null && hpioValidation.Status == ActivityStatus.Success)
+                if (hpioValidation.Result != null && hpioValidation.Status == ActivityStatus.OK)
                 {
                     // The validated copy replaces the input; the status is forced to Active and
                     // scoped to the current network before it is returned.
@@ -742,7 +754,7 @@ namespace HIPS.P2P.Business.Service
 
                 // Any messages at all, including warnings, discard the result, so the caller gets
                 // null instead of a possibly wrong record.
-                if (hpioValidation.Messages != null)
+                if (hpioValidation.Messages.Count > 0)
                     hpio = null; // If there is an error, set the result back to null so we don't save this potentially erroneous record
             }
 
@@ -824,7 +836,7 @@ namespace HIPS.P2P.Business.Service
 
                     // The national result must carry at least one HPI-O; Single then requires
                     // exactly one and throws when several are returned.
-                    if (acquisitionAttempt.Result != null && acquisitionAttempt.Status == ActivityStatus.Success && !acquisitionAttempt.Result.ProviderOrganisationHpios.IsNullOrEmpty())
+                    if (acquisitionAttempt.Result != null && acquisitionAttempt.Status == ActivityStatus.OK && !acquisitionAttempt.Result.ProviderOrganisationHpios.IsNullOrEmpty())
                     {
                         nationalHpio = acquisitionAttempt.Result.ProviderOrganisationHpios.Single();
                         // The legal name is copied onto the HPI-O because the HPI-O record is what
@@ -882,7 +894,7 @@ namespace HIPS.P2P.Business.Service
                                 organisation.ProviderOrganisationHpios.Remove(existingHpio);
 
                             // Process Validation Result
-                            if (hipsValidation.Status == ActivityStatus.Success) // No warning messages, the server has returned a fully validated HPI-O now add back to collection
+                            if (hipsValidation.Status == ActivityStatus.OK) // No warning messages, the server has returned a fully validated HPI-O now add back to collection
                             {
                                 organisation.ProviderOrganisationHpios.Add(hipsValidation.Result);
                                 return organisation;
@@ -911,7 +923,7 @@ namespace HIPS.P2P.Business.Service
             using (ProviderOrganisationIdentifierRepository opiRepository = new ProviderOrganisationIdentifierRepository(UserContext))
             {
                 // Update HPI-O
-                var organisationIdentifier = opiRepository.Get(pii => pii.ProviderOrganisationId == localOrganisation.ProviderOrganisationId && pii.ProviderIdentifierTypeId == (int)HIPS.P2P.Common.ProviderIdentifierType.Hpio, pii => pii.ProviderIdentifierType);
+                var organisationIdentifier = opiRepository.Get(pii => pii.ProviderOrganisationId == localOrganisation.ProviderOrganisationId && pii.ProviderIdentifierTypeId == (int)HIPS.P2P.Common.NationalProviderIdentifierType.HPIO, pii => pii.ProviderIdentifierType);
                 // Without an HPI-O identifier row there is nothing to mark; the caller still
                 // throws its own validation exception afterwards.
                 if (organisationIdentifier == null)
@@ -978,7 +990,7 @@ namespace HIPS.P2P.Business.Service
 
                     // Change Log
                     Change change = new Change();
-                    change.ChangeTypeId = (int)RimChangeType.Local;
+                    change.ChangeTypeId = (int)Common.ChangeType.Modify;
                     change.ProviderOrganisationId = localOrganisation.ProviderOrganisationId;
                     changeRepository.Add(change);
                 }
@@ -1025,13 +1037,13 @@ namespace HIPS.P2P.Business.Service
             {
                 return
                     organisation.ProviderOrganisationIdentifiers.SingleOrDefault(
-                        poi => poi.ProviderIdentifierTypeId == (int)CommonProviderIdentifierType.InternalId);
+                        poi => poi.ProviderIdentifierTypeId == (int)CommonProviderIdentifierType.NHSDO);
             }
                 
             // Identifiers missing from data structure. Search for it.
             using (ProviderOrganisationIdentifierRepository poiRepository = new ProviderOrganisationIdentifierRepository(UserContext))
             {
-                return poiRepository.Get(poi => poi.ProviderOrganisationId == organisation.ProviderOrganisationId && poi.ProviderIdentifierTypeId == (int)CommonProviderIdentifierType.InternalId, poi => poi.ProviderIdentifierType, poi => poi.ProviderIdentifierType.IdentifierType);
+                return poiRepository.Get(poi => poi.ProviderOrganisationId == organisation.ProviderOrganisationId && poi.ProviderIdentifierTypeId == (int)CommonProviderIdentifierType.NHSDO, poi => poi.ProviderIdentifierType, poi => poi.ProviderIdentifierType.IdentifierType);
             }
         }
 
@@ -1113,7 +1125,7 @@ namespace HIPS.P2P.Business.Service
 
                             if (!newHpioValidated)
                             {
-                                SaveOrganisationValidationFailure(organisation, CommonProviderIdentifierStatus.Unavailable);
+                                SaveOrganisationValidationFailure(organisation, CommonProviderIdentifierStatus.UnresolvedAlert_Resolved);
                                 throw new IdentifierResolvedValidationException("The Provider Organisation's HPI-O has been resolved, but the primary HPI-O could not be validated.");                            
                             }
                         }
@@ -1124,7 +1136,7 @@ namespace HIPS.P2P.Business.Service
                 if (nationalOrganisation == null)
                 {
                     // Update Primary HPI-O status
-                    SaveOrganisationValidationFailure(organisation, CommonProviderIdentifierStatus.Invalid);
+                    SaveOrganisationValidationFailure(organisation, CommonProviderIdentifierStatus.UnresolvedAlert_Send);
 
                     // No local HPI-O means the identifier was never obtained, which is reported
                     // differently from a known HPI-O that failed validation.
@@ -1173,7 +1185,7 @@ namespace HIPS.P2P.Business.Service
             {
                 mapping.AbnType = ipRepository.Get(pit => pit.ProviderIdentifierTypeId == (int)CommonProviderIdentifierType.ABN, pit => pit.IdentifierType);
                 mapping.AcnType = ipRepository.Get(pit => pit.ProviderIdentifierTypeId == (int)CommonProviderIdentifierType.ACN, pit => pit.IdentifierType);
-                mapping.HpioType = ipRepository.Get(pit => pit.ProviderIdentifierTypeId == (int)CommonProviderIdentifierType.Hpio, pit => pit.IdentifierType);
+                mapping.HpioType = ipRepository.Get(pit => pit.ProviderIdentifierTypeId == (int)CommonProviderIdentifierType.HPIO, pit => pit.IdentifierType);
             }
 
             return mapping;

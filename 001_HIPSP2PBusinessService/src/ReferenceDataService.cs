@@ -1,4 +1,3 @@
-using HIPS.P2P.Business.Service.Audit;
 using HIPS.P2P.Common.Exception;
 using HIPS.P2P.Common.Model;
 using HIPS.P2P.Common.Model.UserIdentity;
@@ -89,7 +88,7 @@ namespace HIPS.P2P.Business.Service
 
                 var result = RetrieveSpecificVersion(profileName, profileVersionToUpdate, setName);
 
-                if (result.Status != Common.ActivityStatus.Succeeded)
+                if (result.Status != Common.ActivityStatus.OK)
                 {
                     // The following is a special case. ERM 11.5.5 indicated
                     // that the days of entire Standards releases was gone. Therefore,

@@ -174,7 +174,7 @@ namespace HIPS.P2P.Business.Service
 
         public void AuditUnsealedMessageRetrieval(IAuditableResource resource)
         {
-            SetAuditRecords(resource.AuditRecords, ResourceType.ESB);
+            SetAuditRecords(resource.AuditRecords, ResourceType.SMD);
 
             foreach (ResourceAudit auditItem in resource.AuditRecords)
             {
@@ -185,7 +185,7 @@ namespace HIPS.P2P.Business.Service
 
         public void AuditTransportResponseRetrieval(IAuditableResource resource)
         {
-            SetAuditRecords(resource.AuditRecords, ResourceType.ESB);
+            SetAuditRecords(resource.AuditRecords, ResourceType.SMD);
 
             foreach (ResourceAudit auditItem in resource.AuditRecords)
             {
@@ -196,7 +196,7 @@ namespace HIPS.P2P.Business.Service
 
         public void AuditErrorMessageRetrieval(IAuditableResource resource)
         {
-            SetAuditRecords(resource.AuditRecords, ResourceType.ESB);
+            SetAuditRecords(resource.AuditRecords, ResourceType.SMD);
 
             foreach (ResourceAudit auditItem in resource.AuditRecords)
             {
@@ -208,7 +208,7 @@ namespace HIPS.P2P.Business.Service
 
         public void AuditSealedMessageDelivery(SealedMessage sealedMessage, IAuditableResource resource)
         {
-            SetAuditRecords(resource.AuditRecords, ResourceType.ESB);
+            SetAuditRecords(resource.AuditRecords, ResourceType.SMD);
 
             foreach (ResourceAudit auditItem in resource.AuditRecords)
             {
@@ -220,7 +220,7 @@ namespace HIPS.P2P.Business.Service
 
         public void AuditTransportResponseDelivery(TransportResponse transportResponse, IAuditableResource resource)
         {
-            SetAuditRecords(resource.AuditRecords, ResourceType.ESB);
+            SetAuditRecords(resource.AuditRecords, ResourceType.SMD);
 
             foreach (ResourceAudit auditItem in resource.AuditRecords)
             {

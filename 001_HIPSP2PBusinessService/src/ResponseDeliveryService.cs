@@ -1,11 +1,13 @@
-using HIPS.P2P.Business.Service.Audit;
 using HIPS.P2P.Common;
-using HIPS.P2P.Common.Enumeration;
 using HIPS.P2P.Common.Model;
 using HIPS.P2P.Common.Model.UserIdentity;
 using HIPS.P2P.Common.Resource;
 using HIPS.P2P.Data.DataAccess.Repository;
 using System;
+using MessageStatus = HIPS.P2P.Common.MessageStatus;
+using MessageDirection = HIPS.P2P.Common.MessageDirection;
+using TransportResponseStatus = HIPS.P2P.Common.TransportResponseStatus;
+using TransportResponseClass = HIPS.P2P.Common.TransportResponseClass;
 
 namespace HIPS.P2P.Business.Service
 {
@@ -25,7 +27,7 @@ namespace HIPS.P2P.Business.Service
 
             using (var transportResponseRepository = new TransportResponseRepository(UserContext, false))
             {
-                foreach (TransportResponse transportResponse in transportResponseRepository.List(t => t.TransportResponseStatusId == (int)TransportResponseStatus.Queued && t.SealedMessage.MessageDirectionId == (int)MessageDirection.Inbound,
+                foreach (TransportResponse transportResponse in transportResponseRepository.List(t => t.TransportResponseStatusId == (int)TransportResponseStatus.Inbound_Undelivered && t.SealedMessage.MessageDirectionId == (int)MessageDirection.Inbound,
                     t => t.SealedMessage,
                     t => t.SealedMessage.MessagePayload,
                     t => t.SealedMessage.MessagePayload.PayloadScheme))
@@ -34,7 +36,7 @@ namespace HIPS.P2P.Business.Service
                     // to the message status update below.
                     if (DateTime.Now > transportResponse.ResponseTime.AddSeconds(timeout))
                     {
-                        transportResponse.TransportResponseStatusId = (int)TransportResponseStatus.TimedOut;
+                        transportResponse.TransportResponseStatusId = (int)TransportResponseStatus.Inbound_Expired;
                     }
                     else
                     {
@@ -45,7 +47,7 @@ namespace HIPS.P2P.Business.Service
                                 // The status becomes Delivered only if Deliver returns without
                                 // throwing.
                                 service.Deliver(transportResponse);
-                                transportResponse.TransportResponseStatusId = (int)TransportResponseStatus.Delivered;
+                                transportResponse.TransportResponseStatusId = (int)TransportResponseStatus.Inbound_Delivered;
                             }
                             catch (Exception ex)
                             {
@@ -68,15 +70,15 @@ namespace HIPS.P2P.Business.Service
                     // The message status moves only from Received, so a later response for the
                     // same message does not overwrite it. A timed-out response also marks the
                     // message delivered here.
-                    if (transportResponse.SealedMessage.MessageStatusId == (int)MessageStatus.Received)
+                    if (transportResponse.SealedMessage.MessageStatusId == (int)MessageStatus.Inbound_Received)
                     {
                         if (transportResponse.TransportResponseClassId == (int)TransportResponseClass.Success)
                         {
-                            transportResponse.SealedMessage.MessageStatusId = (int)MessageStatus.ResponseDelivered;
+                            transportResponse.SealedMessage.MessageStatusId = (int)MessageStatus.Inbound_Unpublished;
                         }
                         else
                         {
-                            transportResponse.SealedMessage.MessageStatusId = (int)MessageStatus.RejectDelivered;
+                            transportResponse.SealedMessage.MessageStatusId = (int)MessageStatus.Inbound_Failed;
                         }
                     }
 

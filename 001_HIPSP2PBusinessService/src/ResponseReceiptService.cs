@@ -53,7 +53,7 @@ namespace HIPS.P2P.Business.Service
                             // Only messages this system sent are matched, and their existing
                             // responses are loaded for the final-response check below.
                             var sealedMessage = sealedMessageRepository.Get(o => o.InvocationIdentifier == transportResponse.InvocationIdentifier
-                                                                        && o.MessageDirectionId == (int)MessageDirectionEnum.Sent,
+                                                                        && o.MessageDirectionId == (int)Common.MessageDirection.Outbound,
                                                                         i => i.TransportResponses);
 
                             // Always add the responses and their children to the database (do not update the SealedMessage).
@@ -115,25 +115,25 @@ namespace HIPS.P2P.Business.Service
                                     // responses.
                                     if (!newTransportResponse.Final)
                                     {
-                                        sealedMessage.MessageStatusId = (int)MessageStatusEnum.ErrorGeneralSmd;
+                                        sealedMessage.MessageStatusId = (int)Common.MessageStatus.Outbound_Failed;
                                     }
-                                    else if (newTransportResponse.TransportResponseClassId == (int)TransportResponseClassEnum.GeneralErrorResponse ||
-                                        newTransportResponse.TransportResponseClassId == (int)TransportResponseClassEnum.TransportErrorResponse)
+                                    else if (newTransportResponse.TransportResponseClassId == (int)Common.TransportResponseClass.Error ||
+                                        newTransportResponse.TransportResponseClassId == (int)Common.TransportResponseClass.Error)
                                     {
-                                        sealedMessage.MessageStatusId = (int)MessageStatusEnum.ErrorGeneralSmd;
+                                        sealedMessage.MessageStatusId = (int)Common.MessageStatus.Outbound_Failed;
                                     }
-                                    else if (newTransportResponse.TransportResponseClassId == (int)TransportResponseClassEnum.AcknowledgementResponse &&
+                                    else if (newTransportResponse.TransportResponseClassId == (int)Common.TransportResponseClass.Success &&
                                         newTransportResponse.Final && responseDigestEqualsMessageDigest)
                                     {
                                         // Delivered needs three things at once: a final response,
                                         // the acknowledgement class and a digest matching the sent
                                         // message. An acknowledgement whose digest differs falls
                                         // through to PendingWithResponse.
-                                        sealedMessage.MessageStatusId = (int)MessageStatusEnum.Delivered;
+                                        sealedMessage.MessageStatusId = (int)Common.MessageStatus.Outbound_Acknowledged;
                                     }
                                     else
                                     {
-                                        sealedMessage.MessageStatusId = (int)MessageStatusEnum.PendingWithResponse;
+                                        sealedMessage.MessageStatusId = (int)Common.MessageStatus.Outbound_Responded;
                                     }
 
                                     sealedMessageRepository.Modify(sealedMessage);

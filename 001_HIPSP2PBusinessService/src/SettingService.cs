@@ -5,7 +5,6 @@ using HIPS.P2P.Data.DataAccess;
 using HIPS.P2P.Common;
 using HIPS.P2P.Common.Model;
 using HIPS.P2P.Common.Model.UserIdentity;
-using HIPS.P2P.Common.Log;
 using HIPS.P2P.Data.DataAccess.Repository;
 
 
@@ -175,8 +174,8 @@ namespace HIPS.P2P.Business.Service
         {
             switch (resourceType)
             {
-                case ResourceType.Smd: return bool.Parse(GetSettingValue(ConfigurationSetting.AuditSmdRequestXml));
-                case ResourceType.Neps: return bool.Parse(GetSettingValue(ConfigurationSetting.AuditNepsRequestXml));
+                case ResourceType.SMD: return bool.Parse(GetSettingValue(ConfigurationSetting.AuditSmdRequestXml));
+                case ResourceType.NEPS: return bool.Parse(GetSettingValue(ConfigurationSetting.AuditNepsRequestXml));
             }
             // Resource types other than Smd and Neps are never audited, and their settings are not
             // read.
@@ -187,8 +186,8 @@ namespace HIPS.P2P.Business.Service
         {
             switch (resourceType)
             {
-                case ResourceType.Smd: return bool.Parse(GetSettingValue(ConfigurationSetting.AuditSmdResponseXml));
-                case ResourceType.Neps: return bool.Parse(GetSettingValue(ConfigurationSetting.AuditNepsResponseXml));
+                case ResourceType.SMD: return bool.Parse(GetSettingValue(ConfigurationSetting.AuditSmdResponseXml));
+                case ResourceType.NEPS: return bool.Parse(GetSettingValue(ConfigurationSetting.AuditNepsResponseXml));
             }
             return false;
         }

@@ -8,7 +8,6 @@ using HIPS.P2P.Common.Model.UserIdentity;
 using HIPS.P2P.Data.DataAccess.Repository;
 using HIPS.P2P.Data.DataAccess.Utility;
 using ModelExtensions = HIPS.P2P.Common.Extensions.ModelExtensions;
-using IdentityExtensions = HIPS.P2P.Common.Extensions.IdentityExtensions;
 using HIPS.P2P.Common;
 using HIPS.P2P.Common.Exception;
 using HIPS.P2P.Common.Model;

@@ -28,5 +28,23 @@ namespace HIPS.CommonSchemas
         /// </summary>
         [DataMember]
         public string Name { get; set; }
+
+        /// <summary>
+        /// Gets or sets the network domain of a local user's login.
+        /// </summary>
+        [DataMember]
+        public string Domain { get; set; }
+
+        /// <summary>
+        /// Gets or sets the login of a local user within <see cref="Domain"/>.
+        /// </summary>
+        [DataMember]
+        public string Login { get; set; }
+
+        /// <summary>
+        /// Gets or sets the HPI-I of a provider user.
+        /// </summary>
+        [DataMember]
+        public string HpiI { get; set; }
     }
 }

@@ -8,6 +8,16 @@ namespace HIPS.CommonSchemas
         /// <summary>
         /// An authorised employee acting for the organisation, identified by a user id and name.
         /// </summary>
-        AuthorisedEmployee
+        AuthorisedEmployee,
+
+        /// <summary>
+        /// A local user of the organisation's systems, identified by a domain and login.
+        /// </summary>
+        Local,
+
+        /// <summary>
+        /// A healthcare provider acting for himself or herself, identified by an HPI-I.
+        /// </summary>
+        Provider
     }
 }

@@ -9,6 +9,8 @@ using HIPS.P2P.Resource.Hips.Mapping;
 using HIPS.ServiceContracts.Cda.Message;
 using HIPS.ServiceContracts.Common.DTO;
 using HIPS.ServiceContracts.Common;
+using PayloadPackaging = HIPS.P2P.Common.PayloadPackaging;
+using CdaDocumentContent = HIPS.P2P.Common.Model.CdaDocumentContent;
 
 namespace HIPS.P2P.Resource.Hips.Service
 {

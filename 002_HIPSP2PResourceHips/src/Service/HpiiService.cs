@@ -4,7 +4,7 @@ using System.Linq;
 
 using HIPS.CommonSchemas;
 using HIPS.HpiiSchemas;
-using HIPS.P2P.Common.Exceptions;
+using HIPS.P2P.Common.Exception;
 using HIPS.P2P.Common.Model;
 using HIPS.P2P.Common.Model.UserIdentity;
 using HIPS.P2P.Common.Resource;

@@ -5,7 +5,7 @@ using Torvirix.VendorLibrary.HI;
 using HIPS.CommonSchemas.PatientIdentifier;
 using HIPS.P2P.Common.Resource;
 using HIPS.Client.Proxy;
-using HIPS.P2P.Common.Exceptions;
+using HIPS.P2P.Common.Exception;
 using HIPS.P2P.Common.Model;
 using HIPS.P2P.Common.Model.UserIdentity;
 using HIPS.P2P.Resource.Hips.Mapping;

@@ -24,7 +24,7 @@ namespace HIPS.P2P.Resource.Hips.Service
             return new ActivityResult<List<Hospital>>
             {
                 Result = ObjectMapper.Map<List<Hospital>>(base.ClientProxy.ListHospitals()),
-                Status = ActivityStatus.Success
+                Status = Common.ActivityStatus.OK
             };
         }
 

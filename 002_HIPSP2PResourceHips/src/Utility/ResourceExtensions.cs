@@ -76,7 +76,7 @@ namespace HIPS.P2P.Resource.Hips.Utility
 
             if (result.HipsResponse.Status == CommonSchemas.HipsResponseIndicator.Success)
             {             
-                activityResult.Status = ActivityStatus.Success;
+                activityResult.Status = ActivityStatus.OK;
 
                 // A "no results" response stays a success but leaves Result null, so callers must
                 // check Result as well as Status.

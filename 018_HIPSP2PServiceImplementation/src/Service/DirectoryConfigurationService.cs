@@ -25,7 +25,7 @@ namespace HIPS.P2P.Service.Implementation.Service
                 // The business list result is mapped to contract DTOs; any exception from mapping
                 // or listing becomes a mapped fault.
                 var data = ObjectMapper.Map<List<Contract.Common.DTO.PayloadScheme>>(new PayloadSchemeService(ObjectMapper.Map<Common.Model.UserIdentity.UserBase>(request.User)).List());
-                return new ListPayloadSchemesResponse { Status = ResponseStatus.Success, Data = data };
+                return new ListPayloadSchemesResponse { Status = ResponseStatus.OK, Data = data };
             }
             catch (Exception e)
             {
@@ -43,7 +43,7 @@ namespace HIPS.P2P.Service.Implementation.Service
             {
                 // IsActive is passed through, so the same call both switches a scheme on and off.
                 new PayloadSchemeService(ObjectMapper.Map<Common.Model.UserIdentity.UserBase>(request.User)).Activate(request.QualifiedIdentifier, request.IsActive);
-                return new ActivatePayloadSchemeResponse { Status = ResponseStatus.Success };
+                return new ActivatePayloadSchemeResponse { Status = ResponseStatus.OK };
             }
             catch (Exception e)
             {
@@ -58,7 +58,7 @@ namespace HIPS.P2P.Service.Implementation.Service
             try
             {
                 var data = ObjectMapper.Map<List<Contract.Common.DTO.Delegate>>(new DelegateService(ObjectMapper.Map<Common.Model.UserIdentity.UserBase>(request.User)).List());
-                return new ListDelegatesResponse { Status = ResponseStatus.Success, Data = data };
+                return new ListDelegatesResponse { Status = ResponseStatus.OK, Data = data };
             }
             catch (Exception e)
             {
@@ -73,7 +73,7 @@ namespace HIPS.P2P.Service.Implementation.Service
             try
             {
                 new DelegateService(ObjectMapper.Map<Common.Model.UserIdentity.UserBase>(request.User)).Activate(request.QualifiedIdentifier, request.IsActive);
-                return new ActivateDelegateResponse { Status = ResponseStatus.Success };
+                return new ActivateDelegateResponse { Status = ResponseStatus.OK };
             }
             catch (Exception e)
             {
@@ -90,7 +90,7 @@ namespace HIPS.P2P.Service.Implementation.Service
                 // Moves the delegate's priority relative to another delegate named by
                 // RelativeToQualifiedIdentifier.
                 new DelegateService(ObjectMapper.Map<Common.Model.UserIdentity.UserBase>(request.User)).Prioritise(request.QualifiedIdentifier, request.RelativeToQualifiedIdentifier);
-                return new PrioritiseDelegateResponse { Status = ResponseStatus.Success };
+                return new PrioritiseDelegateResponse { Status = ResponseStatus.OK };
             }
             catch (Exception e)
             {
@@ -107,7 +107,7 @@ namespace HIPS.P2P.Service.Implementation.Service
                 // Routes the delegate through the intermediary identified by its service endpoint
                 // URI.
                 new DelegateService(ObjectMapper.Map<Common.Model.UserIdentity.UserBase>(request.User)).Mediate(request.QualifiedIdentifier, request.IntermediaryServiceEndpointUri);
-                return new MediateDelegateResponse { Status = ResponseStatus.Success };
+                return new MediateDelegateResponse { Status = ResponseStatus.OK };
             }
             catch (Exception e)
             {
@@ -122,7 +122,7 @@ namespace HIPS.P2P.Service.Implementation.Service
             try
             {
                 var data = ObjectMapper.Map<List<Contract.Common.DTO.Intermediary>>(new IntermediaryService(ObjectMapper.Map<Common.Model.UserIdentity.UserBase>(request.User)).List());
-                return new ListIntermediariesResponse { Status = ResponseStatus.Success, Data = data };
+                return new ListIntermediariesResponse { Status = ResponseStatus.OK, Data = data };
             }
             catch (Exception e)
             {
@@ -142,7 +142,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
                 new IntermediaryService(user).Create(intermediary);
 
-                return new CreateIntermediaryResponse {Status = ResponseStatus.Success};
+                return new CreateIntermediaryResponse {Status = ResponseStatus.OK};
 
             }
             catch (Exception e)
@@ -159,7 +159,7 @@ namespace HIPS.P2P.Service.Implementation.Service
             {
                 // Intermediaries are deleted by service endpoint URI, not by a separate key.
                 new IntermediaryService(ObjectMapper.Map<Common.Model.UserIdentity.UserBase>(request.User)).Delete(request.ServiceEndpointUri);
-                return new DeleteIntermediaryResponse {Status = ResponseStatus.Success};
+                return new DeleteIntermediaryResponse {Status = ResponseStatus.OK};
             }
             catch (Exception e)
             {
@@ -174,7 +174,7 @@ namespace HIPS.P2P.Service.Implementation.Service
             try
             {
                 var data = ObjectMapper.Map<List<Contract.Common.DTO.DocumentType>>(new DocumentTypeService(ObjectMapper.Map<Common.Model.UserIdentity.UserBase>(request.User)).List());
-                return new ListDocumentTypesResponse { Status = ResponseStatus.Success, Data = data };
+                return new ListDocumentTypesResponse { Status = ResponseStatus.OK, Data = data };
             }
             catch (Exception e)
             {

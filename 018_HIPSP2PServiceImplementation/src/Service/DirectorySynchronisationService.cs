@@ -35,7 +35,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
                 var response = new RetrieveChangesResponse
                 {
-                    Status = ResponseStatus.Success,
+                    Status = ResponseStatus.OK,
                     Data = changeList
                 };
 
@@ -66,7 +66,7 @@ namespace HIPS.P2P.Service.Implementation.Service
                 // included in the response.
                 var response = new SynchroniseResponse
                 {
-                    Status = ResponseStatus.Success
+                    Status = ResponseStatus.OK
                 };
 
                 return response;

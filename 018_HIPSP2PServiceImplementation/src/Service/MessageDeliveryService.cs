@@ -16,6 +16,9 @@ using HIPS.P2P.Service.Contract.Messaging.Delivery.Message;
 using HIPS.P2P.Service.Implementation.Mapping;
 using HIPS.P2P.Service.Implementation.Mapping.Context;
 using HIPS.P2P.Service.Implementation.Utility;
+using MessageAddressee = HIPS.P2P.Common.Model.MessageAddressee;
+using MessageContentPackageBase = HIPS.P2P.Common.Model.MessageContentPackageBase;
+using CdaMessageContent = HIPS.P2P.Service.Contract.Common.DTO.CdaMessageContent;
 
 namespace HIPS.P2P.Service.Implementation.Service
 {
@@ -49,7 +52,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
                 var response = new SendMessageResponse
                 {
-                    Status = result.Status == ActivityStatus.Success ? ResponseStatus.Success : ResponseStatus.Accepted,
+                    Status = result.Status == ActivityStatus.OK ? ResponseStatus.OK : ResponseStatus.Warning,
                     Data = result.Result,
                     Messages = ObjectMapper.Map<List<HIPS.P2P.Service.Contract.Common.DTO.Message>>(result.Messages)
                 };
@@ -83,11 +86,11 @@ namespace HIPS.P2P.Service.Implementation.Service
                 // query does not take. Record limit and skip are passed through for paging.
                 var outboundMessages = new HIPS.P2P.Business.Service.MessageDeliveryService(user).QueryOutboundMessages(request.InvocationIdentifiers, senders, receivers, statuses, period.Start.HasValue ? period.Start.Value : DateTime.MinValue, period.End.HasValue ? period.End.Value : DateTime.MaxValue, request.PayloadSchemes, request.DocumentTypes, recordLimit, recordSkipFrom);
                 // Only active provider identifier types are supplied to the mapping context.
-                var context = new ProviderIdentifierMappingContext(new HIPS.P2P.Business.Service.ProviderIdentifierService(user).ListProviderIdentifierTypes(activeOnly: true));
+                var context = new ProviderIdentifierMappingContext(new HIPS.P2P.Business.Service.ProviderIdentifierService(user).ListProviderIdentifierTypes(useCache: true));
                 var messages = ObjectMapper.Map<List<OutboundSealedMessage>>(outboundMessages, context);
                 var response = new QueryMessagesResponse
                 {
-                    Status = ResponseStatus.Success,
+                    Status = ResponseStatus.OK,
                     Data = messages
                 };
 
@@ -113,7 +116,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
                 var response = new RetryMessageResponse
                 {
-                    Status = ResponseStatus.Success,
+                    Status = ResponseStatus.OK,
                     Data = messageId
                 };
 
@@ -138,7 +141,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
                 var response = new AbortMessageResponse
                 {
-                    Status = ResponseStatus.Success
+                    Status = ResponseStatus.OK
                 };
 
                 return response;
@@ -163,7 +166,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
                 var response = new GetMessageResponse
                 {
-                	Status = ResponseStatus.Success,
+                	Status = ResponseStatus.OK,
 					Data = messageContentDTO
 				};
 
@@ -190,7 +193,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
                 var response = new GetCdaMessageResponse
                 {
-                    Status = ResponseStatus.Success,
+                    Status = ResponseStatus.OK,
                     Data = messageContentDTO
                 };
 

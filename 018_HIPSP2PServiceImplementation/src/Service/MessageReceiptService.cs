@@ -15,6 +15,8 @@ using HIPS.P2P.Service.Contract.Messaging.Receipt.Message;
 using HIPS.P2P.Service.Implementation.Mapping;
 using HIPS.P2P.Service.Implementation.Mapping.Context;
 using HIPS.P2P.Service.Implementation.Utility;
+using MessageAddressee = HIPS.P2P.Common.Model.MessageAddressee;
+using CdaMessageContent = HIPS.P2P.Service.Contract.Common.DTO.CdaMessageContent;
 
 namespace HIPS.P2P.Service.Implementation.Service
 {
@@ -49,11 +51,11 @@ namespace HIPS.P2P.Service.Implementation.Service
                 var inboundMessages = service.QueryInboundMessages(senders, receivers, statuses, period.Start.HasValue ? period.Start.Value : DateTime.MinValue, period.End.HasValue ? period.End.Value : DateTime.MaxValue, request.PayloadSchemes, request.DocumentTypes, request.RecordLimit, request.RecordSkipFrom);
                 // Identifier mapping uses only active provider identifier types. Inactive types
                 // are not offered to the mapper.
-                var context = new ProviderIdentifierMappingContext(new HIPS.P2P.Business.Service.ProviderIdentifierService(user).ListProviderIdentifierTypes(activeOnly: true));
+                var context = new ProviderIdentifierMappingContext(new HIPS.P2P.Business.Service.ProviderIdentifierService(user).ListProviderIdentifierTypes(useCache: true));
                 var messages = ObjectMapper.Map<List<InboundSealedMessage>>(inboundMessages, context);            
                 var response = new QueryMessagesResponse
                 {
-                    Status = ResponseStatus.Success,
+                    Status = ResponseStatus.OK,
                     Data = messages
                 };
                 
@@ -82,7 +84,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
                 var response = new RetryResponseResponse
                 {
-                    Status = ResponseStatus.Success
+                    Status = ResponseStatus.OK
                 };
 
                 return response;
@@ -105,7 +107,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
                 var response = new AbortResponseResponse
                 {
-                    Status = ResponseStatus.Success
+                    Status = ResponseStatus.OK
                 };
 
                 return response;
@@ -133,7 +135,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 				
                 var response = new GetMessageResponse
                 {
-                    Status = ResponseStatus.Success,
+                    Status = ResponseStatus.OK,
                     Data = messageContentDTO
                 };
 
@@ -161,7 +163,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
                 var response = new GetCdaMessageResponse
                 {
-                    Status = ResponseStatus.Success,
+                    Status = ResponseStatus.OK,
                     Data = messageContentDTO
                 };
 
@@ -193,7 +195,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
                 var response = new RemoveMessageResponse
                 {
-                    Status = ResponseStatus.Success,
+                    Status = ResponseStatus.OK,
                 };
 
                 return response;

@@ -14,6 +14,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 	using HIPS.P2P.Service.Implementation.Mapping;
 	using HIPS.P2P.Service.Implementation.Utility;
 	using ResponseStatus = HIPS.P2P.Service.Contract.Common.ResponseStatus;
+	using ProviderIndividualIdentifier = HIPS.P2P.Common.Model.ProviderIndividualIdentifier;
 
 	public class ProviderIndividualDirectoryService : ServiceBase<ProviderIndividualDirectoryService>, IProviderIndividualDirectoryService
 	{
@@ -35,7 +36,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
 				return new ListMappedIndividualsResponse
 				{
-					Status = ResponseStatus.Success,
+					Status = ResponseStatus.OK,
 					Data = providerIndividuals
 				};
 			}
@@ -68,7 +69,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
 				return new CreateLocalIdentifierResponse
 				{
-					Status = ResponseStatus.Success
+					Status = ResponseStatus.OK
 				};
 			}
 			catch (ProviderIndividualIdentifierException exception)
@@ -103,7 +104,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
 				return new DeleteLocalIdentifierResponse
 				{
-					Status = ResponseStatus.Success
+					Status = ResponseStatus.OK
 				};
 			}
 			catch (Exception exception)
@@ -196,7 +197,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
 				return new SearchResponse
 				{
-					Status = ResponseStatus.Success,
+					Status = ResponseStatus.OK,
 					Data = result
 				};
 			}

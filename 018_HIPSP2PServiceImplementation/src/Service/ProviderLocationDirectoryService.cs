@@ -34,7 +34,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
                 return new ListMappedLocationsResponse
                 {
-                    Status = ResponseStatus.Success,
+                    Status = ResponseStatus.OK,
                     Data = locations
                 };
             }
@@ -60,7 +60,7 @@ namespace HIPS.P2P.Service.Implementation.Service
                 var callingNid = ObjectMapper.Map<P2P.Common.Model.ProviderLocationIdentifier>(request.NationalIdentifier);
                 new ProviderLocationService(user).CreateLocalLocationIdentifier(callingLid, callingNid, request.LocationName);
 
-                return new CreateLocalIdentifierResponse { Status = ResponseStatus.Success };
+                return new CreateLocalIdentifierResponse { Status = ResponseStatus.OK };
             }
             catch (Exception ex)
             {
@@ -81,7 +81,7 @@ namespace HIPS.P2P.Service.Implementation.Service
                 // Only the identifiers are passed; no location name is needed to delete.
                 new ProviderLocationService(user).DeleteLocalLocation(callingLid, callingNid);
 
-                return new DeleteLocalIdentifierResponse { Status = ResponseStatus.Success };
+                return new DeleteLocalIdentifierResponse { Status = ResponseStatus.OK };
             }
             catch (Exception ex)
             {

@@ -14,6 +14,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 	using HIPS.P2P.Service.Implementation.Mapping;
 	using HIPS.P2P.Service.Implementation.Utility;
 	using ResponseStatus = HIPS.P2P.Service.Contract.Common.ResponseStatus;
+	using ProviderOrganisationIdentifier = HIPS.P2P.Common.Model.ProviderOrganisationIdentifier;
 
 	/// <summary>
 	/// Each operation follows the same order: validate, map the caller's user first, build a
@@ -41,7 +42,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
 				return new ListMappedOrganisationsResponse
 				{
-					Status = ResponseStatus.Success,
+					Status = ResponseStatus.OK,
 					Data = providerOrganisations
 				};
 			}
@@ -74,7 +75,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
 				return new CreateLocalIdentifierResponse
 				{
-					Status = ResponseStatus.Success
+					Status = ResponseStatus.OK
 				};
 			}
 			catch (Exception exception)
@@ -102,7 +103,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
 				return new DeleteLocalIdentifierResponse
 				{
-					Status = ResponseStatus.Success
+					Status = ResponseStatus.OK
 				};
 			}
 			catch (Exception exception)
@@ -197,7 +198,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
 				return new SearchResponse
 				{
-					Status = ResponseStatus.Success,
+					Status = ResponseStatus.OK,
 					Data = result
 				};
 			}

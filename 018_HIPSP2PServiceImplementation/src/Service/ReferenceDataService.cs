@@ -33,7 +33,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
                 var response = new SearchResponse
                 {
-                    Status = Contract.Common.ResponseStatus.Success,
+                    Status = Contract.Common.ResponseStatus.OK,
                     Data = mappedItems
                 };
 
@@ -60,7 +60,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
                 var response = new ListResponse
                 {
-                    Status = Contract.Common.ResponseStatus.Success,
+                    Status = Contract.Common.ResponseStatus.OK,
                     Data = mappedSets
                 };
 
@@ -90,7 +90,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
                 var response = new UpdateResponse
                 {
-                    Status = Contract.Common.ResponseStatus.Success,
+                    Status = Contract.Common.ResponseStatus.OK,
                 };
 
                 return response;

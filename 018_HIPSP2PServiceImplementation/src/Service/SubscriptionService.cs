@@ -119,7 +119,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
                 var response = new ListSubscriptionDefinitionsResponse
                 {
-                    Status = Contract.Common.ResponseStatus.Success, 
+                    Status = Contract.Common.ResponseStatus.OK, 
                     Data = subscriptionDefinitions
                 };
 
@@ -160,7 +160,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
                 var response = new AddAreaOfInterestResponse
                 {
-                    Status = Contract.Common.ResponseStatus.Success,
+                    Status = Contract.Common.ResponseStatus.OK,
                     Data = responseDto
                 };
 
@@ -204,7 +204,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
                 var response = new UpdateAreaOfInterestResponse
                 {
-                    Status = Contract.Common.ResponseStatus.Success,
+                    Status = Contract.Common.ResponseStatus.OK,
                     Data = responseDto
                 };
 
@@ -250,7 +250,7 @@ namespace HIPS.P2P.Service.Implementation.Service
 
                 var response = new DeleteAreaOfInterestResponse
                 {
-                    Status = Contract.Common.ResponseStatus.Success,
+                    Status = Contract.Common.ResponseStatus.OK,
                     Data = responseDto
                 };
 

@@ -1,6 +1,7 @@
 using System;
 using HIPS.P2P.Common;
 using HIPS.P2P.Service.Contract.Common;
+using Entity = HIPS.P2P.Common.Entity;
 
 namespace HIPS.P2P.Service.Implementation.Utility
 {
@@ -10,25 +11,25 @@ namespace HIPS.P2P.Service.Implementation.Utility
     internal static class ModelExtensions
     {
         /// <summary>
-        /// Only Success and Failure are carried over; any other activity status is reported as
-        /// Unset.
+        /// Only OK and Warning are carried over; any other activity status is reported as
+        /// None.
         /// </summary>
         internal static ResponseStatus ToResponseStatus(this ActivityStatus item)
         {
             switch (item)
             {
-                case ActivityStatus.Success:
-                    return ResponseStatus.Success;
-                case ActivityStatus.Failure:
-                    return ResponseStatus.Failure;
+                case ActivityStatus.OK:
+                    return ResponseStatus.OK;
+                case ActivityStatus.Warning:
+                    return ResponseStatus.Warning;
                 default:
-                    return ResponseStatus.Unset;
+                    return ResponseStatus.None;
             }
         }
 
         /// <summary>
-        /// Handles two finalisation rejection states that the reverse mapping in DTOExtensions does
-        /// not, so a round trip of those values ends at Unset.
+        /// Each outbound status maps to the contract status of the same name; the reverse mapping
+        /// is in DTOExtensions.
         /// </summary>
         internal static OutboundMessageStatus ToOutboundMessageStatus(this MessageStatus item)
         {
@@ -36,60 +37,60 @@ namespace HIPS.P2P.Service.Implementation.Utility
             {
                 // Case order does not matter here; each MessageStatus maps to at most one outbound
                 // value.
-                case MessageStatus.OutboundMessageSent:
-                    return OutboundMessageStatus.Processed;
-                case MessageStatus.OutboundMessageRequestFailure:
-                    return OutboundMessageStatus.RequestFailure;
-                case MessageStatus.OutboundMessageRequestFatalFailure:
-                    return OutboundMessageStatus.RequestFatalFailure;
-                case MessageStatus.OutboundPartialResponseSent:
-                    return OutboundMessageStatus.PartiallyProcessed;
-                case MessageStatus.OutboundBatchValidationFailure:
-                    return OutboundMessageStatus.BatchValidationFailure;
-                case MessageStatus.OutboundNewMessageReceived:
-                    return OutboundMessageStatus.New;
-                case MessageStatus.OutboundBatchRequestFailure:
-                    return OutboundMessageStatus.BatchRequestFailure;
-                case MessageStatus.OutboundBatchRequestFatalFailure:
-                    return OutboundMessageStatus.BatchRequestFatalFailure;
-                case MessageStatus.OutboundFinalisationRejectionReceived:
-                    return OutboundMessageStatus.FinalisationRejectionReceived;
-                case MessageStatus.OutboundFinalisationRejectionExportStarted:
-                    return OutboundMessageStatus.FinalisationRejectionExportStarted;
+                case MessageStatus.Outbound_Undelivered:
+                    return OutboundMessageStatus.Undelivered;
+                case MessageStatus.Outbound_Delivered:
+                    return OutboundMessageStatus.Delivered;
+                case MessageStatus.Outbound_Responded:
+                    return OutboundMessageStatus.Responded;
+                case MessageStatus.Outbound_Acknowledged:
+                    return OutboundMessageStatus.Acknowledged;
+                case MessageStatus.Outbound_Failed:
+                    return OutboundMessageStatus.Failed;
+                case MessageStatus.Outbound_Expired:
+                    return OutboundMessageStatus.Expired;
+                case MessageStatus.Outbound_Removed:
+                    return OutboundMessageStatus.Removed;
+                case MessageStatus.Outbound_Retried:
+                    return OutboundMessageStatus.Retried;
+                case MessageStatus.Undeliverable_Expired:
+                    return OutboundMessageStatus.UndeliveredExpired;
+                case MessageStatus.Undeliverable_ExceededRetryCount:
+                    return OutboundMessageStatus.ExceedRetryCount;
                 default:
-                    // Inbound statuses passed here also land on Unset, so callers must choose the
+                    // Inbound statuses passed here also land on None, so callers must choose the
                     // direction-specific method.
-                    return OutboundMessageStatus.Unset;
+                    return OutboundMessageStatus.None;
             }
         }
 
         /// <summary>
-        /// NewMessageReceived is the inbound "new" state; there is no InboundNewMessageReceived
-        /// member handled here.
+        /// Each inbound status maps to the contract status of the same name; Inbound_Received is
+        /// the state of a newly stored message.
         /// </summary>
         internal static InboundMessageStatus ToInboundMessageStatus(this MessageStatus item)
         {
             switch (item)
             {
-                case MessageStatus.InboundMessageSent:
-                    return InboundMessageStatus.Processed;
-                case MessageStatus.InboundMessageRequestFailure:
-                    return InboundMessageStatus.RequestFailure;
-                case MessageStatus.InboundMessageRequestFatalFailure:
-                    return InboundMessageStatus.RequestFatalFailure;
-                case MessageStatus.InboundPartialResponseSent:
-                    return InboundMessageStatus.PartiallyProcessed;
-                case MessageStatus.InboundBatchValidationFailure:
-                    return InboundMessageStatus.BatchValidationFailure;
-                case MessageStatus.NewMessageReceived:
-                    return InboundMessageStatus.New;
-                case MessageStatus.InboundBatchRequestFailure:
-                    return InboundMessageStatus.BatchRequestFailure;
-                case MessageStatus.InboundBatchRequestFatalFailure:
-                    return InboundMessageStatus.BatchRequestFatalFailure;
-                // Outbound statuses and any unlisted inbound ones become Unset.
+                case MessageStatus.Inbound_Received:
+                    return InboundMessageStatus.Received;
+                case MessageStatus.Inbound_Unacknowledged:
+                    return InboundMessageStatus.Unacknowledged;
+                case MessageStatus.Inbound_Unpublished:
+                    return InboundMessageStatus.Unpublished;
+                case MessageStatus.Inbound_Published:
+                    return InboundMessageStatus.Published;
+                case MessageStatus.Inbound_Retrieved:
+                    return InboundMessageStatus.Retrieved;
+                case MessageStatus.Inbound_Failed:
+                    return InboundMessageStatus.Failed;
+                case MessageStatus.Inbound_Expired:
+                    return InboundMessageStatus.Expired;
+                case MessageStatus.Inbound_Removed:
+                    return InboundMessageStatus.Removed;
+                // Outbound statuses and any unlisted inbound ones become None.
                 default:
-                    return InboundMessageStatus.Unset;
+                    return InboundMessageStatus.None;
             }
         }
 
@@ -101,17 +102,19 @@ namespace HIPS.P2P.Service.Implementation.Utility
         {
             switch (item)
             {
-                case HIPS.P2P.Common.TransportResponseStatus.SB:
-                    return HIPS.P2P.Service.Contract.Common.TransportResponseStatus.SB;
-                case HIPS.P2P.Common.TransportResponseStatus.TF:
-                    return HIPS.P2P.Service.Contract.Common.TransportResponseStatus.TF;
-                case HIPS.P2P.Common.TransportResponseStatus.AE:
-                    return HIPS.P2P.Service.Contract.Common.TransportResponseStatus.AE;
-                case HIPS.P2P.Common.TransportResponseStatus.Fatal:
-                    return HIPS.P2P.Service.Contract.Common.TransportResponseStatus.Fatal;
-                // Values outside SB, TF, AE and Fatal become Unset.
+                case HIPS.P2P.Common.TransportResponseStatus.Inbound_Undelivered:
+                    return HIPS.P2P.Service.Contract.Common.TransportResponseStatus.Undelivered;
+                case HIPS.P2P.Common.TransportResponseStatus.Inbound_Delivered:
+                    return HIPS.P2P.Service.Contract.Common.TransportResponseStatus.Delivered;
+                case HIPS.P2P.Common.TransportResponseStatus.Inbound_Expired:
+                    return HIPS.P2P.Service.Contract.Common.TransportResponseStatus.Expired;
+                case HIPS.P2P.Common.TransportResponseStatus.Inbound_Aborted:
+                    return HIPS.P2P.Service.Contract.Common.TransportResponseStatus.Aborted;
+                case HIPS.P2P.Common.TransportResponseStatus.Outbound_Received:
+                    return HIPS.P2P.Service.Contract.Common.TransportResponseStatus.Received;
+                // Locally made responses (Outbound_Local) and None have no contract status.
                 default:
-                    return HIPS.P2P.Service.Contract.Common.TransportResponseStatus.Unset;
+                    return HIPS.P2P.Service.Contract.Common.TransportResponseStatus.None;
             }            
         }
 
@@ -122,16 +125,16 @@ namespace HIPS.P2P.Service.Implementation.Utility
         {
             switch (item)
             {
-                case HIPS.P2P.Common.TransportResponseClass.Processed:
-                    return HIPS.P2P.Service.Contract.Common.TransportResponseClass.Processed;
-                case HIPS.P2P.Common.TransportResponseClass.PartiallyProcessed:
-                    return HIPS.P2P.Service.Contract.Common.TransportResponseClass.PartiallyProcessed;
-                case HIPS.P2P.Common.TransportResponseClass.RequestFailure:
-                    return HIPS.P2P.Service.Contract.Common.TransportResponseClass.RequestFailure;
-                case HIPS.P2P.Common.TransportResponseClass.FatalFailure:
-                    return HIPS.P2P.Service.Contract.Common.TransportResponseClass.FatalFailure;
+                case HIPS.P2P.Common.TransportResponseClass.Success:
+                    return HIPS.P2P.Service.Contract.Common.TransportResponseClass.Success;
+                case HIPS.P2P.Common.TransportResponseClass.Information:
+                    return HIPS.P2P.Service.Contract.Common.TransportResponseClass.Information;
+                case HIPS.P2P.Common.TransportResponseClass.Warning:
+                    return HIPS.P2P.Service.Contract.Common.TransportResponseClass.Warning;
+                case HIPS.P2P.Common.TransportResponseClass.Error:
+                    return HIPS.P2P.Service.Contract.Common.TransportResponseClass.Error;
                 default:
-                    return HIPS.P2P.Service.Contract.Common.TransportResponseClass.Unset;
+                    return HIPS.P2P.Service.Contract.Common.TransportResponseClass.None;
             }
         }
 

@@ -7,6 +7,8 @@ namespace HIPS.P2P.Resource.Hips.Mapping.Profiles
     using HIPS.ServiceContracts.Common;
     using HipsCommon = HIPS.ServiceContracts.Common.DTO;
     using P2pCommon = HIPS.P2P.Common.Model;
+    using PayloadPackaging = HIPS.P2P.Common.PayloadPackaging;
+    using Sex = HIPS.P2P.Common.Model.Sex;
 
     internal class CdaProfile : Profile
     {
@@ -55,7 +57,7 @@ namespace HIPS.P2P.Resource.Hips.Mapping.Profiles
                 .ForMember(dest => dest.GivenNames, opt => opt.MapFrom(src => src.GivenName));
             // Only PlainCda and AttachedCda carry over by name; every other packaging value
             // becomes Unknown.
-            this.CreateMap<PayloadPackaging, CdaPackageFormat>().ConstructUsing(src => src == PayloadPackaging.PlainCda ? CdaPackageFormat.PlainCda : src == PayloadPackaging.AttachedCda ? CdaPackageFormat.AttachedCda : CdaPackageFormat.Unknown);
+            this.CreateMap<PayloadPackaging, CdaPackageFormat>().ConstructUsing(src => src == PayloadPackaging.XdmZip ? CdaPackageFormat.XdmZip : src == PayloadPackaging.Hl7Mdm ? CdaPackageFormat.Hl7Mdm : CdaPackageFormat.None);
 
             // Service responses unwrap into ActivityResult: Data becomes Result, while Status and
             // Messages are copied across. The two maps below follow the same pattern.

@@ -17,6 +17,7 @@ namespace HIPS.P2P.Resource.Hips.Mapping.Profiles
     using MrnSchema = HIPS.CommonSchemas.PatientIdentifier.Mrn;
     using ValidatedIhiSchema = HIPS.CommonSchemas.PatientIdentifier.ValidatedIhi;
     using HipsResponseIndicator = HIPS.CommonSchemas.HipsResponseIndicator;
+    using Sex = HIPS.P2P.Common.Sex;
 
     /// <summary>
     /// Keeps the mappings in both directions between ConsumerIdentity and the identifier service
@@ -56,7 +57,7 @@ namespace HIPS.P2P.Resource.Hips.Mapping.Profiles
                     src.FamilyName,
                     src.GivenNames,
                     src.DateOfBirth,
-                    src.Sex,
+                    (ProxySex)ObjectMapper.Map<ProxySex?>(src.Sex),
                     src.HospitalCode,
                     src.HospitalCodeSystem));
 
@@ -69,8 +70,8 @@ namespace HIPS.P2P.Resource.Hips.Mapping.Profiles
             // Every indicator other than Success, including any added later, maps to Fail.
             CreateMap<HIPS.CommonSchemas.HipsResponse, ActivityStatus>()
                 .ConvertUsing(src => src.Status == HipsResponseIndicator.Success
-                    ? ActivityStatus.Success
-                    : ActivityStatus.Fail);
+                    ? ActivityStatus.OK
+                    : ActivityStatus.Error);
 
             // Up to two messages are built, one from the response code description and one from
             // the error message. Any with a null or empty description is dropped, so a success
@@ -84,15 +85,15 @@ namespace HIPS.P2P.Resource.Hips.Mapping.Profiles
                         Code = src.ResponseCode,
                         Description = src.ResponseCodeDescription,
                         Level = (src.Status == HipsResponseIndicator.Success)
-                            ? ActivityMessageLevel.Success
-                            : ActivityMessageLevel.Fail
+                            ? ActivityMessageLevel.Information
+                            : ActivityMessageLevel.Error
                     },
                     new ActivityMessage
                     {
                         Description = src.HipsErrorMessage,
                         Level = (src.Status == HipsResponseIndicator.Success)
-                            ? ActivityMessageLevel.Success
-                            : ActivityMessageLevel.Fail
+                            ? ActivityMessageLevel.Information
+                            : ActivityMessageLevel.Error
                     }
                 }.Where(am => !String.IsNullOrEmpty(am.Description)).ToList());
 
@@ -113,7 +114,7 @@ namespace HIPS.P2P.Resource.Hips.Mapping.Profiles
                     opt => opt.MapFrom(src => src.ValidatedIhi.IhiLastValidated));
 
             // A null source or any value outside the four listed cases falls through to
-            // Undetermined, so NotStated maps to NotKnown rather than Undetermined.
+            // None, so NotStated maps to NotStatedOrInadequatelyDescribed rather than None.
             CreateMap<ProxySex?, Sex>()
                 .ConvertUsing(src =>
                 {
@@ -124,28 +125,28 @@ namespace HIPS.P2P.Resource.Hips.Mapping.Profiles
                         switch (enumSource)
                         {
                             case ProxySex.NotStated:
-                                return Sex.NotKnown;
+                                return Sex.NotStatedOrInadequatelyDescribed;
                             case ProxySex.Male:
                                 return Sex.Male;
                             case ProxySex.Female:
                                 return Sex.Female;
                             case ProxySex.Intersex:
-                                return Sex.Intersex;
+                                return Sex.IntersexOrIndeterminate;
                         }
                     }
 
                     // Reached both for null and for unmatched enum values.
-                    return Sex.Undetermined;
+                    return Sex.None;
                 });
 
-            // NotKnown and every unlisted value, including Undetermined, become NotStated, so the
-            // result is never null. A round trip therefore turns Undetermined into NotStated and
-            // back into NotKnown.
+            // NotStatedOrInadequatelyDescribed and every unlisted value, including None, become
+            // NotStated, so the result is never null. A round trip therefore turns None into
+            // NotStated and back into NotStatedOrInadequatelyDescribed.
             CreateMap<Sex, ProxySex?>()
                 .ConvertUsing(src => src == Sex.Male ? ProxySex.Male
                                    : src == Sex.Female ? ProxySex.Female
-                                   : src == Sex.Intersex ? ProxySex.Intersex
-                                   : src == Sex.NotKnown ? (ProxySex?)ProxySex.NotStated
+                                   : src == Sex.IntersexOrIndeterminate ? ProxySex.Intersex
+                                   : src == Sex.NotStatedOrInadequatelyDescribed ? (ProxySex?)ProxySex.NotStated
                                    : (ProxySex?)ProxySex.NotStated);
         }
     }

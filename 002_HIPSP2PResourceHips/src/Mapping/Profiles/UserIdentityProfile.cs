@@ -54,7 +54,7 @@ namespace HIPS.P2P.Resource.Hips.Mapping.Profiles
             this.CreateMap<ResponsibleUser, SC_CommonSchemas.UserDetails>()
                 .ForMember(
                     dest => dest.Role,
-                    opt => opt.UseValue(SC_CommonSchemas.UserRole.Responsible))
+                    opt => opt.UseValue(SC_CommonSchemas.UserRole.AuthorisedEmployee))
                 .ForMember(
                     dest => dest.AuthorisedEmployeeUserId,
                     opt => opt.MapFrom(s => s.Identifier))

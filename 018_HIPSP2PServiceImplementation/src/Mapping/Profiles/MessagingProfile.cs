@@ -6,6 +6,10 @@ using HIPS.P2P.Service.Contract.Common;
 using HIPS.P2P.Service.Contract.Common.DTO;
 using HIPS.P2P.Service.Implementation.Mapping.Context;
 using HIPS.P2P.Service.Implementation.Utility;
+using SealedMessage = HIPS.P2P.Common.Model.SealedMessage;
+using ConsumerIdentity = HIPS.P2P.Service.Contract.Common.DTO.ConsumerIdentity;
+using ProviderOrganisationIdentity = HIPS.P2P.Service.Contract.Common.DTO.ProviderOrganisationIdentity;
+using ProviderIndividualIdentity = HIPS.P2P.Service.Contract.Common.DTO.ProviderIndividualIdentity;
 
 namespace HIPS.P2P.Service.Implementation.Mapping.Profiles
 {

@@ -5,6 +5,7 @@ namespace HIPS.P2P.Service.Implementation.Mapping.Profiles {
     using HIPS.P2P.Service.Contract.Common;
     using HIPS.P2P.Service.Contract.Common.DTO;
     using HIPS.P2P.Service.Contract.Common.DTO.Search;
+    using SearchResult = HIPS.P2P.Common.Model.SearchResult;
 
     internal class NhsdSearchProfile : Profile
     {
@@ -24,7 +25,7 @@ namespace HIPS.P2P.Service.Implementation.Mapping.Profiles {
             this.CreateMap<ActivityResult<SearchResult>, HIPS.P2P.Service.Contract.Directory.Subscription.Message.FindIndividualsResponse>()
                 .ForMember(dest => dest.Data, opt => opt.MapFrom(src => src.Result))
                 .ForMember(dest => dest.Messages, opt => opt.MapFrom(src => src.Messages))
-                .ForMember(dest => dest.Status, opt => opt.MapFrom(src => src.Status == ActivityResultStatus.Success ? ResponseStatus.Success : ResponseStatus.Failure));
+                .ForMember(dest => dest.Status, opt => opt.MapFrom(src => src.Status == Common.ActivityStatus.OK ? ResponseStatus.OK : ResponseStatus.Warning));
 
             this.CreateMap<HIPS.P2P.Service.Contract.Directory.Subscription.Message.FindOrganisationsRequest, NepsOrganisationCriteria>()
                 .ForMember(dest => dest.NamePattern, opt => opt.MapFrom(src => src.NamePattern))
@@ -36,7 +37,7 @@ namespace HIPS.P2P.Service.Implementation.Mapping.Profiles {
             this.CreateMap<ActivityResult<SearchResult>, HIPS.P2P.Service.Contract.Directory.Subscription.Message.FindOrganisationsResponse>()
                 .ForMember(dest => dest.Data, opt => opt.MapFrom(src => src.Result))
                 .ForMember(dest => dest.Messages, opt => opt.MapFrom(src => src.Messages))
-                .ForMember(dest => dest.Status, opt => opt.MapFrom(src => src.Status == ActivityResultStatus.Success ? ResponseStatus.Success : ResponseStatus.Failure));
+                .ForMember(dest => dest.Status, opt => opt.MapFrom(src => src.Status == Common.ActivityStatus.OK ? ResponseStatus.OK : ResponseStatus.Warning));
         }
 
     }

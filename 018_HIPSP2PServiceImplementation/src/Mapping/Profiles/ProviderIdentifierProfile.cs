@@ -27,7 +27,7 @@ namespace HIPS.P2P.Service.Implementation.Mapping.Profiles
         {
             // Outbound maps set the timestamp through the shared context resolver rather than
             // copying it from the model.
-            CreateMap<ProviderIndividualIdentifier, Service.Contract.Common.DTO.ProviderIndividualIdentifier>()
+            CreateMap<ProviderIndividualIdentifier, Contract.Common.DTO.ProviderIndividualIdentifier>()
                     .ForMember(dest => dest.Timestamp, opt => opt.ResolveUsing(Context.TimestampResolver.Resolver)) 
                     .ForMember(dest => dest.Value, opt => opt.MapFrom(s => s.Value)) 
                     .ForMember(dest => dest.Status, opt => opt.MapFrom(s => s.ProviderIdentifierStatus))
@@ -57,7 +57,7 @@ namespace HIPS.P2P.Service.Implementation.Mapping.Profiles
 
             // HPI-I records carry no type of their own, so every one is exported with the fixed
             // HPII code and HPI-I description.
-            CreateMap<ProviderIndividualHpii, Service.Contract.Common.DTO.ProviderIndividualIdentifier>()
+            CreateMap<ProviderIndividualHpii, Contract.Common.DTO.ProviderIndividualIdentifier>()
                 .ForMember(dest => dest.Timestamp, opt => opt.ResolveUsing(Context.TimestampResolver.Resolver)) 
                 .ForMember(dest => dest.Value, opt => opt.MapFrom(s => s.Value)) 
                 .ForMember(dest => dest.Status, opt => opt.MapFrom(s => s.ProviderIdentifierStatus))
@@ -68,7 +68,7 @@ namespace HIPS.P2P.Service.Implementation.Mapping.Profiles
                                                         }));
 
             // HPI-O records likewise always export with the fixed HPIO code and HPI-O description.
-            CreateMap<ProviderOrganisationHpio, Service.Contract.Common.DTO.ProviderOrganisationIdentifier>()
+            CreateMap<ProviderOrganisationHpio, Contract.Common.DTO.ProviderOrganisationIdentifier>()
                 .ForMember(dest => dest.Timestamp, opt => opt.ResolveUsing(Context.TimestampResolver.Resolver)) 
                 .ForMember(dest => dest.Value, opt => opt.MapFrom(s => s.Value)) 
                 .ForMember(dest => dest.Status, opt => opt.MapFrom(s => s.ProviderIdentifierStatus))
@@ -78,7 +78,7 @@ namespace HIPS.P2P.Service.Implementation.Mapping.Profiles
                                                             Description = "HPI-O"
                                                         }));
 
-            CreateMap<ProviderOrganisationIdentifier, Service.Contract.Common.DTO.ProviderOrganisationIdentifier>()
+            CreateMap<ProviderOrganisationIdentifier, Contract.Common.DTO.ProviderOrganisationIdentifier>()
                 .ForMember(dest => dest.Timestamp, opt => opt.ResolveUsing(Context.TimestampResolver.Resolver)) 
                 .ForMember(dest => dest.Value, opt => opt.MapFrom(s => s.Value)) 
                 .ForMember(dest => dest.Status, opt => opt.MapFrom(s => s.ProviderIdentifierStatus))
@@ -107,36 +107,36 @@ namespace HIPS.P2P.Service.Implementation.Mapping.Profiles
 
             // Link and location identifiers take their type straight from the stored type through
             // the type map below, with no URN-based override.
-            CreateMap<ProviderLinkIdentifier, Service.Contract.Common.DTO.ProviderLinkIdentifier>()
+            CreateMap<ProviderLinkIdentifier, Contract.Common.DTO.ProviderLinkIdentifier>()
                 .ForMember(dest => dest.Timestamp, opt => opt.ResolveUsing(Context.TimestampResolver.Resolver)) 
                 .ForMember(dest => dest.Value, opt => opt.MapFrom(s => s.Value)) 
                 .ForMember(dest => dest.Status, opt => opt.MapFrom(s => s.ProviderIdentifierStatus))
                 .ForMember(dest => dest.Type, opt => opt.MapFrom(s => s.ProviderIdentifierType));
 
-            CreateMap<ProviderLocationIdentifier, Service.Contract.Common.DTO.ProviderLocationIdentifier>()
+            CreateMap<ProviderLocationIdentifier, Contract.Common.DTO.ProviderLocationIdentifier>()
                 .ForMember(dest => dest.Timestamp, opt => opt.ResolveUsing(Context.TimestampResolver.Resolver))
                 .ForMember(dest => dest.Value, opt => opt.MapFrom(s => s.Value)) 
                 .ForMember(dest => dest.Status, opt => opt.MapFrom(s => s.ProviderIdentifierStatus))
                 .ForMember(dest => dest.Type, opt => opt.MapFrom(s => s.ProviderIdentifierType)); 
 
-            CreateMap<ProviderIdentifierType, Service.Contract.Common.DTO.ProviderIdentifierType>()
+            CreateMap<ProviderIdentifierType, Contract.Common.DTO.ProviderIdentifierType>()
                 .ForMember(dest => dest.Description, opt => opt.MapFrom(s => s.Description))
                 .ForMember(dest => dest.Timestamp, opt => opt.ResolveUsing(Context.TimestampResolver.Resolver))
                 .ForMember(dest => dest.Code, opt => opt.MapFrom(s => s.Code));
 
-            CreateMap<ProviderIdentifierStatus, Service.Contract.Common.DTO.ProviderIdentifierStatus>()
+            CreateMap<ProviderIdentifierStatus, Contract.Common.DTO.ProviderIdentifierStatus>()
                 .ForMember(dest => dest.Code, opt => opt.MapFrom(s => s.Code))
                 .ForMember(dest => dest.Description, opt => opt.MapFrom(s => s.Description))
                 .ForMember(dest => dest.Timestamp, opt => opt.ResolveUsing(Context.TimestampResolver.Resolver));
 
             // Inbound maps copy only value, type and status; the timestamp is not carried into the
             // model.
-            CreateMap<Service.Contract.Common.DTO.ProviderIndividualIdentifier, ProviderIndividualIdentifier>()
+            CreateMap<Contract.Common.DTO.ProviderIndividualIdentifier, ProviderIndividualIdentifier>()
                 .ForMember(dest => dest.Value, opt => opt.MapFrom(s => s.Value))
                 .ForMember(dest => dest.ProviderIdentifierType, opt => opt.MapFrom(s => s.Type))
                 .ForMember(dest => dest.ProviderIdentifierStatus, opt => opt.MapFrom(s => s.Status));
 
-            CreateMap<Service.Contract.Common.DTO.ProviderOrganisationIdentifier, ProviderOrganisationIdentifier>()
+            CreateMap<Contract.Common.DTO.ProviderOrganisationIdentifier, ProviderOrganisationIdentifier>()
                 .ForMember(dest => dest.Value, opt => opt.MapFrom(s => s.Value))
                 .ForMember(dest => dest.ProviderIdentifierType, opt => opt.MapFrom(s => s.Type))
                 .ForMember(dest => dest.ProviderIdentifierStatus, opt => opt.MapFrom(s => s.Status));
@@ -146,44 +146,44 @@ namespace HIPS.P2P.Service.Implementation.Mapping.Profiles
                 .ForMember(dest => dest.ProviderIdentifierType, opt => opt.MapFrom(s => s.Type))
                 .ForMember(dest => dest.ProviderIdentifierStatus, opt => opt.MapFrom(s => s.Status));
 
-            CreateMap<Service.Contract.Common.DTO.ProviderLocationIdentifier, ProviderLocationIdentifier>()
+            CreateMap<Contract.Common.DTO.ProviderLocationIdentifier, ProviderLocationIdentifier>()
                 .ForMember(dest => dest.Value, opt => opt.MapFrom(s => s.Value))
                 .ForMember(dest => dest.ProviderIdentifierType, opt => opt.MapFrom(s => s.Type))
                 .ForMember(dest => dest.ProviderIdentifierStatus, opt => opt.MapFrom(s => s.Status));
 
-            CreateMap<Service.Contract.Common.DTO.ProviderIdentifierType, ProviderIdentifierType>()
+            CreateMap<Contract.Common.DTO.ProviderIdentifierType, ProviderIdentifierType>()
                 .ForMember(dest => dest.Code, opt => opt.MapFrom(s => s.Code))
                 .ForMember(dest => dest.Description, opt => opt.MapFrom(s => s.Description));
 
-            CreateMap<Service.Contract.Common.DTO.ProviderIdentifierStatus, ProviderIdentifierStatus>()
+            CreateMap<Contract.Common.DTO.ProviderIdentifierStatus, ProviderIdentifierStatus>()
                 .ForMember(dest => dest.Code, opt => opt.MapFrom(s => s.Code))
                 .ForMember(dest => dest.Description, opt => opt.MapFrom(s => s.Description));
 
             // The whole search object is passed as the type source so the search-to-type map below
             // can read TypeCode; the resulting type has only Code set, with no description.
-            CreateMap<Service.Contract.Common.DTO.Search.ProviderIdentifierSearch, ProviderIndividualIdentifier>()
+            CreateMap<Contract.Common.DTO.Search.ProviderIdentifierSearch, ProviderIndividualIdentifier>()
                 .ForMember(dest => dest.Value, opt => opt.MapFrom(s => s.Value))
                 .ForMember(dest => dest.ProviderIdentifierType, opt => opt.MapFrom(s => s));
 
-            CreateMap<Service.Contract.Common.DTO.Search.ProviderIdentifierSearch, ProviderLinkIdentifier>()
+            CreateMap<Contract.Common.DTO.Search.ProviderIdentifierSearch, ProviderLinkIdentifier>()
                 .ForMember(dest => dest.Value, opt => opt.MapFrom(s => s.Value))
                 .ForMember(dest => dest.ProviderIdentifierType, opt => opt.MapFrom(s => s));
 
-            CreateMap<Service.Contract.Common.DTO.Search.ProviderIdentifierSearch, ProviderLocationIdentifier>()
+            CreateMap<Contract.Common.DTO.Search.ProviderIdentifierSearch, ProviderLocationIdentifier>()
                 .ForMember(dest => dest.Value, opt => opt.MapFrom(s => s.Value))
                 .ForMember(dest => dest.ProviderIdentifierType, opt => opt.MapFrom(s => s));
 
-            CreateMap<Service.Contract.Common.DTO.Search.ProviderIdentifierSearch, ProviderOrganisationIdentifier>()
+            CreateMap<Contract.Common.DTO.Search.ProviderIdentifierSearch, ProviderOrganisationIdentifier>()
                 .ForMember(dest => dest.Value, opt => opt.MapFrom(s => s.Value))
                 .ForMember(dest => dest.ProviderIdentifierType, opt => opt.MapFrom(s => s));
 
-            CreateMap<Service.Contract.Common.DTO.Search.ProviderIdentifierSearch, ProviderIdentifierType>()
+            CreateMap<Contract.Common.DTO.Search.ProviderIdentifierSearch, ProviderIdentifierType>()
                 .ForMember(dest => dest.Code, opt => opt.MapFrom(s => s.TypeCode));
 
             // Each reference-valued search field is wrapped in a new ReferenceItem holding just
             // the text given, so lookups that need a code will not find one on these items.
             // ContactPurpose is the exception and is matched by code.
-            CreateMap<Service.Contract.Common.DTO.Search.AddressSearch, ProviderLocationAddress>()
+            CreateMap<Contract.Common.DTO.Search.AddressSearch, ProviderLocationAddress>()
                 .ForMember(dest => dest.AddressSiteName, opt => opt.MapFrom(s => s.AddressSiteName))
                 .ForMember(dest => dest.LevelType, opt => opt.MapFrom(s => new ReferenceItem { DisplayName = s.LevelType }))
                 .ForMember(dest => dest.LevelNumber, opt => opt.MapFrom(s => s.LevelNumber))
@@ -204,7 +204,7 @@ namespace HIPS.P2P.Service.Implementation.Mapping.Profiles
 
             // Only the KnownAs name becomes the alias value; other name parts of the search are
             // not mapped here.
-            CreateMap<Service.Contract.Common.DTO.Search.IndividualNameSearch, ProviderIndividualAlias>()
+            CreateMap<Contract.Common.DTO.Search.IndividualNameSearch, ProviderIndividualAlias>()
                 .ForMember(dest => dest.Value, opt => opt.MapFrom(s => s.KnownAs));
         }
 
@@ -216,11 +216,11 @@ namespace HIPS.P2P.Service.Implementation.Mapping.Profiles
         /// Derives a type code from an exchange-format identifier by looking for URN prefixes in
         /// its value, falling back to the supplied type code.
         /// </summary>
-        internal class Resolver : ValueResolver<Service.Contract.Common.DTO.ProviderIdentifier, string>
+        internal class Resolver : ValueResolver<Contract.Common.DTO.ProviderIdentifier, string>
         {
             #region Protected Methods
 
-            protected override string ResolveCore(Service.Contract.Common.DTO.ProviderIdentifier source)
+            protected override string ResolveCore(Contract.Common.DTO.ProviderIdentifier source)
             {
                 // The organisation prefix is tested before the individual prefix, so a value
                 // containing both resolves to NHSDO.

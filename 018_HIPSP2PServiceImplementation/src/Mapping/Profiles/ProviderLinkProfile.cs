@@ -27,8 +27,8 @@ namespace HIPS.P2P.Service.Implementation.Mapping.Profiles
             CreateMap<Common.Model.Change, LinkChange>()
                 .ForMember(dest => dest.Timestamp, opt => opt.ResolveUsing(TimestampResolver.Resolver))
                 .ForMember(dest => dest.ChangeType, opt => opt.MapFrom(src => src.ChangeType))
-                .ForMember(dest => dest.LocationId, opt => opt.MapFrom(src => src.ProviderLink.ProviderLocation.IdentifierOfType(NationalProviderIdentifierType.Hips).Value))
-                .ForMember(dest => dest.IndividualId, opt => opt.MapFrom(src => src.ProviderLink.ProviderIndividual.IdentifierOfType(NationalProviderIdentifierType.NamedIndividual).Value))
+                .ForMember(dest => dest.LocationId, opt => opt.MapFrom(src => src.ProviderLink.ProviderLocation.IdentifierOfType(NationalProviderIdentifierType.NHSDS).Value))
+                .ForMember(dest => dest.IndividualId, opt => opt.MapFrom(src => src.ProviderLink.ProviderIndividual.IdentifierOfType(NationalProviderIdentifierType.NHSDI).Value))
                 .ForMember(dest => dest.Identifiers, opt => opt.MapFrom(src => src.ProviderLink.ProviderLinkIdentifiers))
                 .ForMember(dest => dest.Addresses, opt => opt.MapFrom(src => src.ProviderLink.ProviderLocation.ProviderLocationAddresses))
                 ;
@@ -41,11 +41,11 @@ namespace HIPS.P2P.Service.Implementation.Mapping.Profiles
                 .ForMember(dest => dest.Timestamp, opt => opt.ResolveUsing(TimestampResolver.Resolver))
                 .ForMember(dest => dest.LinkIdentifiers, opt => opt.MapFrom(src => src.ProviderLinkIdentifiers))
                 .ForMember(dest => dest.LocationId, opt => opt.MapFrom(src => src.ProviderLocation == null ? 
-                    src.ProviderLocationId.ToIdentifierUri(Common.Entity.ProviderLocation) : 
-                    src.ProviderLocation.IdentifierOfType(NationalProviderIdentifierType.Hips).Value))
+                    src.ProviderLocationId.ToIdentifierUri(Common.Entity.Location) : 
+                    src.ProviderLocation.IdentifierOfType(NationalProviderIdentifierType.NHSDS).Value))
                 .ForMember(dest => dest.IndividualId, opt => opt.MapFrom(src => src.ProviderIndividual == null ?  
-                    src.ProviderIndividualId.ToIdentifierUri(Common.Entity.ProviderIndividual):
-                    src.ProviderIndividual.IdentifierOfType(NationalProviderIdentifierType.NamedIndividual).Value));
+                    src.ProviderIndividualId.ToIdentifierUri(Common.Entity.Individual):
+                    src.ProviderIndividual.IdentifierOfType(NationalProviderIdentifierType.NHSDI).Value));
 
             // Postcode comes from the suburb's SubCode, so an address needs both its State and
             // Suburb set for this map to succeed.

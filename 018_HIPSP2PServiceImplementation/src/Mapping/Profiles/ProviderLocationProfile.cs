@@ -84,8 +84,8 @@ namespace HIPS.P2P.Service.Implementation.Mapping.Profiles
 				.ForMember(dest => dest.Timestamp, opt => opt.ResolveUsing(TimestampResolver.Resolver))
 				.ForMember(dest => dest.LocationName, opt => opt.MapFrom(src => src.Name))
 				.ForMember(dest => dest.LocationDescription, opt => opt.MapFrom(src => src.Description))
-				.ForMember(dest => dest.LocationId, opt => opt.MapFrom(src => src.IdentifierOfType(NationalProviderIdentifierType.HealthcareProviderSiteIDNhdd).Value))
-				.ForMember(dest => dest.OrganisationId, opt => opt.MapFrom(src => src.ProviderOrganisation == null ? src.ProviderOrganisationId.ToIdentifierUri(Entity.ProviderOrganisation) : src.ProviderOrganisation.IdentifierOfType(NationalProviderIdentifierType.HealthcareProviderOrganisationIDNhdd).Value))
+				.ForMember(dest => dest.LocationId, opt => opt.MapFrom(src => src.IdentifierOfType(NationalProviderIdentifierType.NHSDS).Value))
+				.ForMember(dest => dest.OrganisationId, opt => opt.MapFrom(src => src.ProviderOrganisation == null ? src.ProviderOrganisationId.ToIdentifierUri(Entity.Organisation) : src.ProviderOrganisation.IdentifierOfType(NationalProviderIdentifierType.NHSDO).Value))
 				.ForMember(dest => dest.Identifiers, opt => opt.MapFrom(src => src.ProviderLocationIdentifiers))
 				.ForMember(dest => dest.Addresses, opt => opt.MapFrom(src => src.ProviderLocationAddresses))
 				.ForMember(dest => dest.Contacts, opt => opt.MapFrom(src => src.ProviderLocationContacts))
@@ -128,8 +128,8 @@ namespace HIPS.P2P.Service.Implementation.Mapping.Profiles
 				.ForMember(dest => dest.Contacts, opt => opt.MapFrom(src => src.ProviderLocation.ProviderLocationContacts))
 				.ForMember(dest => dest.Name, opt => opt.MapFrom(src => src.ProviderLocation.Name))
 				.ForMember(dest => dest.Description, opt => opt.MapFrom(src => src.ProviderLocation.Description))
-				.ForMember(dest => dest.LocationId, opt => opt.MapFrom(src => src.ProviderLocation.IdentifierOfType(NationalProviderIdentifierType.HealthcareProviderSiteIDNhdd).Value))
-				.ForMember(dest => dest.OrganisationId, opt => opt.MapFrom(src => src.ProviderLocation.ProviderOrganisation == null ? src.ProviderLocation.ProviderOrganisationId.ToIdentifierUri(Entity.ProviderOrganisation) : src.ProviderLocation.ProviderOrganisation.IdentifierOfType(NationalProviderIdentifierType.HealthcareProviderOrganisationIDNhdd).Value));
+				.ForMember(dest => dest.LocationId, opt => opt.MapFrom(src => src.ProviderLocation.IdentifierOfType(NationalProviderIdentifierType.NHSDS).Value))
+				.ForMember(dest => dest.OrganisationId, opt => opt.MapFrom(src => src.ProviderLocation.ProviderOrganisation == null ? src.ProviderLocation.ProviderOrganisationId.ToIdentifierUri(Entity.Organisation) : src.ProviderLocation.ProviderOrganisation.IdentifierOfType(NationalProviderIdentifierType.NHSDO).Value));
 
 			CreateMap<ProprietaryValue, DTO.ProprietaryValue>()
 				.ForMember(dest => dest.Name, opt => opt.MapFrom(src => src.ReferenceItem.Name))
@@ -150,8 +150,8 @@ namespace HIPS.P2P.Service.Implementation.Mapping.Profiles
 			CreateMap<DocumentChannel, DTO.DocumentChannelPreference>()
 				.ForMember(dest => dest.Timestamp, opt => opt.ResolveUsing(TimestampResolver.Resolver))
 				.ForMember(dest => dest.ChannelTypes, opt => opt.MapFrom(src =>  new List<DocumentChannel>{ src}))
-				.ForMember(dest => dest.LocationId, opt => opt.MapFrom(src => src.ProviderLocationId.HasValue ? src.ProviderLocationId.Value.ToIdentifierUri(Entity.ProviderLocation) : null ))
-				.ForMember(dest => dest.OrganisationId, opt => opt.MapFrom(src => src.ProviderOrganisationId.HasValue ? src.ProviderOrganisationId.Value.ToIdentifierUri(Entity.ProviderOrganisation) : null))
+				.ForMember(dest => dest.LocationId, opt => opt.MapFrom(src => src.ProviderLocationId.HasValue ? src.ProviderLocationId.Value.ToIdentifierUri(Entity.Location) : null ))
+				.ForMember(dest => dest.OrganisationId, opt => opt.MapFrom(src => src.ProviderOrganisationId.HasValue ? src.ProviderOrganisationId.Value.ToIdentifierUri(Entity.Organisation) : null))
 				.ForMember(dest => dest.DocumentChannelPreferenceId, opt => opt.MapFrom(src => src.DocumentChannelPreferenceIdentifier ))
 				.ForMember(dest => dest.DocumentTypeCode, opt => opt.MapFrom(src => src.DocumentType.Code))
 				.ForMember(dest => dest.DocumentTypeUri, opt => opt.MapFrom(src => src.DocumentType.Uri))

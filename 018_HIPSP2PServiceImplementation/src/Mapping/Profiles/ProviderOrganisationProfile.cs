@@ -112,7 +112,7 @@ namespace HIPS.P2P.Service.Implementation.Mapping.Profiles
 
       CreateMap<Common.Model.DocumentChannel, Contract.Common.DTO.DocumentChannelPreference>()
         .ForMember(dest => dest.ChannelTypes, opt => opt.MapFrom(src => src.ChannelTypes))
-        .ForMember(dest => dest.LocationId, opt => opt.MapFrom(src => src.ProviderLocation.IdentifierOfType(Common.NationalProviderIdentifierType.GLN).Value))
+        .ForMember(dest => dest.LocationId, opt => opt.MapFrom(src => src.ProviderLocation.IdentifierOfType(Common.NationalProviderIdentifierType.NHSDS).Value))
         .ForMember(dest => dest.OrganisationId, opt => opt.MapFrom(src => src.ProviderOrganisation.IdentifierOfType(Common.NationalProviderIdentifierType.NHSDO).Value))
         .ForMember(dest => dest.DocumentChannelPreferenceId, opt => opt.MapFrom(src => src.DocumentChannelPreferenceIdentifier))
         .ForMember(dest => dest.DocumentTypeCode, opt => opt.MapFrom(src => src.DocumentType.Code))

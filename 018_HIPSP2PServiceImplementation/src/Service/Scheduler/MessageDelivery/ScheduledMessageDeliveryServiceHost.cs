@@ -126,7 +126,7 @@ namespace HIPS.P2P.Service.Implementation.Service.Scheduler.MessageDelivery
                         {
                             Log.InfoFormat("{0} - Message Delivery started", DateTime.Now.ToString());
 
-                            var messageDelivery = new MessageDeliveryService(responsibleUser);
+                            var messageDelivery = new HIPS.P2P.Business.Service.MessageDeliveryService(responsibleUser);
 
                             messageDelivery.DeliverMessages();
 

@@ -150,7 +150,7 @@ namespace HIPS.P2P.Service.Implementation.Service.Scheduler.MessagePublishing
                     try
                     {
                         Log.InfoFormat("{0} - Message Publishing started", DateTime.Now.ToString());
-                        var messagePublishingController = new MessagePublishingService(responsibleUser);
+                        var messagePublishingController = new HIPS.P2P.Business.Service.MessagePublishingService(responsibleUser);
                         messagePublishingController.PublishMessages();
                         Log.InfoFormat("{0} - Message Publishing completed", DateTime.Now.ToString());
                     }

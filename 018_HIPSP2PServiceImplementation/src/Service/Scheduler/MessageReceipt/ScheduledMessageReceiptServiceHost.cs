@@ -144,7 +144,7 @@ namespace HIPS.P2P.Service.Implementation.Service.Scheduler.MessageReceipt
                     try
                     {
                         Log.InfoFormat("{0} - Message MessageReceipt started", DateTime.Now.ToString());
-                        var messageReceiptController = new MessageReceiptService(responsibleUser);
+                        var messageReceiptController = new HIPS.P2P.Business.Service.MessageReceiptService(responsibleUser);
                         messageReceiptController.RetrieveMessages();
                         Log.InfoFormat("{0} - Message MessageReceipt completed", DateTime.Now.ToString());
                     }

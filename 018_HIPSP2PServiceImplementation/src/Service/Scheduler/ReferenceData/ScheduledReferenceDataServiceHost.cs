@@ -143,7 +143,7 @@ namespace HIPS.P2P.Service.Implementation.Service.Scheduler.ReferenceData
                     try
                     {
                         Log.InfoFormat("{0} - Reference Data Update started", DateTime.Now.ToString());
-                        var referenceDataController = new ReferenceDataService(responsibleUser);
+                        var referenceDataController = new HIPS.P2P.Business.Service.ReferenceDataService(responsibleUser);
 
                         referenceDataController.Update(null, false, true, null);
 

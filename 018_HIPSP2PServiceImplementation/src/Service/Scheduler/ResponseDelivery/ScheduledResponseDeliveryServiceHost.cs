@@ -144,7 +144,7 @@ namespace HIPS.P2P.Service.Implementation.Service.Scheduler.ResponseDelivery
                     try
                     {
                         Log.InfoFormat("{0} - Message ResponseDelivery started", DateTime.Now.ToString());
-                        var responseDeliveryController = new ResponseDeliveryService(responsibleUser);
+                        var responseDeliveryController = new HIPS.P2P.Business.Service.ResponseDeliveryService(responsibleUser);
 
                         responseDeliveryController.DeliverResponses();
 

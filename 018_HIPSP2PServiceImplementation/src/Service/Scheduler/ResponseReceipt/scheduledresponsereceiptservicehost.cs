@@ -129,7 +129,7 @@ namespace HIPS.P2P.Service.Implementation.Service.Scheduler.ResponseReceipt
                         {
                             Log.InfoFormat("{0} - Message ResponseReceipt started", DateTime.Now.ToString());
 
-                            var responseReceiptService = new ResponseReceiptService(responsibleUser);
+                            var responseReceiptService = new HIPS.P2P.Business.Service.ResponseReceiptService(responsibleUser);
 
                             responseReceiptService.RetrieveResponses();
 

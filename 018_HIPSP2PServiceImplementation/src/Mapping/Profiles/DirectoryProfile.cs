@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AutoMapper;
-using PRIDATRO.P2P.Common.Extensions;
-using PRIDATRO.P2P.Service.Implementation.Mapping.Context;
+using HIPS.P2P.Common.Extensions;
+using HIPS.P2P.Service.Implementation.Mapping.Context;
 
-namespace PRIDATRO.P2P.Service.Implementation.Mapping.Profiles
+namespace HIPS.P2P.Service.Implementation.Mapping.Profiles
 {
     /// <summary>
     /// Mapping Profile for directory operations
@@ -49,14 +49,14 @@ namespace PRIDATRO.P2P.Service.Implementation.Mapping.Profiles
             CreateMap<P2P.Common.Model.ServiceInterface, Contract.Common.DTO.ServiceInterface>()
                 .ForMember(dest => dest.Timestamp, opt => opt.ResolveUsing(TimestampResolver.Resolver));
 
-            // OrganisationId takes the value of the provider organisation's identifier of type Hi;
+            // OrganisationId takes the value of the provider organisation's identifier of type NHSDO;
             // the mapping fails if ProviderOrganisation is null or the identifier lookup returns
             // null.
             CreateMap<P2P.Common.Model.InteractionRecord, Contract.Common.DTO.InteractionRecord>()
                 .ForMember(dest => dest.OrganisationId,
                            opt =>
                            opt.MapFrom(
-                               src => src.ProviderOrganisation.IdentifierOfType(P2P.Common.NationalProviderIdentifierType.Hi).Value))
+                               src => src.ProviderOrganisation.IdentifierOfType(P2P.Common.NationalProviderIdentifierType.NHSDO).Value))
                 .ForMember(dest => dest.Timestamp, opt => opt.ResolveUsing(TimestampResolver.Resolver))
                 .ForMember(dest => dest.PayloadEncryptionCertificate, opt => opt.MapFrom(src => src.Certificate));
 
@@ -64,7 +64,7 @@ namespace PRIDATRO.P2P.Service.Implementation.Mapping.Profiles
             // enum's numeric values; an id with no matching member still maps, as an unnamed enum
             // value.
             CreateMap<P2P.Common.Model.ChangeType, Contract.Common.ChangeType>()
-                .ConvertUsing(a => (Service.Contract.Common.ChangeType)a.ChangeTypeId);
+                .ConvertUsing(a => (Contract.Common.ChangeType)a.ChangeTypeId);
 
             // The contract exposes the description under DisplayName, so this member needs an
             // explicit source.
