@@ -14,7 +14,10 @@ dotnet build Backend.sln -nologo -v q
 
 # The data-layer tests run against PostgreSQL through the SQL Server stand-in, on freshly loaded schemas.
 stubs/SqlServer/sqlserver.sh reset
-trap 'stubs/SqlServer/sqlserver.sh stop' EXIT
+# The tests of the service host (SMD, P2P) share one back end, started once here before the test projects run side by
+# side; its stop also stops the SQL Server and NEPS stand-ins.
+trap './start-backend.sh stop' EXIT
+./start-backend.sh
 dotnet test Backend.sln --no-build -nologo 2>&1 | tee /tmp/backend-test.log
 status=${PIPESTATUS[0]}
 awk '/(Passed|Failed)!/ { for (i = 1; i <= NF; i++) { if ($i == "Passed:") p += $(i+1); if ($i == "Failed:") f += $(i+1) } }

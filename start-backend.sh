@@ -1,8 +1,10 @@
 #!/usr/bin/env bash
-# Starts the back end: builds the service host (026), makes the certificates if missing, makes the data folders the
-# host configurations name, then starts the host for the local organisation (http://127.0.0.1:8401/) and a second
+# Starts the back end: starts the SQL Server stand-in (the P2P data store) and the NEPS stand-in, builds the service
+# host (026), makes the certificates if missing, makes the data folders the host configurations name, then starts the
+# host for the local organisation (http://127.0.0.1:8401/, with the SMD, decrypter and P2P services) and a second
 # instance, a copy of the same output with partner.config, for the partner organisation (http://127.0.0.1:8402/) that
-# the local host forwards to, and waits until both answer. Logs and process ids: /var/lib/hips-backend/run.
+# the local host forwards to, and waits until both answer. `stop` stops the hosts and both stand-ins.
+# Logs and process ids: /var/lib/hips-backend/run.
 # Usage: ./start-backend.sh [stop]
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -19,10 +21,17 @@ stop() {
 }
 
 stop
-if [ "${1:-}" = stop ]; then exit 0; fi
+if [ "${1:-}" = stop ]; then
+    stubs/Neps/neps.sh stop
+    stubs/SqlServer/sqlserver.sh stop
+    exit 0
+fi
+
+stubs/SqlServer/sqlserver.sh start
+stubs/Neps/neps.sh start
 
 dotnet build 026_HIPSSelfHost/HIPS.SelfHost.csproj -nologo -v q
-if [ ! -f "$data/certificates/made" ]; then
+if [ "$(cat "$data/certificates/made" 2>/dev/null)" != 2 ]; then
     certificates/make-certificates.sh
     # Messages stored earlier were sealed for the old keys, which the new certificates can't open.
     rm -rf "$data/local" "$data/partner"

@@ -2,7 +2,9 @@
 # Makes the certificates the SMD and decrypter services look up, with fixed subject key identifiers (SKIs) that the
 # host configurations name, and puts them with their private keys into Mono's LocalMachine store:
 #   CA       HIPS Test CA (into Root and Mono's new-certs Trust, so the organisation certificates have a valid chain)
-#   local    HPI-O 8003621111111111: TLS client/signing certificate (SKI 1101...01), encryption certificate (1102...02)
+#   local    HPI-O 8003621111111111: TLS client/signing certificate (SKI 1101...01, serial A1000001), encryption
+#            certificate (1102...02, serial A1000003); the P2P data store's accessing organisation names them by serial
+#            (SMD and NEPS client: 00A1000001, payload encryption: 00A1000003, as Mono writes a serial with a high bit)
 #   partner  HPI-O 8003622222222227: TLS client/signing certificate (SKI 2201...01), encryption certificate (2202...02)
 # Private keys are made here at run time and stay outside the repository (in /var/lib/hips-backend/certificates).
 # Usage: make-certificates.sh
@@ -22,10 +24,12 @@ printf '%s\n' '[ca]' 'default_ca = hips' '[hips]' 'database = index.txt' 'crlnum
 openssl ca -config ca.cnf -gencrl -keyfile ca.key -cert ca.pem -out ca.crl.pem 2>/dev/null
 openssl crl -in ca.crl.pem -outform DER -out ca.crl
 
-# make NAME SUBJECT SKI EXTENSIONS...: a CA-signed certificate, its PFX (PBE-SHA1-3DES, which Mono reads) and DER form.
+# make NAME SUBJECT SKI EXTENSIONS...: a CA-signed certificate, its PFX (PBE-SHA1-3DES, which Mono reads) and DER form;
+# with SERIAL set, that serial number.
 make() {
     local name=$1 subject=$2 ski=$3; shift 3
     local ext=(-addext "subjectKeyIdentifier=$ski" -addext "basicConstraints=CA:false")
+    if [ -n "${SERIAL:-}" ]; then ext+=(-set_serial "$SERIAL"); fi
     for e in "$@"; do ext+=(-addext "$e"); done
     openssl req -x509 -newkey rsa:2048 -nodes -keyout "$name.key" -out "$name.pem" -days 3650 -subj "$subject" \
         -CA ca.pem -CAkey ca.key "${ext[@]}" 2>/dev/null
@@ -55,10 +59,10 @@ mono ImportCertificate.exe Root ca.cer
 rm -f "$machine"/*/*.crl
 mono ImportCertificate.exe Crl ca.crl
 cp ca.pem "/usr/share/.mono/new-certs/Trust/$(openssl x509 -in ca.pem -noout -subject_hash).0" 2>/dev/null || true
-organisation local-tls "/O=Local Health Service/CN=8003621111111111 TLS" 1101000000000000000000000000000000000001 \
+SERIAL=0xA1000001 organisation local-tls "/O=Local Health Service/CN=8003621111111111 TLS" 1101000000000000000000000000000000000001 \
     "subjectAltName=URI:$hi/8003621111111111" "keyUsage=critical,digitalSignature,keyEncipherment" \
     "extendedKeyUsage=clientAuth,serverAuth"
-organisation local-enc "/O=Local Health Service/CN=8003621111111111 Encryption" 1102000000000000000000000000000000000002 \
+SERIAL=0xA1000003 organisation local-enc "/O=Local Health Service/CN=8003621111111111 Encryption" 1102000000000000000000000000000000000002 \
     "subjectAltName=URI:$hi/8003621111111111" "keyUsage=critical,keyEncipherment,dataEncipherment"
 organisation partner-tls "/O=Partner Health Service/CN=8003622222222227 TLS" 2201000000000000000000000000000000000001 \
     "subjectAltName=URI:$hi/8003622222222227" "keyUsage=critical,digitalSignature,keyEncipherment" \
@@ -66,5 +70,6 @@ organisation partner-tls "/O=Partner Health Service/CN=8003622222222227 TLS" 220
 organisation partner-enc "/O=Partner Health Service/CN=8003622222222227 Encryption" 2202000000000000000000000000000000000002 \
     "subjectAltName=URI:$hi/8003622222222227" "keyUsage=critical,keyEncipherment,dataEncipherment"
 
-touch made
+# The marker names the version of this set, so start-backend.sh remakes an older set.
+echo 2 > made
 echo "Certificates made in $out"

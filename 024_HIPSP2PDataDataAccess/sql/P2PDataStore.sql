@@ -1244,11 +1244,18 @@ INSERT INTO p2p.ChangeType (ChangeTypeId, Description, DateCreated, UserCreated,
 
 -- The accessing organisation network and organisation of the default responsible user (setting
 -- 5). The certificate serials name the client and payload certificates the certificate script
--- puts in LocalMachine\My.
+-- puts in LocalMachine\My (the local organisation's TLS certificate, serial A1000001, as the SMD and
+-- NEPS client; its encryption certificate, A1000003), as Mono's store matches them: hex with the
+-- leading zero byte of a serial whose high bit is set.
 INSERT INTO p2p.AccessingOrganisationNetwork (AccessingOrganisationNetworkId, SeedHpio, SeedName, DateCreated, UserCreated, DateModified, UserModified) VALUES
     (1, '8003620000000013', 'HIPS P2P', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql');
 INSERT INTO p2p.AccessingOrganisation (AccessingOrganisationId, AccessingOrganisationNetworkId, HpiO, Name, SmdClientCertSerial, NepsClientCertSerial, SmdPayloadEncryptionCertSerial, AuthorisedEmployeeName, AuthorisedEmployeeUserId, DateCreated, UserCreated, DateModified, UserModified) VALUES
-    (1, 1, '8003620000000013', 'HIPS P2P', 'A1000001', 'A1000002', 'A1000003', 'HIPS P2P Scheduler', 'hips.p2p.scheduler', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql');
+    (1, 1, '8003620000000013', 'HIPS P2P', '00A1000001', '00A1000001', '00A1000003', 'HIPS P2P Scheduler', 'hips.p2p.scheduler', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql');
+
+-- The accessing organisation's NEPS subscription (the NEPS stand-in's subscription of its HPI-O), which the directory
+-- synchronisation scheduler follows: not synchronised since before it was made (2026-01-01), due again every hour.
+INSERT INTO neps.Subscription (NepsSubscriptionId, AccessingOrganisationId, LastSynchronisationCompleted, SubscriptionSystemIdentifier, UpdateFrequencyInDays, UpdateFrequencyInHours, UpdateFrequencyInMinutes, DateCreated, UserCreated, DateModified, UserModified) VALUES
+    (1, 1, '2025-01-01', 'urn:x-nhsd.au:subscription/8003620000000013', 0, 1, 0, LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql');
 
 -- nhsd.ProviderEntityType: HIPS.P2P.Common.ProviderEntityType.
 INSERT INTO nhsd.ProviderEntityType (ProviderEntityTypeId, Description, DateCreated, UserCreated, DateModified, UserModified) VALUES

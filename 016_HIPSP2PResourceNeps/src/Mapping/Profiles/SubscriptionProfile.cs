@@ -126,12 +126,13 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
             CreateMap<AreaOfInterestService, Services>()
                 .ForMember(dest => dest.serviceUri, opt => opt.MapFrom(src => src.Service.Uri));
 
-            // Any party type other than INDIVIDUAL becomes HPIO, so this reverse map is less
-            // strict than MapPartyType.
+            // A member's partyUri is its NHSD identifier, which the synchronisation reads as NHSDI
+            // or NHSDO; any party type other than INDIVIDUAL becomes NHSDO, so this reverse map is
+            // less strict than MapPartyType.
             CreateMap<MemberIdentifier, AreaOfInterestProviderIdentifier>()
                .ForMember(dest => dest.Value, opt => opt.MapFrom(src => src.partyUri))
                .ForMember(dest => dest.ProviderIdentifierTypeId,
-                opt => opt.MapFrom(src => src.partyType == PartyType.INDIVIDUAL ? NationalProviderIdentifierType.HPII : NationalProviderIdentifierType.HPIO));
+                opt => opt.MapFrom(src => src.partyType == PartyType.INDIVIDUAL ? NationalProviderIdentifierType.NHSDI : NationalProviderIdentifierType.NHSDO));
 
             // The Level mapping matches the grouping in MapStatus, with Fatal shown as Error. A
             // severity outside the four known values becomes None instead of failing.
