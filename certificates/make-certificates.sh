@@ -24,11 +24,13 @@ printf '%s\n' '[ca]' 'default_ca = hips' '[hips]' 'database = index.txt' 'crlnum
 openssl ca -config ca.cnf -gencrl -keyfile ca.key -cert ca.pem -out ca.crl.pem 2>/dev/null
 openssl crl -in ca.crl.pem -outform DER -out ca.crl
 
-# make NAME SUBJECT SKI EXTENSIONS...: a CA-signed certificate, its PFX (PBE-SHA1-3DES, which Mono reads) and DER form;
-# with SERIAL set, that serial number.
+# make NAME SUBJECT SKI EXTENSIONS...: a CA-signed certificate with the NASH provider organisation policy (the OID of
+# P2P setting 27, which 001 checks on the sender's and receiver's payload certificates), its PFX (PBE-SHA1-3DES, which
+# Mono reads) and DER form; with SERIAL set, that serial number.
 make() {
     local name=$1 subject=$2 ski=$3; shift 3
-    local ext=(-addext "subjectKeyIdentifier=$ski" -addext "basicConstraints=CA:false")
+    local ext=(-addext "subjectKeyIdentifier=$ski" -addext "basicConstraints=CA:false"
+        -addext "certificatePolicies=1.2.36.174030967.1.10.1.1")
     if [ -n "${SERIAL:-}" ]; then ext+=(-set_serial "$SERIAL"); fi
     for e in "$@"; do ext+=(-addext "$e"); done
     openssl req -x509 -newkey rsa:2048 -nodes -keyout "$name.key" -out "$name.pem" -days 3650 -subj "$subject" \
@@ -71,5 +73,5 @@ organisation partner-enc "/O=Partner Health Service/CN=8003622222222227 Encrypti
     "subjectAltName=URI:$hi/8003622222222227" "keyUsage=critical,keyEncipherment,dataEncipherment"
 
 # The marker names the version of this set, so start-backend.sh remakes an older set.
-echo 2 > made
+echo 3 > made
 echo "Certificates made in $out"

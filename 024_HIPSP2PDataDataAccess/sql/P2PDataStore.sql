@@ -1212,13 +1212,13 @@ INSERT INTO p2p.Setting (SettingId, Description, Value, DateCreated, UserCreated
     (2, 'HPI-O validity period (hours)', '24', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (3, 'Default responsible user identifier', 'hips.p2p.scheduler', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (4, 'Default responsible user name', 'HIPS P2P Scheduler', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
-    (5, 'Default responsible user accessing HPI-O', '8003620000000013', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
+    (5, 'Default responsible user accessing HPI-O', '8003621111111111', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (6, 'Message publishing interval (seconds)', '60', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (7, 'Response receipt interval (seconds)', '60', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (8, 'Response delivery interval (seconds)', '60', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (9, 'Response delivery timeout period (seconds)', '3600', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (10, 'Message publishing target persistence path', '/tmp/hips-p2p/published', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
-    (11, 'Message delivery interval (seconds)', '60', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
+    (11, 'Message delivery interval (seconds)', '10', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (12, 'Validate IHI of received messages', 'True', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (13, 'Message receipt interval (seconds)', '60', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (14, 'Message receipt limit (messages per run)', '50', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
@@ -1248,14 +1248,14 @@ INSERT INTO p2p.ChangeType (ChangeTypeId, Description, DateCreated, UserCreated,
 -- NEPS client; its encryption certificate, A1000003), as Mono's store matches them: hex with the
 -- leading zero byte of a serial whose high bit is set.
 INSERT INTO p2p.AccessingOrganisationNetwork (AccessingOrganisationNetworkId, SeedHpio, SeedName, DateCreated, UserCreated, DateModified, UserModified) VALUES
-    (1, '8003620000000013', 'HIPS P2P', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql');
+    (1, '8003621111111111', 'Local Health Service', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql');
 INSERT INTO p2p.AccessingOrganisation (AccessingOrganisationId, AccessingOrganisationNetworkId, HpiO, Name, SmdClientCertSerial, NepsClientCertSerial, SmdPayloadEncryptionCertSerial, AuthorisedEmployeeName, AuthorisedEmployeeUserId, DateCreated, UserCreated, DateModified, UserModified) VALUES
-    (1, 1, '8003620000000013', 'HIPS P2P', '00A1000001', '00A1000001', '00A1000003', 'HIPS P2P Scheduler', 'hips.p2p.scheduler', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql');
+    (1, 1, '8003621111111111', 'Local Health Service', '00A1000001', '00A1000001', '00A1000003', 'HIPS P2P Scheduler', 'hips.p2p.scheduler', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql');
 
 -- The accessing organisation's NEPS subscription (the NEPS stand-in's subscription of its HPI-O), which the directory
 -- synchronisation scheduler follows: not synchronised since before it was made (2026-01-01), due again every hour.
 INSERT INTO neps.Subscription (NepsSubscriptionId, AccessingOrganisationId, LastSynchronisationCompleted, SubscriptionSystemIdentifier, UpdateFrequencyInDays, UpdateFrequencyInHours, UpdateFrequencyInMinutes, DateCreated, UserCreated, DateModified, UserModified) VALUES
-    (1, 1, '2025-01-01', 'urn:x-nhsd.au:subscription/8003620000000013', 0, 1, 0, LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql');
+    (1, 1, '2025-01-01', 'urn:x-nhsd.au:subscription/8003621111111111', 0, 1, 0, LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql');
 
 -- nhsd.ProviderEntityType: HIPS.P2P.Common.ProviderEntityType.
 INSERT INTO nhsd.ProviderEntityType (ProviderEntityTypeId, Description, DateCreated, UserCreated, DateModified, UserModified) VALUES
@@ -1335,6 +1335,17 @@ INSERT INTO els.PayloadPackaging (PayloadPackagingId, Description, DateCreated, 
     (1, 'XdmZip', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (2, 'Hl7Mdm', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (3, 'Binary', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql');
+
+-- els.DocumentType and els.PayloadScheme: the payload schemes of the interaction records the NEPS stand-in answers
+-- (stubs/Neps/Data/directory.xml), which 001 looks up by qualified identifier before it stores a record or sends.
+INSERT INTO els.DocumentType (Code, Description, DateCreated, UserCreated, DateModified, UserModified) VALUES
+    ('REFERRAL', 'Referral', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql');
+INSERT INTO els.PayloadScheme (PayloadPackagingId, DocumentTypeId, QualifiedIdentifier, Name, IsActive, PriorityNumber, DateCreated, UserCreated, DateModified, UserModified)
+SELECT s.packaging, d.DocumentTypeId, s.uri, s.name, true, 1, LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'
+FROM els.DocumentType d, (VALUES
+    (1, 'http://ns.electronichealth.net.au/smd/ps/cda/2010', 'CDA document'),
+    (3, 'http://ns.electronichealth.net.au/smd/ps/binary/2010', 'Binary document')) AS s(packaging, uri, name)
+WHERE d.Code = 'REFERRAL';
 
 -- smd.MessageDirection: HIPS.P2P.Common.MessageDirection.
 INSERT INTO smd.MessageDirection (MessageDirectionId, Description, DateCreated, UserCreated, DateModified, UserModified) VALUES

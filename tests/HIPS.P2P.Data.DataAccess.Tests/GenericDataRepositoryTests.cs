@@ -21,7 +21,7 @@ namespace HIPS.P2P.Data.DataAccess.Tests
         {
             using (var repository = new SettingRepository(Store.User, true))
             {
-                Assert.Equal("8003620000000013", repository.Get(s => s.SettingId == 5).Value);
+                Assert.Equal("8003621111111111", repository.Get(s => s.SettingId == 5).Value);
                 foreach (var id in new[] { 1, 2, 6, 7, 8, 9, 11, 13, 14, 16, 17, 23, 24, 25, 26 })
                 {
                     int.Parse(repository.Get(s => s.SettingId == id).Value);

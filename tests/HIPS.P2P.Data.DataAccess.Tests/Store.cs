@@ -11,7 +11,7 @@ namespace HIPS.P2P.Data.DataAccess.Tests
     /// </summary>
     internal static class Store
     {
-        internal static readonly LocalUser User = new LocalUser { Domain = "test", Login = "tester", AccessingHpio = "8003620000000013" };
+        internal static readonly LocalUser User = new LocalUser { Domain = "test", Login = "tester", AccessingHpio = "8003621111111111" };
 
         internal static AccessingOrganisation Organisation()
         {

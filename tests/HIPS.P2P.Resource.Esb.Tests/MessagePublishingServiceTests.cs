@@ -62,7 +62,7 @@ namespace HIPS.P2P.Resource.Esb.Tests
             {
                 host.AddServiceEndpoint(typeof(IMessagePublishingService), new BasicHttpBinding(), "http://127.0.0.1:58741/esb/publishing");
                 host.Open();
-                using (var service = new MessagePublishingService(new LocalUser { Login = "tester", AccessingHpio = "8003620000000013" }))
+                using (var service = new MessagePublishingService(new LocalUser { Login = "tester", AccessingHpio = "8003621111111111" }))
                 {
                     service.PublishMessage(message, new MessageContent { Payload = new byte[] { 1, 2, 3 } });
                 }

@@ -18,7 +18,7 @@ namespace HIPS.P2P.Service.Tests
     [Collection("Backend")]
     public class DirectoryJobTests
     {
-        private static readonly LocalUser User = new LocalUser { AccessingHpio = "8003620000000013", Login = "tester", Domain = "test", FamilyName = "Tester" };
+        private static readonly LocalUser User = new LocalUser { AccessingHpio = "8003621111111111", Login = "tester", Domain = "test", FamilyName = "Tester" };
 
         [Fact]
         public void ValidatesAnHpioThroughTheDirectory()
