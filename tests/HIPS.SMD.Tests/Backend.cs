@@ -99,22 +99,21 @@ namespace HIPS.SMD.Tests
         }
 
         /// <summary>
-        /// A metadata value as text content. (014's byte[] values travel as xsi:type="xsd:base64Binary", whose xsd prefix
-        /// Mono's message security drops from the encrypted body, so the service cannot read them.)
+        /// A metadata value as text content, or as UTF-8 bytes as 014 gives it (xsi:type="xsd:base64Binary").
         /// </summary>
-        public static XmlNode[] Text(string value)
+        public static object Text(string value, bool bytes = false)
         {
-            return new XmlNode[] { new XmlDocument().CreateTextNode(value) };
+            return bytes ? (object)Encoding.UTF8.GetBytes(value) : new XmlNode[] { new XmlDocument().CreateTextNode(value) };
         }
 
         /// <summary>Adds the forwarding metadata 014 adds: the receiver's SMD endpoint and encryption certificate.</summary>
-        public static Smd.SealedMessageType Forwarded(Smd.SealedMessageType message, string url, string receiverCertificate)
+        public static Smd.SealedMessageType Forwarded(Smd.SealedMessageType message, string url, string receiverCertificate, bool bytes = false)
         {
             string pem = "-----BEGIN CERTIFICATE-----\n" + Convert.ToBase64String(Certificate(receiverCertificate).RawData) + "\n-----END CERTIFICATE-----\n";
             message.metadata.otherTransportMetadata = new[]
             {
-                new Smd.OtherTransportMetadataEntryType { metadataType = "http://torvirix.hips.smd/smd/SealedMessageDelivery/serviceEndpoint", metadataValue = Text(url) },
-                new Smd.OtherTransportMetadataEntryType { metadataType = "http://torvirix.hips.smd/smd/SealedMessageDelivery/certificate", metadataValue = Text(pem) }
+                new Smd.OtherTransportMetadataEntryType { metadataType = "http://torvirix.hips.smd/smd/SealedMessageDelivery/serviceEndpoint", metadataValue = Text(url, bytes) },
+                new Smd.OtherTransportMetadataEntryType { metadataType = "http://torvirix.hips.smd/smd/SealedMessageDelivery/certificate", metadataValue = Text(pem, bytes) }
             };
             return message;
         }

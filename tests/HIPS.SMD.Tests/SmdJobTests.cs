@@ -50,10 +50,12 @@ namespace HIPS.SMD.Tests
             Assert.Equal(Smd.DeliverStatusType.Warning, Deliver(message));
         }
 
-        [Fact]
-        public void DeliverForwardsToPartnerWhereItIsStored()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void DeliverForwardsToPartnerWhereItIsStored(bool bytes)
         {
-            var message = Forwarded(Backend.Sealed(Local, Partner, PartnerEnc, LocalTls), "http://127.0.0.1:8402/SealedMessageDelivery", PartnerEnc);
+            var message = Forwarded(Backend.Sealed(Local, Partner, PartnerEnc, LocalTls), "http://127.0.0.1:8402/SealedMessageDelivery", PartnerEnc, bytes);
             Assert.Equal(Smd.DeliverStatusType.Success, Deliver(message));
             Assert.Contains(Sealed("PartnerSmr"), m => m.metadata.invocationId == message.metadata.invocationId);
         }
