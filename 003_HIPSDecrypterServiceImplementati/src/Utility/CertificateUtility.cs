@@ -1,6 +1,4 @@
 using System;
-using System.Runtime.Remoting.Metadata.W3cXsd2001;
-using System.Text;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using HIPS.Decrypter.Service.Contract.Types;
@@ -14,7 +12,6 @@ namespace HIPS.Decrypter.Service.Implementation.Utility
     public class CertificateUtility
     {
         private const string SubjectKeyIdentifierOid = "2.5.29.14";
-        private const string MonoUriPrefix = "Unknown (134)=";
 
         public static X509Certificate2 GetCertificate(string ski)
         {
@@ -121,8 +118,7 @@ namespace HIPS.Decrypter.Service.Implementation.Utility
             foreach (string altName in altNames)
             {
                 string prefix = "URL=";
-                // Mono formats a URI entry as "Unknown (134)=" and the hex of its characters.
-                string name = altName.StartsWith(MonoUriPrefix) ? prefix + Encoding.ASCII.GetString(SoapHexBinary.Parse(altName.Substring(MonoUriPrefix.Length)).Value) : altName;
+                string name = SMD.Service.Implementation.Utility.CertificateUtility.FormatAltName(altName);
                 if (name.StartsWith(prefix))
                 {
                     return name.Substring(prefix.Length).Trim()

@@ -102,8 +102,7 @@ namespace HIPS.SMD.Service.Implementation.Utility
             foreach (string altName in extension.Format(false).Split(new string[] { ", " }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string prefix = "URL=";
-                // Mono formats a URI entry as "Unknown (134)=" and the hex of its characters.
-                string name = altName.StartsWith(MonoUriPrefix) ? prefix + Encoding.ASCII.GetString(SoapHexBinary.Parse(altName.Substring(MonoUriPrefix.Length)).Value) : altName;
+                string name = FormatAltName(altName);
                 if (name.StartsWith(prefix))
                 {
                     return name.Substring(prefix.Length).Trim()
@@ -112,6 +111,17 @@ namespace HIPS.SMD.Service.Implementation.Utility
             }
 
             return null;
+        }
+
+        /// <summary>
+        /// Gives a subjectAltName entry in the form .NET formats it: Mono writes a URI entry as "Unknown (134)=" and
+        /// the hex of its characters, .NET as "URL=" and the URI.
+        /// </summary>
+        /// <param name="altName">The entry as formatted by the runtime.</param>
+        /// <returns>The entry, a URI entry as "URL=" and the URI.</returns>
+        public static string FormatAltName(string altName)
+        {
+            return altName.StartsWith(MonoUriPrefix) ? "URL=" + Encoding.ASCII.GetString(SoapHexBinary.Parse(altName.Substring(MonoUriPrefix.Length)).Value) : altName;
         }
     }
 }
