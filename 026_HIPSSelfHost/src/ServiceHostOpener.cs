@@ -14,6 +14,18 @@ namespace HIPS.SelfHost
     public static class ServiceHostOpener
     {
         /// <summary>
+        /// The assemblies beside this program, loaded once.
+        /// </summary>
+        private static readonly Lazy<Assembly[]> Assemblies = new Lazy<Assembly[]>(() =>
+        {
+            var folder = AppDomain.CurrentDomain.BaseDirectory;
+            return Directory.GetFiles(folder, "*.dll").Concat(Directory.GetFiles(folder, "*.exe"))
+                .Select(file => { try { return Assembly.LoadFrom(file); } catch (BadImageFormatException) { return null; } })
+                .Where(assembly => assembly != null)
+                .ToArray();
+        });
+
+        /// <summary>
         /// Creates the host of a service.
         /// </summary>
         /// <param name="serviceName">The full name of the service type.</param>
@@ -52,12 +64,7 @@ namespace HIPS.SelfHost
         /// </summary>
         private static Type FindType(string fullName)
         {
-            var folder = AppDomain.CurrentDomain.BaseDirectory;
-            var type = Directory.GetFiles(folder, "*.dll").Concat(Directory.GetFiles(folder, "*.exe"))
-                .Select(file => { try { return Assembly.LoadFrom(file); } catch (BadImageFormatException) { return null; } })
-                .Where(assembly => assembly != null)
-                .Select(assembly => assembly.GetType(fullName, false))
-                .FirstOrDefault(t => t != null);
+            var type = Assemblies.Value.Select(assembly => assembly.GetType(fullName, false)).FirstOrDefault(t => t != null);
             if (type == null)
             {
                 throw new TypeLoadException("No assembly beside the host holds " + fullName);
