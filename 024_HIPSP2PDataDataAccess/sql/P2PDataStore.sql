@@ -1223,7 +1223,7 @@ INSERT INTO p2p.Setting (SettingId, Description, Value, DateCreated, UserCreated
     (13, 'Message receipt interval (seconds)', '60', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (14, 'Message receipt limit (messages per run)', '50', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (15, 'Transport response delivery service endpoint URI', 'http://127.0.0.1:8080/HIPS.SMD/TransportResponseDelivery.svc', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
-    (16, 'Error message interval (seconds)', '300', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
+    (16, 'Error message interval (seconds)', '30', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (17, 'Error message limit (messages per run)', '50', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (18, 'Audit SMD request XML', 'True', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (19, 'Audit SMD response XML', 'True', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
@@ -1232,7 +1232,7 @@ INSERT INTO p2p.Setting (SettingId, Description, Value, DateCreated, UserCreated
     (22, 'Known valid HPI-Os (comma separated)', '', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (23, 'Maximum message delivery retry count', '3', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (24, 'Reference data interval (seconds)', '86400', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
-    (25, 'Directory synchronisation interval (seconds)', '3600', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
+    (25, 'Directory synchronisation interval (seconds)', '30', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (26, 'Subscription changes batch size', '100', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (27, 'NASH provider OID', '1.2.36.174030967.1.10.1.1', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql');
 
@@ -1289,7 +1289,12 @@ INSERT INTO nhsd.ProviderIdentifierType (ProviderIdentifierTypeId, ProviderEntit
     (9, 2, NULL, 'ACN', 'Australian Company Number', 'http://ns.electronichealth.net.au/id/asic/acn/1.0', NULL, LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (10, 3, NULL, 'PLID', 'Provider link identifier', 'http://hips.p2p.example/id/plid/1.0', NULL, LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (11, 4, NULL, 'NHSDS', 'NHSD site URI', 'urn:x-nhsd.au:id:site', NULL, LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
-    (12, 1, NULL, 'PVN', 'Provider number', 'http://ns.electronichealth.net.au/id/medicare/pvn/1.0', NULL, LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql');
+    (12, 1, NULL, 'PVN', 'Provider number', 'http://ns.electronichealth.net.au/id/medicare/pvn/1.0', NULL, LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
+    -- Local identifier types (no national reference item): the local mappings of organisations, individuals and
+    -- locations that the directory services create.
+    (13, 2, NULL, 'LOCALO', 'Local organisation identifier', NULL, NULL, LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
+    (14, 1, NULL, 'LOCALI', 'Local individual identifier', NULL, NULL, LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
+    (15, 4, NULL, 'LOCALL', 'Local location identifier', NULL, NULL, LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql');
 
 -- nhsd.ProviderStatus: HIPS.P2P.Common.ProviderStatus.
 INSERT INTO nhsd.ProviderStatus (ProviderStatusId, Code, Description, DateCreated, UserCreated, DateModified, UserModified) VALUES

@@ -50,6 +50,8 @@ case "${1:-}" in
   start) start ;;
   stop) stop ;;
   reset)
+    # A running stand-in would keep its connections to the databases dropped here.
+    stop
     start
     for entry in "${DATABASES[@]}"; do superuser_sql -c "drop database if exists \"${entry%%:*}\" with (force)"; done
     start ;;

@@ -18,7 +18,7 @@ namespace HIPS.P2P.Service.Tests
     [Collection("Backend")]
     public class DirectoryJobTests
     {
-        private static readonly LocalUser User = new LocalUser { AccessingHpio = "8003621111111111", Login = "tester", Domain = "test", FamilyName = "Tester" };
+        private static readonly LocalUser User = P2P.User;
 
         [Fact]
         public void ValidatesAnHpioThroughTheDirectory()
@@ -30,18 +30,7 @@ namespace HIPS.P2P.Service.Tests
             };
 
             // The directory synchronisation scheduler brings the subscription's organisations from NEPS when the host starts.
-            GetValidatedHpioResponse response = null;
-            for (var i = 0; response == null; i++)
-            {
-                try
-                {
-                    response = Backend.Call(new ProviderOrganisationDirectoryProxy("ProviderOrganisationDirectory"), p => p.GetValidatedHpio(request));
-                }
-                catch (FaultException) when (i < 60)
-                {
-                    Thread.Sleep(1000);
-                }
-            }
+            var response = P2P.WhenReady(() => Backend.Call(new ProviderOrganisationDirectoryProxy("ProviderOrganisationDirectory"), p => p.GetValidatedHpio(request)));
 
             Assert.Equal("8003623333333333", response.Data.Value);
         }

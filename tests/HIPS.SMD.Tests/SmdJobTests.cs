@@ -97,7 +97,37 @@ namespace HIPS.SMD.Tests
             Deliver(message);
             Deliver(message);
             var log = Call(new ErrorMessageRetrievalProxy("Error"), p => p.retrieve(new Error.retrieveRequest(new Error.retrieve { limit = 100000 }))).retrieveResponse;
-            Assert.Contains(log.errorMessage, e => e.sealedMessageMetadata != null && e.sealedMessageMetadata.invocationId == message.metadata.invocationId);
+
+            // Unless the P2P log service's scheduler retrieved the entry first (it harvests the same log).
+            if (!(log.errorMessage ?? new Error.ErrorMessageType[0]).Any(e => e.sealedMessageMetadata != null && e.sealedMessageMetadata.invocationId == message.metadata.invocationId))
+            {
+                Assert.Contains("Invocation Id: " + message.metadata.invocationId, P2PLog());
+            }
+        }
+
+        [Fact]
+        public void TheP2PLogServiceHarvestsTheErrorLog()
+        {
+            var message = Backend.Sealed(Partner, Local, LocalEnc, PartnerTls);
+            Deliver(message);
+            Deliver(message);
+
+            // The log service's scheduler (setting 16: every 30 seconds) writes each entry as an error in the P2P log.
+            for (var i = 0; !P2PLog().Contains("Invocation Id: " + message.metadata.invocationId); i++)
+            {
+                Assert.True(i < 90, "The error log entry did not reach the P2P log.");
+                System.Threading.Thread.Sleep(1000);
+            }
+
+            Assert.Contains("ERROR HIPS.P2P.Business.Service.LogService - SMD Error Log: ", P2PLog());
+        }
+
+        private static string P2PLog()
+        {
+            using (var reader = new System.IO.StreamReader(new System.IO.FileStream("/var/lib/hips-backend/run/local-host/p2p.log", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite)))
+            {
+                return reader.ReadToEnd();
+            }
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 // Stand-in for AutoMapper 3.x: maps a value by its configured map: ConvertUsing, or construct
-// (ConstructUsing or the parameterless constructor) and map every destination member.
+// (ConstructUsing or the parameterless constructor) and map every destination member; a plain map
+// between two enums is left to the enum mapper.
 using System;
 
 namespace AutoMapper.Mappers
@@ -15,6 +16,13 @@ namespace AutoMapper.Mappers
         public bool IsMatch(ResolutionContext context)
         {
             TypeMap typeMap = context.TypeMap;
+
+            // A plain map between two enums leaves the value to the enum mapper (by member name).
+            if (typeMap != null && typeMap.CustomConverter == null && typeMap.SourceType.IsEnum && typeMap.DestinationType.IsEnum)
+            {
+                return false;
+            }
+
             return typeMap != null && (context.SourceValue != null || typeMap.CustomConverter != null);
         }
 
