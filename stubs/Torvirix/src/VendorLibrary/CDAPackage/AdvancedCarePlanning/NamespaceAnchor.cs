@@ -1,0 +1,11 @@
+// Stand-in for the Torvirix vendor library: the namespace Torvirix.VendorLibrary.CDAPackage.AdvancedCarePlanning (CDA packages of advance care planning). Callers
+// import it but use none of its members, so the stand-in holds nothing here but this type.
+namespace Torvirix.VendorLibrary.CDAPackage.AdvancedCarePlanning
+{
+    /// <summary>
+    /// Makes the namespace exist for the callers that import it.
+    /// </summary>
+    internal static class NamespaceAnchor
+    {
+    }
+}
