@@ -1,5 +1,6 @@
-// Stand-in for the Torvirix vendor library: the namespace Torvirix.VendorLibrary.CDAPackage.AdvancedCarePlanning (CDA packages of advance care planning). Callers
-// import it but use none of its members, so the stand-in holds nothing here but this type.
+// Stand-in for the Torvirix vendor library (CDA packages of advance care planning): the namespace
+// Torvirix.VendorLibrary.CDAPackage.AdvancedCarePlanning. Callers import it but use none of its members,
+// so the stand-in holds nothing here but this type.
 namespace Torvirix.VendorLibrary.CDAPackage.AdvancedCarePlanning
 {
     /// <summary>

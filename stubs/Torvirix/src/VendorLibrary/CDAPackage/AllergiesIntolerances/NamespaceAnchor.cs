@@ -1,5 +1,6 @@
-// Stand-in for the Torvirix vendor library: the namespace Torvirix.VendorLibrary.CDAPackage.AllergiesIntolerances (CDA packages of allergies and intolerances). Callers
-// import it but use none of its members, so the stand-in holds nothing here but this type.
+// Stand-in for the Torvirix vendor library (CDA packages of allergies and intolerances): the namespace
+// Torvirix.VendorLibrary.CDAPackage.AllergiesIntolerances. Callers import it but use none of its members,
+// so the stand-in holds nothing here but this type.
 namespace Torvirix.VendorLibrary.CDAPackage.AllergiesIntolerances
 {
     /// <summary>

@@ -1,5 +1,6 @@
-// Stand-in for the Torvirix vendor library: the namespace Torvirix.VendorLibrary.CDA.Common.AllergiesAndAdverseReactions (CDA models of allergies and adverse reactions). Callers
-// import it but use none of its members, so the stand-in holds nothing here but this type.
+// Stand-in for the Torvirix vendor library (CDA models of allergies and adverse reactions): the namespace
+// Torvirix.VendorLibrary.CDA.Common.AllergiesAndAdverseReactions. Callers import it but use none of its members,
+// so the stand-in holds nothing here but this type.
 namespace Torvirix.VendorLibrary.CDA.Common.AllergiesAndAdverseReactions
 {
     /// <summary>

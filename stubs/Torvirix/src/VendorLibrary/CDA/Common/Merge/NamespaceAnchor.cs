@@ -1,5 +1,6 @@
-// Stand-in for the Torvirix vendor library: the namespace Torvirix.VendorLibrary.CDA.Common.Merge (CDA model merging). Callers
-// import it but use none of its members, so the stand-in holds nothing here but this type.
+// Stand-in for the Torvirix vendor library (CDA model merging): the namespace
+// Torvirix.VendorLibrary.CDA.Common.Merge. Callers import it but use none of its members,
+// so the stand-in holds nothing here but this type.
 namespace Torvirix.VendorLibrary.CDA.Common.Merge
 {
     /// <summary>
