@@ -1,0 +1,12 @@
+// Stand-in for the Torvirix vendor library (CDA models of allergies and adverse reactions): the namespace
+// Torvirix.VendorLibrary.CDA.Common.AllergiesAndAdverseReactions. Callers import it but use none of its members,
+// so the stand-in holds nothing here but this type.
+namespace Torvirix.VendorLibrary.CDA.Common.AllergiesAndAdverseReactions
+{
+    /// <summary>
+    /// Makes the namespace exist for the callers that import it.
+    /// </summary>
+    internal static class NamespaceAnchor
+    {
+    }
+}
