@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace HIPS.CommonSchemas
@@ -19,6 +20,21 @@ namespace HIPS.CommonSchemas
         {
             Status = status;
             HipsErrorMessage = hipsErrorMessage;
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="HipsResponse"/> class for an operation
+        /// that failed with an exception: the status is <see cref="HipsResponseIndicator.Exception"/>,
+        /// the message is the exception's, the response code its type name, the description the
+        /// inner exception's message and the details its stack trace.
+        /// </summary>
+        /// <param name="exception">The exception that ended the operation.</param>
+        public HipsResponse(Exception exception)
+            : this(HipsResponseIndicator.Exception, exception.Message)
+        {
+            ResponseCode = exception.GetType().Name;
+            ResponseCodeDescription = exception.InnerException == null ? null : exception.InnerException.Message;
+            ResponseCodeDetails = exception.StackTrace;
         }
 
         /// <summary>
@@ -45,5 +61,31 @@ namespace HIPS.CommonSchemas
         /// </summary>
         [DataMember]
         public string ResponseCodeDescription { get; set; }
+
+        /// <summary>
+        /// Gets or sets further details of the error, such as a service's detail text or a stack
+        /// trace.
+        /// </summary>
+        [DataMember]
+        public string ResponseCodeDetails { get; set; }
+
+        /// <summary>
+        /// Returns the status followed by each of the message, response code, description and
+        /// details that is set, separated by full stops; the text stored with queued operations.
+        /// </summary>
+        /// <returns>The response as text.</returns>
+        public override string ToString()
+        {
+            var parts = new List<string> { Status.ToString() };
+            foreach (string text in new[] { HipsErrorMessage, ResponseCode, ResponseCodeDescription, ResponseCodeDetails })
+            {
+                if (!string.IsNullOrEmpty(text))
+                {
+                    parts.Add(text);
+                }
+            }
+
+            return string.Join(". ", parts);
+        }
     }
 }

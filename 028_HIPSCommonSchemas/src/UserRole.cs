@@ -18,6 +18,11 @@ namespace HIPS.CommonSchemas
         /// <summary>
         /// A healthcare provider acting for himself or herself, identified by an HPI-I.
         /// </summary>
-        Provider
+        Provider,
+
+        /// <summary>
+        /// HIPS itself, for work it does on its own account, such as background clean-ups.
+        /// </summary>
+        System
     }
 }

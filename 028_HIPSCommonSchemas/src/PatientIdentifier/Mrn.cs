@@ -34,5 +34,14 @@ namespace HIPS.CommonSchemas.PatientIdentifier
         /// </summary>
         [DataMember]
         public string Value { get; set; }
+
+        /// <summary>
+        /// Returns the medical record number and the hospital, for messages and logs.
+        /// </summary>
+        /// <returns>The identifier as text.</returns>
+        public override string ToString()
+        {
+            return string.Format("MRN {0} at hospital {1} ({2})", Value, HospitalCode, HospitalCodeSystem);
+        }
     }
 }

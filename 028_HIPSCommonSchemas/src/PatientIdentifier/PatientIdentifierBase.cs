@@ -10,6 +10,11 @@ namespace HIPS.CommonSchemas.PatientIdentifier
     [Serializable]
     [KnownType(typeof(Mrn))]
     [KnownType(typeof(ValidatedIhi))]
+    [KnownType(typeof(StatePatientId))]
+    [KnownType(typeof(PatientMasterId))]
+    [KnownType(typeof(Demographic))]
+    [KnownType(typeof(RegisteredEnterprisePatient))]
+    [KnownType(typeof(UniversalPatientKey))]
     [DataContract]
     public abstract class PatientIdentifierBase
     {

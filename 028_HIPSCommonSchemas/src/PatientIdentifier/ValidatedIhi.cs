@@ -92,5 +92,14 @@ namespace HIPS.CommonSchemas.PatientIdentifier
         /// </summary>
         [DataMember]
         public SexEnumerator Sex { get; set; }
+
+        /// <summary>
+        /// Returns the IHI and the hospital, for messages and logs.
+        /// </summary>
+        /// <returns>The identifier as text.</returns>
+        public override string ToString()
+        {
+            return string.Format("IHI {0} at hospital {1} ({2})", Ihi, HospitalCode, HospitalCodeSystem);
+        }
     }
 }

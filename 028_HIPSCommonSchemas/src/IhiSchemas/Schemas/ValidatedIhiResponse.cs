@@ -35,6 +35,12 @@ namespace HIPS.IhiSchemas.Schemas
         public Mrn Mrn { get; set; }
 
         /// <summary>
+        /// Gets or sets the patient's state patient identifier.
+        /// </summary>
+        [DataMember]
+        public StatePatientId StatePatientId { get; set; }
+
+        /// <summary>
         /// Gets or sets the patient's validated IHI; null when none was found.
         /// </summary>
         [DataMember]
