@@ -26,7 +26,7 @@ namespace HIPS.CommonBusinessLogic.Consent
             // Check that the hospital is known
             Hospital hospital;
             HipsResponse response = patientAccess.GetHospital(patientIdentifier, out hospital);
-            if (response.Status != HipsResponseIndicator.Successful)
+            if (response.Status != HipsResponseIndicator.Success)
             {
                 return response;
             }
@@ -39,7 +39,7 @@ namespace HIPS.CommonBusinessLogic.Consent
             // A missing patient alias and the use of NPA identifiers are not fatal here. The
             // disclosure is still recorded against the patient master that was found. Any other
             // non-successful status is returned to the caller unchanged.
-            if (response.Status != HipsResponseIndicator.Successful && response.Status != HipsResponseIndicator.PatientAliasNotFound && response.Status != HipsResponseIndicator.NPAIdentifiersAreUsed)
+            if (response.Status != HipsResponseIndicator.Success && response.Status != HipsResponseIndicator.PatientAliasNotFound && response.Status != HipsResponseIndicator.NPAIdentifiersAreUsed)
             {
                 return response;
             }
@@ -78,7 +78,7 @@ namespace HIPS.CommonBusinessLogic.Consent
                 // fails, the audit row is not undone by this method.
                 if (disclosureAuditDl.Insert(disclosureAudit) && patientAccess.HealthProviderOrganisationPatientDataAccess.Update(disclosureIndicator))
                 {
-                    return new HipsResponse(HipsResponseIndicator.Successful);
+                    return new HipsResponse(HipsResponseIndicator.Success);
                 }
                 else
                 {
@@ -98,7 +98,7 @@ namespace HIPS.CommonBusinessLogic.Consent
                 // before the new indicator, and an audit failure skips the indicator insert.
                 if (disclosureAuditDl.Insert(disclosureAudit) && patientAccess.HealthProviderOrganisationPatientDataAccess.Insert(disclosureIndicator))
                 {
-                    return new HipsResponse(HipsResponseIndicator.Successful);
+                    return new HipsResponse(HipsResponseIndicator.Success);
                 }
                 else
                 {

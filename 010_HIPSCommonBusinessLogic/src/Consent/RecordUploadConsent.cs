@@ -28,7 +28,7 @@ namespace HIPS.CommonBusinessLogic.Consent
             // Check that the hospital is known
             Hospital hospital;
             HipsResponse response = patientAccess.GetHospital(patientIdentifier, out hospital);
-            if (response.Status != HipsResponseIndicator.Successful)
+            if (response.Status != HipsResponseIndicator.Success)
             {
                 return response;
             }
@@ -40,7 +40,7 @@ namespace HIPS.CommonBusinessLogic.Consent
             response = patientAccess.GetPatient(patientIdentifier, hospital, out hospitalPatient, out patient, false);
             // As with disclosure, a missing patient alias and the use of NPA identifiers still
             // allow consent to be recorded. Only other failures are returned.
-            if (response.Status != HipsResponseIndicator.Successful && response.Status != HipsResponseIndicator.PatientAliasNotFound && response.Status != HipsResponseIndicator.NPAIdentifiersAreUsed)
+            if (response.Status != HipsResponseIndicator.Success && response.Status != HipsResponseIndicator.PatientAliasNotFound && response.Status != HipsResponseIndicator.NPAIdentifiersAreUsed)
             {
                 return response;
             }
@@ -88,10 +88,10 @@ namespace HIPS.CommonBusinessLogic.Consent
                 // audit rows.
                 if (consentAuditDl.Insert(consentAudit) && patientAccess.EpisodeDataAccess.Update(episode))
                 {
-                    // The response only becomes Successful after at least one episode completes,
+                    // The response only becomes Success after at least one episode completes,
                     // so the initial DataErrorOccurred value is never returned after a successful
                     // run.
-                    ret.Status = HipsResponseIndicator.Successful;
+                    ret.Status = HipsResponseIndicator.Success;
                 }
 
                 else

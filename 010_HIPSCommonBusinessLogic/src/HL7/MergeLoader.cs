@@ -392,9 +392,9 @@ namespace HIPS.CommonBusinessLogic.HL7
             HipsResponse getPmResponse = patientAccess.PatientMasterDataAccess.GetByStatePatientId(statePatientId.ID,
                 hospital.HealthProviderOrganisationNetworkId, out destinationPatientMaster);
 
-            // Only Failure is fatal here. Any other status that is not Success is taken to mean no
+            // Only Fail is fatal here. Any other status that is not Success is taken to mean no
             // master exists, so a new one is created.
-            if (getPmResponse.Status == HipsResponseIndicator.Failure)
+            if (getPmResponse.Status == HipsResponseIndicator.Fail)
             {
                 throw new HL7MessageErrorException(getPmResponse.HipsErrorMessage);
             }

@@ -101,7 +101,7 @@ namespace HIPS.CommonBusinessLogic.HL7
             {
                 return true;
             }
-            if (response.Status == HipsResponseIndicator.Failure)
+            if (response.Status == HipsResponseIndicator.Fail)
             {
                 throw new HL7MessageErrorException(response.HipsErrorMessage);
             }
@@ -118,7 +118,7 @@ namespace HIPS.CommonBusinessLogic.HL7
             {
                 return true;
             }
-            if (response.Status == HipsResponseIndicator.Failure)
+            if (response.Status == HipsResponseIndicator.Fail)
             {
                 throw new HL7MessageErrorException(response.HipsErrorMessage);
             }
@@ -133,7 +133,7 @@ namespace HIPS.CommonBusinessLogic.HL7
             {
                 return true;
             }
-            if (response.Status == HipsResponseIndicator.Failure)
+            if (response.Status == HipsResponseIndicator.Fail)
             {
                 throw new HL7MessageErrorException(response.HipsErrorMessage);
             }

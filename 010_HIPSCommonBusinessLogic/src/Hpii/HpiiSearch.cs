@@ -45,7 +45,7 @@ namespace HIPS.CommonBusinessLogic.Hpii
                 // only a failing status is carried back.
                 HpiiQueryResponse tempResponse = new HpiiQueryResponse();
                 ValidateQueryData(detail, tempResponse, facility);
-                if (tempResponse.HipsResponse.Status != HipsResponseIndicator.Okay)
+                if (tempResponse.HipsResponse.Status != HipsResponseIndicator.Success)
                 {
                     response.HipsResponse = tempResponse.HipsResponse;
                     return;
@@ -56,16 +56,16 @@ namespace HIPS.CommonBusinessLogic.Hpii
             {
                 HpiiQueryResponse tempResponse = new HpiiQueryResponse();
                 ValidateQueryData(detail, tempResponse, facility);
-                if (tempResponse.HipsResponse.Status != HipsResponseIndicator.Okay)
+                if (tempResponse.HipsResponse.Status != HipsResponseIndicator.Success)
                 {
                     response.HipsResponse = tempResponse.HipsResponse;
                     return;
                 }
             }
 
-            // Okay is set only after every entry passes. An empty batch with an HPI-O or facility
+            // Success is set only after every entry passes. An empty batch with an HPI-O or facility
             // given is therefore accepted.
-            response.HipsResponse.Status = HipsResponseIndicator.Okay;
+            response.HipsResponse.Status = HipsResponseIndicator.Success;
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace HIPS.CommonBusinessLogic.Hpii
                 return;
             }
 
-            response.HipsResponse.Status = HipsResponseIndicator.Okay;
+            response.HipsResponse.Status = HipsResponseIndicator.Success;
         }
 
         /// <summary>
@@ -182,7 +182,7 @@ namespace HIPS.CommonBusinessLogic.Hpii
                 return;
             }
 
-            response.HipsResponse.Status = HipsResponseIndicator.Okay;
+            response.HipsResponse.Status = HipsResponseIndicator.Success;
         }
 
         //Validate BatchAsyncRetrieveRequest
@@ -197,7 +197,7 @@ namespace HIPS.CommonBusinessLogic.Hpii
                 return;
             }
 
-            hpiiBatchAsyncRetrieveResponse.HipsResponse.Status = HipsResponseIndicator.Okay;
+            hpiiBatchAsyncRetrieveResponse.HipsResponse.Status = HipsResponseIndicator.Success;
         }
 
         #endregion

@@ -546,7 +546,7 @@ namespace HIPS.CommonBusinessLogic.Ihi
                 // restored afterwards to match it.
                 if (!patientMasterIhiDl.Update(patientMasterIhiOriginal))
                 {
-                    return new HipsResponse(HipsResponseIndicator.DatabaseError, null);
+                    return new HipsResponse(HipsResponseIndicator.DataErrorOccurred, null);
                 }
 
                 patientMaster.Ihi = patientMasterIhiOriginal.Ihi;

@@ -89,7 +89,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr
                 out localPatientMaster, false);
             // A patient missing from the database does not stop the load here; the IHI and episode
             // checks that follow decide the result.
-            if (hipsResponse.Status != HipsResponseIndicator.Success && hipsResponse.Status != HipsResponseIndicator.PatientNotInDatabase)
+            if (hipsResponse.Status != HipsResponseIndicator.Success && hipsResponse.Status != HipsResponseIndicator.PatientNotFound)
             {
                 return hipsResponse;
             }
@@ -126,10 +126,10 @@ namespace HIPS.CommonBusinessLogic.Pcehr
 
             Episode episode = this.PatientAccess.GetEpisodeWithoutCancelled(PatientIdentifier,AdmissionDate, hospitalPatient, QueuedRemoveOperation.SourceSystemSetId);            
             // With no episode matching the admission date and set id, nothing is queued and
-            // NoEpisode is returned.
+            // EpisodeNotFound is returned.
             if (episode == null)
             {                
-                hipsResponse.Status = HipsResponseIndicator.NoEpisode;                
+                hipsResponse.Status = HipsResponseIndicator.EpisodeNotFound;                
                 return hipsResponse;
             }
 

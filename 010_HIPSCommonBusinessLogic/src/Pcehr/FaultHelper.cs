@@ -220,7 +220,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr
             switch (action)
             {
                 case FaultAction.Success:
-                    return HipsResponseIndicator.Successful;
+                    return HipsResponseIndicator.Success;
 
                 case FaultAction.CompletedWithWarning:
                     return HipsResponseIndicator.WarningUserActionRequired;

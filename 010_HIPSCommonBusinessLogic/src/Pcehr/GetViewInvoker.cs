@@ -31,7 +31,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr
             getViewResponse response = new getViewResponse();
             PatientMaster patientMaster = null;
             // The out parameters overwrite the response created above. The view data and patient
-            // are valid to use only when the returned status is Successful.
+            // are valid to use only when the returned status is Success.
             var viewResponseBase = GetGenericView(patientIdentifier, user, request, out response, out patientMaster);
             var viewResponse = new ViewResponse
             {
@@ -41,7 +41,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr
 
             // Unpacking and demographic checks run only on success. Otherwise the caller gets the
             // failure status with the document from the generic view.
-            if (viewResponse.HipsResponse.Status == HipsResponseIndicator.Successful)
+            if (viewResponse.HipsResponse.Status == HipsResponseIndicator.Success)
                 ExtractViewCdaPackage(user, viewResponse, patientMaster, response);
 
             return viewResponse;
@@ -72,7 +72,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr
                 HipsResponse = viewResponseBase.HipsResponse
             };
 
-            if (viewResponse.HipsResponse.Status == HipsResponseIndicator.Successful)
+            if (viewResponse.HipsResponse.Status == HipsResponseIndicator.Success)
             {
                 // view.data is only read on success; on failure the response may not have been
                 // filled in.
@@ -107,13 +107,13 @@ namespace HIPS.CommonBusinessLogic.Pcehr
                 HipsResponse = viewResponseBase.HipsResponse
             };
 
-            if (viewResponse.HipsResponse.Status == HipsResponseIndicator.Successful)
+            if (viewResponse.HipsResponse.Status == HipsResponseIndicator.Success)
             {
                 viewResponse.DiagnosticImagingReports = DiagnosticImagingReportXml.Convert(response.view.data);
                 // This resets the status to a fresh success with no message, so any detail carried
                 // by the generic view's response is dropped. The pathology and overview views keep
                 // the original response.
-                viewResponse.HipsResponse = new HipsResponse(HipsResponseIndicator.Successful, null);
+                viewResponse.HipsResponse = new HipsResponse(HipsResponseIndicator.Success, null);
             }
 
             return viewResponse;
@@ -144,7 +144,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr
                 HipsResponse = viewResponseBase.HipsResponse
             };
 
-            if (viewResponse.HipsResponse.Status == HipsResponseIndicator.Successful)
+            if (viewResponse.HipsResponse.Status == HipsResponseIndicator.Success)
             {
                 viewResponse.HealthRecordOverview = HealthRecordOverviewXml.Convert(response.view.data);
             }
@@ -187,7 +187,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr
             // The status is reset before the demographic check, so that check records its outcome
             // on a fresh response. The response object must be created before ValidateDemographics
             // is called.
-            response.HipsResponse = new HipsResponse( HipsResponseIndicator.Successful, null);
+            response.HipsResponse = new HipsResponse( HipsResponseIndicator.Success, null);
 
             // The check runs against the extracted root document, so a view whose demographics
             // differ from the local patient is still returned, with the result noted on

@@ -32,7 +32,7 @@ namespace HIPS.CommonBusinessLogic.Mapping.Profiles
                             // MediaType.Default.
                             switch (src.AttachmentType)
                             {
-                                case AttachmentType.PDF:
+                                case AttachmentType.EncapsulatedPdf:
                                 case AttachmentType.StructuredKeyValue:
                                     return MediaType.Application_Pdf;
 
