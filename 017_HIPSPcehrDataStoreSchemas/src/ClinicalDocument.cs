@@ -31,5 +31,26 @@ namespace HIPS.PcehrDataStore.Schemas
         [DataMember]
         [DataBaseInfoAttributes(DatabaseColumnType.InWhereArray)]
         public string SourceSystemSetId { get; set; }
+
+        /// <summary>
+        /// The ClinicalStatus of the document.
+        /// </summary>
+        [DataMember]
+        [DataBaseInfoAttributes(DatabaseColumnType.InWhereArray)]
+        public int ClinicalDocumentStatusId { get; set; }
+
+        /// <summary>
+        /// The RemovalReason the document was removed for; null while it has not been removed.
+        /// </summary>
+        [DataMember]
+        [DataBaseInfoAttributes(DatabaseColumnType.InWhereArray)]
+        public int? RemovalReasonId { get; set; }
+
+        /// <summary>
+        /// When the document was removed from the PCEHR; null while it has not been removed.
+        /// </summary>
+        [DataMember]
+        [DataBaseInfoAttributes(DatabaseColumnType.InWhereArray)]
+        public DateTime? RemovedDate { get; set; }
     }
 }

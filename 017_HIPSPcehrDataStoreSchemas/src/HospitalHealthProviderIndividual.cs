@@ -28,5 +28,12 @@ namespace HIPS.PcehrDataStore.Schemas
         [DataMember]
         [DataBaseInfoAttributes(DatabaseColumnType.InWhereArray)]
         public string CisProviderIdentifier { get; set; }
+
+        /// <summary>
+        /// The code the organisation knows the provider by, joined in by the read procedure.
+        /// </summary>
+        [DataMember]
+        [DataBaseInfoAttributes(DatabaseColumnType.Data)]
+        public string LocalProviderCode { get; set; }
     }
 }

@@ -31,6 +31,13 @@ namespace HIPS.PcehrDataStore.Schemas
         [DataBaseInfoAttributes(DatabaseColumnType.InWhereArray)]
         public int NameTypeId { get; set; }
 
+        /// <summary>
+        /// The title (hips.Title); null or -1 when there is none.
+        /// </summary>
+        [DataMember]
+        [DataBaseInfoAttributes(DatabaseColumnType.InWhereArray)]
+        public int? TitleId { get; set; }
+
         [DataMember]
         [DataBaseInfoAttributes(DatabaseColumnType.InWhereArray)]
         public string GivenNames { get; set; }
@@ -38,5 +45,12 @@ namespace HIPS.PcehrDataStore.Schemas
         [DataMember]
         [DataBaseInfoAttributes(DatabaseColumnType.InWhereArray)]
         public string FamilyName { get; set; }
+
+        /// <summary>
+        /// The suffix (hips.Suffix); null or -1 when there is none.
+        /// </summary>
+        [DataMember]
+        [DataBaseInfoAttributes(DatabaseColumnType.InWhereArray)]
+        public int? SuffixId { get; set; }
     }
 }

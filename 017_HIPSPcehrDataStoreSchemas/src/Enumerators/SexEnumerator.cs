@@ -5,6 +5,11 @@ namespace HIPS.PcehrDataStore.Schemas.Enumerators
     /// </summary>
     public enum SexEnumerator
     {
+        /// <summary>
+        /// No sex has been recorded.
+        /// </summary>
+        Unspecfied = 0,
+
         Male = 1,
 
         Female = 2,

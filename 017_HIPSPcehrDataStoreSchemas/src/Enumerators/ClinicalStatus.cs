@@ -1,0 +1,13 @@
+namespace HIPS.PcehrDataStore.Schemas.Enumerators
+{
+    /// <summary>
+    /// The status of a clinical document; stored as ClinicalDocumentStatusId.
+    /// </summary>
+    public enum ClinicalStatus
+    {
+        /// <summary>
+        /// The document was removed from the PCEHR.
+        /// </summary>
+        Removed = 2
+    }
+}
