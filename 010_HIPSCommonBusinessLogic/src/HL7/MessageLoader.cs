@@ -142,7 +142,7 @@ namespace HIPS.CommonBusinessLogic.HL7
             hl7MessageLog.MessageControlId = messageControlId;
             hl7MessageLog.ShouldRetry = false;
             hl7MessageLog.DateTimeOfMessage = hl7MessageLogCreationDate;
-            hl7MessageLog.QueueStatusId = (byte)QueueStatusType.Processed;
+            hl7MessageLog.QueueStatusId = (byte)QueueStatus.Processing;
             hl7MessageLog.FailureReason = null;
 
             return hl7MessageLog;

@@ -98,7 +98,7 @@ namespace HIPS.CommonBusinessLogic.HL7
                 // Information failures are logged outside the rolled back transaction with a null
                 // transaction, so the failure record survives the rollback.
                 messageLog.FailureReason = mex.Message;
-                messageLog.QueueStatusId = (int)QueueStatusCode.Failed;
+                messageLog.QueueStatusId = (int)QueueStatus.Failed;
                 hl7MessageLogDl.Insert(messageLog, null);
                 // Rethrowing with "throw mex" resets the stack trace to this line.
                 throw mex;
@@ -182,7 +182,7 @@ namespace HIPS.CommonBusinessLogic.HL7
             catch(Exception ex)
             {
                 messageLog.FailureReason = ex.Message;
-                messageLog.QueueStatusId = (int)QueueStatusCode.Failed;
+                messageLog.QueueStatusId = (int)QueueStatus.Failed;
                 // The retry count only grows for failures after commit, when the patient records
                 // are already stored and only the identifier step needs repeating.
                 messageLog.RetryCount += 1;
@@ -205,7 +205,7 @@ namespace HIPS.CommonBusinessLogic.HL7
             }
 
             // we are done the message has been processed successfully
-            messageLog.QueueStatusId = (int)QueueStatusCode.Completed;
+            messageLog.QueueStatusId = (int)QueueStatus.Complete;
             if (!hl7MessageLogDl.Update(messageLog, null))
             {
                 throw new HL7MessageErrorException(string.Format(ConstantsResource.DatabaseError, hl7MessageLogDl.GetType().FullName));

@@ -118,7 +118,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr
                 this.PatientAccess.ValidateLocalIhiInformation(localPatientMaster, hipsResponse);   
 
                 // A provisional IHI is accepted even when the local IHI check fails.
-                if (hipsResponse.Status != HipsResponseIndicator.Success && localPatientMaster.IhiStatusId != (int)IhiStatus.Provisional)
+                if (hipsResponse.Status != HipsResponseIndicator.Success && localPatientMaster.IhiRecordStatusId != (int)IhiRecordStatus.Provisional)
                 {
                     return hipsResponse;
                 }                             

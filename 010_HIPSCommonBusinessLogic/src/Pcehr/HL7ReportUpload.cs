@@ -54,7 +54,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr
 
             // An item no longer in Processing status is not uploaded; it is only logged and
             // acknowledged so the sender still receives a response.
-            if (operation.PendingItem.QueueStatusId != (int)PcehrMessageQueueStatus.Processing)
+            if (operation.PendingItem.QueueStatusId != (int)QueueStatus.Processing)
             {
                 var pendingItemDescription = string.Format(ResponseStrings.HL7ReportOperationAbortedDetail,
                                                     operation.PendingItem.PcehrMessageQueueId,
@@ -222,7 +222,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr
 
             // An item no longer in Processing status is only logged and acknowledged, not
             // uploaded.
-            if (operation.PendingItem.QueueStatusId != (int)PcehrMessageQueueStatus.Processing)
+            if (operation.PendingItem.QueueStatusId != (int)QueueStatus.Processing)
             {
                 var pendingItemDescription = string.Format(ResponseStrings.HL7ReportOperationAbortedDetail,
                                                     operation.PendingItem.PcehrMessageQueueId,
@@ -396,7 +396,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr
                 if (string.IsNullOrEmpty(operation.PendingItem.Details))
                     operation.PendingItem.Details = description;
 
-                operation.PendingItem.QueueStatusId = (int)PcehrMessageQueueStatus.Failed;
+                operation.PendingItem.QueueStatusId = (int)QueueStatus.Failed;
                 transactionHandler.UpdateOperationForFailure(operation.PendingItem);
 
                 var pendingItemDescription = string.Format(ResponseStrings.HL7ReportOperationAbortedDetail,

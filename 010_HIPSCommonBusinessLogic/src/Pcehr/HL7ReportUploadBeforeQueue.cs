@@ -3,6 +3,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 using HIPS.CommonSchemas;
 using HIPS.PcehrDataStore.Schemas;
+using HIPS.PcehrDataStore.Schemas.Enumerators;
 using HIPS.PcehrQueueLogic;
 using HIPS.PcehrSchemas;
 
@@ -30,8 +31,8 @@ namespace HIPS.CommonBusinessLogic.Pcehr
             // The item starts in Processing, which HL7ReportUpload requires before it will upload;
             // -1 marks that no episode is linked yet.
             queuedHl7ReportOperation.PendingItem = new PcehrMessageQueue();
-            queuedHl7ReportOperation.PendingItem.QueueOperationId = (int)HipsOperation.HL7ReportUpload;
-            queuedHl7ReportOperation.PendingItem.QueueStatusId = (int)PcehrMessageQueueStatus.Processing;
+            queuedHl7ReportOperation.PendingItem.QueueOperationId = (int)QueueOperation.HL7ReportUpload;
+            queuedHl7ReportOperation.PendingItem.QueueStatusId = (int)QueueStatus.Processing;
             queuedHl7ReportOperation.PendingItem.EpisodeId = -1;
             queuedHl7ReportOperation.PendingItem.SourceSystemSetId = string.Empty;
             queuedHl7ReportOperation.PendingItem.SourceSystemDocumentId = string.Empty;

@@ -235,7 +235,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr
                     IhiSearchResponse ihiValidationResponse = patientIhiValidation.GetValidatedIhi(patientIdentifier, hospital, user, patientMaster, patientMaster.DateOfBirth);
 
                     // The IHI of the patient could not be validated
-                    if (ihiValidationResponse.IhiStatus != IhiStatus.Validated)
+                    if (ihiValidationResponse.IhiStatus != IhiStatus.Active)
                     {
                         response.HipsResponse.Status = HipsResponseIndicator.NoMatch;
                         response.HipsResponse.HipsErrorMessage = ihiValidationResponse.HipsResponse.HipsErrorMessage;
@@ -793,7 +793,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr
                 case SexEnumerator.Female:
                     sex = sex.FEMALE;
                     break;
-                case SexEnumerator.Undetermined:
+                case SexEnumerator.Intersex:
                     sex = sex.UNDETERMINED;
                     break;
                 default:
@@ -820,7 +820,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr
                 case (int)SexEnumerator.Female:
                     pcehrSex = Torvirix.VendorLibrary.PCEHR.RegisterPCEHR.sex.FEMALE;
                     break;
-                case (int)SexEnumerator.Undetermined:
+                case (int)SexEnumerator.Intersex:
                     pcehrSex = Torvirix.VendorLibrary.PCEHR.RegisterPCEHR.sex.UNDETERMINED;
                     break;
                 // Any value not matched, including unknown codes, becomes NOTSTATED.

@@ -430,17 +430,17 @@ namespace HIPS.CommonBusinessLogic.Utility
                 switch (sexCode)
                 {
                     case "M":
-                        return SexEnumerator.MALE;
+                        return SexEnumerator.Male;
                     case "F":
-                        return SexEnumerator.FEMALE;
+                        return SexEnumerator.Female;
                     case "I":
-                        return SexEnumerator.INDETERMINATE;
+                        return SexEnumerator.Intersex;
                     case "N":
-                        return SexEnumerator.NOT_RECORDED;
+                        return SexEnumerator.NotStated;
                 default:
                         // Anything other than M, F or I, including an absent code, maps to not
                         // recorded.
-                        return SexEnumerator.NOT_RECORDED;
+                        return SexEnumerator.NotStated;
                 }
         }
 
