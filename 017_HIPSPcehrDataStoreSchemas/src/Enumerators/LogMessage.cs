@@ -2,9 +2,8 @@ namespace HIPS.PcehrDataStore.Schemas.Enumerators
 {
     /// <summary>
     /// The events the PcehrDataStore components write to the event log; the number is the event id.
-    /// Members whose name starts with Error are logged as errors, Debug as debug output and the
-    /// rest
-    /// as information.
+    /// Members whose name starts or ends with Error are logged as errors, those starting with Warning
+    /// as warnings, Debug as debug output and the rest as information.
     /// </summary>
     public enum LogMessage
     {

@@ -14,8 +14,9 @@ namespace HIPS.Common.DataStore.DataAccess
         private static readonly ILog Log = LogManager.GetLogger(typeof(EventLogger));
 
         /// <summary>
-        /// Writes one event. Events whose name starts with Error are written as errors, Debug as
-        /// debug output and the rest as information.
+        /// Writes one event. Events whose name starts or ends with Error are written as errors,
+        /// those starting with Warning as warnings, Debug as debug output and the rest as
+        /// information.
         /// </summary>
         /// <param name="message">The message.</param>
         /// <param name="ex">The exception that caused the event; may be null.</param>
@@ -31,9 +32,13 @@ namespace HIPS.Common.DataStore.DataAccess
                 user == null ? "(none)" : user.Name ?? user.AuthorisedEmployeeUserId);
 
             string name = logMessage.ToString();
-            if (name.StartsWith("Error", StringComparison.Ordinal))
+            if (name.StartsWith("Error", StringComparison.Ordinal) || name.EndsWith("Error", StringComparison.Ordinal))
             {
                 Log.Error(text, ex);
+            }
+            else if (name.StartsWith("Warning", StringComparison.Ordinal))
+            {
+                Log.Warn(text, ex);
             }
             else if (name.StartsWith("Debug", StringComparison.Ordinal))
             {
