@@ -32,7 +32,7 @@ namespace HIPS.PcehrDataStore.DataAccess
         /// <param name="hospitalPatient">The hospital patient; a new, unsaved one when none was found.</param>
         /// <param name="transaction">If this is called in a transaction, this is the current transaction.</param>
         /// <returns>Success when found, PatientNotFound when there is no such hospital patient, and
-        /// Failure when the read failed.</returns>
+        /// Fail when the read failed.</returns>
         public HipsResponse Get(int hospitalId, string mrn, out HospitalPatient hospitalPatient, SqlTransaction transaction = null)
         {
             hospitalPatient = new HospitalPatient();
@@ -56,7 +56,7 @@ namespace HIPS.PcehrDataStore.DataAccess
             catch (Exception ex)
             {
                 EventLogger.WriteLog(ConstantsResource.ErrorMessageHospitalPatientGetMrnDatabaseError, ex, User, LogMessage.ErrorMessageHospitalPatientGetMrnDatabaseError);
-                return new HipsResponse(HipsResponseIndicator.Failure, ConstantsResource.ErrorMessageHospitalPatientGetMrnDatabaseError);
+                return new HipsResponse(HipsResponseIndicator.Fail, ConstantsResource.ErrorMessageHospitalPatientGetMrnDatabaseError);
             }
         }
 
@@ -138,13 +138,13 @@ namespace HIPS.PcehrDataStore.DataAccess
         /// <param name="hospitalPatient">The hospital patient; its patient master is changed.</param>
         /// <param name="patientMaster">The patient master it moves to.</param>
         /// <param name="transaction">If this is called in a transaction, this is the current transaction.</param>
-        /// <returns>Success when moved, else Failure.</returns>
+        /// <returns>Success when moved, else Fail.</returns>
         public HipsResponse Move(HospitalPatient hospitalPatient, PatientMaster patientMaster, SqlTransaction transaction)
         {
             hospitalPatient.PatientMasterId = patientMaster.PatientMasterId.Value;
             if (!Update(hospitalPatient, transaction))
             {
-                return new HipsResponse(HipsResponseIndicator.Failure, ConstantsResource.ErrorMessageHospitalPatientMove);
+                return new HipsResponse(HipsResponseIndicator.Fail, ConstantsResource.ErrorMessageHospitalPatientMove);
             }
 
             return new HipsResponse(HipsResponseIndicator.Success);

@@ -31,7 +31,7 @@ namespace HIPS.PcehrDataStore.DataAccess
         /// <param name="patientMaster">The patient master; a new, unsaved one when none was found.</param>
         /// <param name="transaction">If this is called in a transaction, this is the current transaction.</param>
         /// <returns>Success when found, PatientNotFound when there is no such patient master, and
-        /// Failure when the read failed.</returns>
+        /// Fail when the read failed.</returns>
         public HipsResponse Get(int patientMasterId, int healthProviderOrganisationNetworkId, out PatientMaster patientMaster, SqlTransaction transaction = null)
         {
             patientMaster = new PatientMaster();
@@ -47,7 +47,7 @@ namespace HIPS.PcehrDataStore.DataAccess
             catch (Exception ex)
             {
                 EventLogger.WriteLog(ConstantsResource.ErrorMessagePatientMasterGetById, ex, User, LogMessage.ErrorMessagePatientMasterGetById);
-                return new HipsResponse(HipsResponseIndicator.Failure, ConstantsResource.ErrorMessagePatientMasterGetById);
+                return new HipsResponse(HipsResponseIndicator.Fail, ConstantsResource.ErrorMessagePatientMasterGetById);
             }
         }
 
@@ -61,7 +61,7 @@ namespace HIPS.PcehrDataStore.DataAccess
         /// <param name="patientMaster">The patient master; a new, unsaved one when none was found.</param>
         /// <param name="transaction">If this is called in a transaction, this is the current transaction.</param>
         /// <returns>Success when found, PatientNotFound when there is no such patient master, and
-        /// Failure when the read failed.</returns>
+        /// Fail when the read failed.</returns>
         public HipsResponse GetByStatePatientId(string statePatientId, int healthProviderOrganisationNetworkId, out PatientMaster patientMaster, SqlTransaction transaction = null)
         {
             patientMaster = new PatientMaster();
@@ -77,7 +77,7 @@ namespace HIPS.PcehrDataStore.DataAccess
             catch (Exception ex)
             {
                 EventLogger.WriteLog(ConstantsResource.ErrorMessagePatientMasterGetByStatePatientId, ex, User, LogMessage.ErrorMessagePatientMasterGetByStatePatientId);
-                return new HipsResponse(HipsResponseIndicator.Failure, ConstantsResource.ErrorMessagePatientMasterGetByStatePatientId);
+                return new HipsResponse(HipsResponseIndicator.Fail, ConstantsResource.ErrorMessagePatientMasterGetByStatePatientId);
             }
         }
 
