@@ -1,0 +1,31 @@
+// Stand-in for the Torvirix vendor library (PCEHR): the individualTypeSupp type of the
+// DiagnosticImagingReportView interface.
+using System;
+using System.Xml.Serialization;
+
+namespace Torvirix.VendorLibrary.PCEHR.DiagnosticImagingReportView
+{
+    /// <summary>
+    /// The demographics of the individual whose PCEHR the view is of.
+    /// </summary>
+    [Serializable]
+    [XmlType(Namespace = "http://www.torvirix.gov.au/schema/pcehr/view/diagnosticImagingReport/1.0")]
+    public class individualTypeSupp
+    {
+        /// <summary>
+        /// Gets or sets the name.
+        /// </summary>
+        public nameTypeSupp name { get; set; }
+
+        /// <summary>
+        /// Gets or sets the sex.
+        /// </summary>
+        public sex sex { get; set; }
+
+        /// <summary>
+        /// Gets or sets the date of birth.
+        /// </summary>
+        [XmlElement("dateOfBirth")]
+        public DateTime dateOfBirth { get; set; }
+    }
+}

@@ -1,0 +1,35 @@
+// Stand-in for the Torvirix vendor library (PCEHR): the
+// RetrieveDocumentSetResponseTypeDocumentResponse type of the DocumentRepository interface.
+using System;
+using System.Xml.Serialization;
+
+namespace Torvirix.VendorLibrary.PCEHR.DocumentRepository
+{
+    /// <summary>
+    /// A document found.
+    /// </summary>
+    [Serializable]
+    [XmlType(Namespace = "urn:ihe:iti:xds-b:2007")]
+    public class RetrieveDocumentSetResponseTypeDocumentResponse
+    {
+        /// <summary>
+        /// Gets or sets the unique id of the repository.
+        /// </summary>
+        public string RepositoryUniqueId { get; set; }
+
+        /// <summary>
+        /// Gets or sets the unique id of the document.
+        /// </summary>
+        public string DocumentUniqueId { get; set; }
+
+        /// <summary>
+        /// Gets or sets the MIME type of the document.
+        /// </summary>
+        public string mimeType { get; set; }
+
+        /// <summary>
+        /// Gets or sets the document.
+        /// </summary>
+        public byte[] Document { get; set; }
+    }
+}
