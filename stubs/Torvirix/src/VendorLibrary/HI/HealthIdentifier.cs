@@ -15,6 +15,9 @@ namespace Torvirix.VendorLibrary.HI
         /// <summary>Prefix of an HPI-I.</summary>
         internal const string HpiiPrefix = "800361";
 
+        /// <summary>Prefix of an HPI-O.</summary>
+        internal const string HpioPrefix = "800362";
+
         /// <summary>
         /// The bare number of an identifier given bare or in qualified URI form.
         /// </summary>
