@@ -1,0 +1,69 @@
+// Stand-in for the Torvirix vendor library (PCEHR): the client of the repository retrieve that
+// reads documents. The national PCEHR system cannot be reached here, so the call is answered by the
+// PCEHR stand-in from the request and its store (see StandIn/PcehrStore).
+using System;
+using System.Security.Cryptography.X509Certificates;
+using Torvirix.VendorLibrary.PCEHR.DocumentRepository;
+using Torvirix.VendorLibrary.PCEHR.StandIn;
+
+namespace Torvirix.VendorLibrary.PCEHR
+{
+    /// <summary>
+    /// Retrieves documents (their packages) from a PCEHR.
+    /// </summary>
+    public class GetDocumentClient
+    {
+        private readonly PcehrSoapCall call;
+
+        private bool closed;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="GetDocumentClient"/> class.
+        /// </summary>
+        /// <param name="endpointUri">The address of the service.</param>
+        /// <param name="signingCertificate">The organisation's certificate that signs the requests.</param>
+        /// <param name="tlsCertificate">The organisation's certificate for the TLS connection.</param>
+        public GetDocumentClient(Uri endpointUri, X509Certificate2 signingCertificate, X509Certificate2 tlsCertificate)
+        {
+            call = new PcehrSoapCall(endpointUri, signingCertificate);
+        }
+
+        /// <summary>
+        /// Gets the SOAP request and response of the last call; they stay readable after
+        /// <see cref="Close"/>.
+        /// </summary>
+        public SoapMessages SoapMessages
+        {
+            get { return call.Messages; }
+        }
+
+        /// <summary>
+        /// Retrieves the documents asked for from the PCEHR of the IHI in the header. Errors other than
+        /// those of the header come back in the registry error list of the answer.
+        /// </summary>
+        /// <param name="header">The request header.</param>
+        /// <param name="request">The documents asked for.</param>
+        /// <returns>The documents, or the errors.</returns>
+        /// <exception cref="System.ServiceModel.FaultException{StandardErrorType}">The request header was rejected.</exception>
+        public RetrieveDocumentSetResponseType GetDocument(CommonPcehrHeader header, RetrieveDocumentSetRequestType request)
+        {
+            if (closed)
+            {
+                throw new ObjectDisposedException(GetType().Name);
+            }
+            if (request == null)
+            {
+                throw new ArgumentNullException("request");
+            }
+            return call.Run("RetrieveDocumentSet", header, PcehrSoapCall.ToElement(request), () => PcehrDocumentService.Retrieve(header, request), r => PcehrSoapCall.ToElement(r));
+        }
+
+        /// <summary>
+        /// Closes the client; the messages of the last call stay readable.
+        /// </summary>
+        public void Close()
+        {
+            closed = true;
+        }
+    }
+}
