@@ -25,7 +25,7 @@ namespace Torvirix.VendorLibrary.PCEHR.HealthRecordOverview
         /// <summary>
         /// Gets or sets the date of birth.
         /// </summary>
-        [XmlElement("dateOfBirth")]
+        [XmlElement(DataType = "date")]
         public DateTime dateOfBirth { get; set; }
     }
 }

@@ -25,7 +25,7 @@ namespace Torvirix.VendorLibrary.PCEHR.PathologyReportView
         /// <summary>
         /// Gets or sets the date of birth.
         /// </summary>
-        [XmlElement("dateOfBirth")]
+        [XmlElement(DataType = "date")]
         public DateTime dateOfBirth { get; set; }
     }
 }

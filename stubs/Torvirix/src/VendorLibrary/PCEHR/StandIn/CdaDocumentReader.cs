@@ -85,10 +85,17 @@ namespace Torvirix.VendorLibrary.PCEHR.StandIn
             return (context ?? Document).SelectNodes(xpath, namespaces);
         }
 
-        /// <summary>The IHI of the patient (the document's record target).</summary>
+        /// <summary>
+        /// The IHI of the patient (the document's record target), preferably the patient's entity
+        /// identifier rather than an identifier of the patient role.
+        /// </summary>
         internal string PatientIhi
         {
-            get { return Identifier("/hl7:ClinicalDocument/hl7:recordTarget", "800360"); }
+            get
+            {
+                return Identifier("/hl7:ClinicalDocument/hl7:recordTarget/hl7:patientRole/hl7:patient", "800360")
+                    ?? Identifier("/hl7:ClinicalDocument/hl7:recordTarget", "800360");
+            }
         }
 
         /// <summary>The unique id of the document: the OID form of a UUID id, else root^extension or root.</summary>

@@ -149,10 +149,13 @@ namespace Torvirix.VendorLibrary.PCEHR.StandIn
 
         private static string ToText(XmlDocument document)
         {
-            using (StringWriter writer = new StringWriter())
+            using (StringWriter text = new StringWriter())
             {
-                document.Save(writer);
-                return writer.ToString();
+                using (XmlWriter writer = XmlWriter.Create(text, new XmlWriterSettings { Indent = false }))
+                {
+                    document.Save(writer);
+                }
+                return text.ToString();
             }
         }
     }
