@@ -115,15 +115,15 @@ namespace HIPS.CommonBusinessLogic.Pcehr
 
             switch (action)
             {
-                case FaultAction.Succeeded:
-                // ProceedOnFaults counts as success, so the document is still marked removed
-                // locally.
-                case FaultAction.ProceedOnFaults:
+                case FaultAction.Success:
+                // A completed-with-warning outcome counts as success, so the document is still
+                // marked removed locally.
+                case FaultAction.CompletedWithWarning:
                     success = true;
                     operation.PendingItem.QueueStatusId = (int)QueueStatus.Complete;
                     break;
 
-                case FaultAction.RetryInOneMinute:
+                case FaultAction.TransientFailure:
                     using (new TransactionScope(TransactionScopeOption.Suppress))
                     {
                         EventLogger.WriteLog(ResponseStrings.PcehrSystemTemporarilyUnavailable, new Exception(errorCodeAndDetails), operation.User, LogMessage.PcehrTemporarilyUnavailable);

@@ -7,6 +7,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using Torvirix.VendorLibrary.HI.Exceptions;
 
 namespace Torvirix.VendorLibrary.HI
 {
@@ -75,7 +76,7 @@ namespace Torvirix.VendorLibrary.HI
             {
                 if (stream == null)
                 {
-                    throw new InvalidOperationException("The HI registry data file " + fileName + " is missing from the assembly.");
+                    throw new HiServiceUnavailableException("The HI registry data file " + fileName + " is missing from the assembly.");
                 }
                 return XDocument.Load(stream);
             }
