@@ -20,9 +20,9 @@ namespace HIPS.PcehrSchemas
         public HipsResponse HipsResponse { get; set; }
 
         /// <summary>
-        /// Gets or sets the patients found.
+        /// Gets or sets the patients found, each with the details of their latest episode.
         /// </summary>
         [DataMember]
-        public List<PatientWithoutPcehr> PatientWithoutPcehrList { get; set; }
+        public List<PatientInHospital> PatientWithoutPcehrList { get; set; }
     }
 }

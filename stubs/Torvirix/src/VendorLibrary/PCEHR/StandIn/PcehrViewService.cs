@@ -488,10 +488,10 @@ namespace Torvirix.VendorLibrary.PCEHR.StandIn
             XmlElement signature = (XmlElement)manifest.AppendChild(manifest.CreateElement("eSignature", Signature));
             XmlElement reference = (XmlElement)signature.AppendChild(manifest.CreateElement("Manifest", Dsig)).AppendChild(manifest.CreateElement("Reference", Dsig));
             reference.SetAttribute("URI", "CDA_ROOT.XML");
-            ((XmlElement)reference.AppendChild(manifest.CreateElement("DigestMethod", Dsig))).SetAttribute("Algorithm", "http://www.w3.org/2000/09/xmldsig#sha1");
-            using (SHA1 sha1 = SHA1.Create())
+            ((XmlElement)reference.AppendChild(manifest.CreateElement("DigestMethod", Dsig))).SetAttribute("Algorithm", "http://www.w3.org/2001/04/xmlenc#sha256");
+            using (SHA256 sha256 = SHA256.Create())
             {
-                reference.AppendChild(manifest.CreateElement("DigestValue", Dsig)).InnerText = Convert.ToBase64String(sha1.ComputeHash(rootBytes));
+                reference.AppendChild(manifest.CreateElement("DigestValue", Dsig)).InnerText = Convert.ToBase64String(sha256.ComputeHash(rootBytes));
             }
             signature.AppendChild(manifest.CreateElement("signingTime", Signature)).InnerText = now.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture);
             return manifest;
