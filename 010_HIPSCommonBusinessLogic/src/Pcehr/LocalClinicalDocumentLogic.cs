@@ -11,6 +11,7 @@ using HIPS.PcehrSchemas;
 using Torvirix.VendorLibrary.CDAPackage;
 using Torvirix.VendorLibrary.HI;
 using Torvirix.VendorLibrary.HI.Exceptions;
+using LocalClinicalDocumentMetaData = HIPS.PcehrDataStore.Schemas.LocalClinicalDocumentMetaData;
 
 namespace HIPS.CommonBusinessLogic.Pcehr
 {
