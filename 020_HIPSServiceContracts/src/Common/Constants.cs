@@ -37,6 +37,39 @@ namespace HIPS.ServiceContracts.Common
                 /// </summary>
                 public const string Namespace = "http://torvirix.hips/2014/03/ack";
             }
+
+            /// <summary>
+            /// The PCEHR service (version 2).
+            /// </summary>
+            public static class Pcehr
+            {
+                /// <summary>
+                /// The namespace of the PCEHR service and its messages.
+                /// </summary>
+                public const string Namespace = "http://torvirix.hips/2014/03/pcehr";
+            }
+
+            /// <summary>
+            /// The patient service (version 2).
+            /// </summary>
+            public static class Patient
+            {
+                /// <summary>
+                /// The namespace of the patient service and its messages.
+                /// </summary>
+                public const string Namespace = "http://torvirix.hips/2014/03/patient";
+            }
+
+            /// <summary>
+            /// The HPI-I service (version 2).
+            /// </summary>
+            public static class Hpii
+            {
+                /// <summary>
+                /// The namespace of the HPI-I service.
+                /// </summary>
+                public const string Namespace = "http://torvirix.hips/2014/03/hpii";
+            }
         }
     }
 }

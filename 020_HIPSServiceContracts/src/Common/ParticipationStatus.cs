@@ -30,6 +30,32 @@ namespace HIPS.ServiceContracts.Common
         /// The status could not be determined, for example without a valid IHI.
         /// </summary>
         [EnumMember]
-        UnableToDetermineInitialParticipationStatus
+        UnableToDetermineInitialParticipationStatus,
+
+        /// <summary>
+        /// In patient lists: the patient has an active IHI and neither flag is set.
+        /// </summary>
+        [EnumMember]
+        Participating,
+
+        /// <summary>
+        /// In patient lists: the patient has an active IHI and the PCEHR system advertises a
+        /// record.
+        /// </summary>
+        [EnumMember]
+        ParticipatingDisclosed,
+
+        /// <summary>
+        /// In patient lists: the patient has an active IHI and disclosed a PCEHR to the
+        /// organisation.
+        /// </summary>
+        [EnumMember]
+        ParticipatingDeclared,
+
+        /// <summary>
+        /// In patient lists: the patient has no active IHI, so participation is not known.
+        /// </summary>
+        [EnumMember]
+        UndefinedError
     }
 }

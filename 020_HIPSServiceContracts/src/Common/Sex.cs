@@ -12,7 +12,7 @@ namespace HIPS.ServiceContracts.Common
         /// No sex given.
         /// </summary>
         [EnumMember]
-        None,
+        Undefined,
 
         /// <summary>
         /// Male.

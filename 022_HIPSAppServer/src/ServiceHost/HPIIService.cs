@@ -241,7 +241,7 @@ namespace HIPS.AppServer.ServiceHost
 
                 List<DtoMessage> messages = ObjectMapper.Map<List<DtoMessage>>(schemaMessages.Where(message => !string.IsNullOrEmpty(message)));
 
-                ResponseStatus status = schemaResponse.Status == HipsResponseIndicator.Success ? ResponseStatus.Success : ResponseStatus.Error;
+                ResponseStatus status = schemaResponse.Status == HipsResponseIndicator.Success ? ResponseStatus.Success : ResponseStatus.Fail;
 
                 var result = new ListLocalProviderResponse
                 {
@@ -279,13 +279,13 @@ namespace HIPS.AppServer.ServiceHost
 
                 switch (schemaResponse.Status)
                 {
-                    case HipsResponseIndicator.Success: messageResult = MessageLevel.Info; break;
+                    case HipsResponseIndicator.Success: messageResult = MessageLevel.Information; break;
                     // A duplicate local provider code is not treated as a failure: the call still
-                    // returns a response, but the status becomes Error and the message is raised
+                    // returns a response, but the status becomes Fail and the message is raised
                     // at Warning level so the caller can show it without a fault.
                     case HipsResponseIndicator.NotUnique: messageResult = MessageLevel.Warning; break;
                     // Several matching records also come back as a normal response with status
-                    // Error and an Error-level message. Any status not listed in this switch
+                    // Fail and an Error-level message. Any status not listed in this switch
                     // becomes a service fault.
                     case HipsResponseIndicator.MultipleDuplicatesFound: messageResult = MessageLevel.Error; break;
                     default: throw new HipsResponseException(schemaResponse);
@@ -299,8 +299,8 @@ namespace HIPS.AppServer.ServiceHost
                 List<DtoMessage> messages = new DtoMessage[] { dtoMessage }.Where(m => !string.IsNullOrEmpty(m.Description)).ToList();
 
                 // Any status other than Success that gets this far is one of the two duplicate
-                // cases above, so it is reported as Error here, not thrown.
-                ResponseStatus status = schemaResponse.Status == HipsResponseIndicator.Success ? ResponseStatus.Success : ResponseStatus.Error;
+                // cases above, so it is reported as Fail here, not thrown.
+                ResponseStatus status = schemaResponse.Status == HipsResponseIndicator.Success ? ResponseStatus.Success : ResponseStatus.Fail;
 
                 var result = new AddEditLocalProviderResponse
                 {
@@ -345,7 +345,7 @@ namespace HIPS.AppServer.ServiceHost
 
                 List<DtoMessage> messages = ObjectMapper.Map<List<DtoMessage>>(schemaMessages.Where(message => !string.IsNullOrEmpty(message)));
 
-                ResponseStatus status = schemaResponse.Status == HipsResponseIndicator.Success ? ResponseStatus.Success : ResponseStatus.Error;
+                ResponseStatus status = schemaResponse.Status == HipsResponseIndicator.Success ? ResponseStatus.Success : ResponseStatus.Fail;
 
                 var result = new AddReplaceLocalProviderIdentifierResponse
                 {
@@ -386,7 +386,7 @@ namespace HIPS.AppServer.ServiceHost
 
                 List<DtoMessage> messages = ObjectMapper.Map<List<DtoMessage>>(schemaMessages.Where(message => !string.IsNullOrEmpty(message)));
 
-                ResponseStatus status = schemaResponse.Status == HipsResponseIndicator.Success ? ResponseStatus.Success : ResponseStatus.Error;
+                ResponseStatus status = schemaResponse.Status == HipsResponseIndicator.Success ? ResponseStatus.Success : ResponseStatus.Fail;
 
                 var result = new DeactivateLocalProviderResponse
                 {

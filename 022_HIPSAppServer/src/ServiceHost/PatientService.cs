@@ -147,7 +147,7 @@ namespace HIPS.AppServer.ServiceHost
                 var messages = ObjectMapper.Map<List<ServiceContracts.Common.DTO.Message>>(returnMessages.Where(message => !string.IsNullOrEmpty(message)));
                 var status = result.Status == CommonSchemas.HipsResponseIndicator.Success
                     ? ServiceContracts.Common.ResponseStatus.Success
-                    : ServiceContracts.Common.ResponseStatus.Failure;
+                    : ServiceContracts.Common.ResponseStatus.Fail;
 
                 return new ListPatientEpisodesInHospitalResponse
                 {
@@ -234,7 +234,7 @@ namespace HIPS.AppServer.ServiceHost
                     var messages = ObjectMapper.Map<List<ServiceContracts.Common.DTO.Message>>(returnMessages.Where(message => !string.IsNullOrEmpty(message)));
                     var status = checkResult.HipsResponse.Status == CommonSchemas.HipsResponseIndicator.Success
                         ? ServiceContracts.Common.ResponseStatus.Success
-                        : ServiceContracts.Common.ResponseStatus.Failure;
+                        : ServiceContracts.Common.ResponseStatus.Fail;
 
                     return new RegisterPatientResponse
                     {

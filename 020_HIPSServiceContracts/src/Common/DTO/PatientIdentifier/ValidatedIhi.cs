@@ -64,7 +64,7 @@ namespace HIPS.ServiceContracts.Common.DTO.PatientIdentifier
         /// Gets or sets the sex of the person.
         /// </summary>
         [DataMember(IsRequired = true)]
-        [DomainValidator(HIPS.ServiceContracts.Common.Sex.None, Negated = true)]
+        [DomainValidator(HIPS.ServiceContracts.Common.Sex.Undefined, Negated = true)]
         public Sex Sex { get; set; }
     }
 }

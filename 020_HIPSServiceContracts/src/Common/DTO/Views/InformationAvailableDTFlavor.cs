@@ -9,5 +9,25 @@ namespace HIPS.ServiceContracts.Common.DTO.Views
     [DataContract]
     public enum InformationAvailableDTFlavor
     {
+        [EnumMember]
+        NI,
+
+        [EnumMember]
+        NA,
+
+        [EnumMember]
+        UNK,
+
+        [EnumMember]
+        ASKU,
+
+        [EnumMember]
+        NAV,
+
+        [EnumMember]
+        NASK,
+
+        [EnumMember]
+        MSK
     }
 }

@@ -9,5 +9,13 @@ namespace HIPS.ServiceContracts.Common.DTO.Views
     [DataContract]
     public enum LinkType
     {
+        [EnumMember]
+        DocumentList,
+
+        [EnumMember]
+        PathologyReportView,
+
+        [EnumMember]
+        DiagnosticImagingReportView
     }
 }

@@ -9,5 +9,11 @@ namespace HIPS.ServiceContracts.Common.DTO.Views
     {
         [DataMember]
         public IndividualProfile IndividualProfile { get; set; }
+
+        /// <summary>
+        /// Gets or sets the state of the record, as the login access view gives it.
+        /// </summary>
+        [DataMember]
+        public RecordStatus RecordStatus { get; set; }
     }
 }

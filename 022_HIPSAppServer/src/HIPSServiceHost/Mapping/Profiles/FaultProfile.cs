@@ -53,7 +53,7 @@ namespace HIPS.AppServer.HIPSServiceHost.Mapping.Profiles
                 .ForMember(dest => dest.Messages, opt => opt.MapFrom(s => ObjectMapper.Map<List<Message>>(s)));
             CreateMap<ValidationResult, Message>()
                 .ForMember(dest => dest.Description, opt => opt.MapFrom(src => string.Format("{0}: {1}", src.Key, src.Message)))
-                .ForMember(dest => dest.Level, opt => opt.UseValue(MessageLevel.ERROR))
+                .ForMember(dest => dest.Level, opt => opt.UseValue(MessageLevel.Error))
                 .ForMember(dest => dest.Origin, opt => opt.UseValue("services.example"));
 
             CreateMap<ItemNotFoundException, FaultException<ItemNotFoundFault>>()

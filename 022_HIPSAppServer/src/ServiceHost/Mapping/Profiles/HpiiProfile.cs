@@ -68,7 +68,7 @@ namespace HIPS.AppServer.ServiceHost.Mapping.Profiles
                 .ForMember(dest => dest.PostalDeliveryType, opt => opt.MapFrom(src => src.PostalDeliveryType))
                 .ForMember(dest => dest.PostCode, opt => opt.MapFrom(src => src.Postcode))
                 .ForMember(dest => dest.SiteName, opt => opt.MapFrom(src => src.SiteName))
-                .ForMember(dest => dest.State, opt => opt.MapFrom(src => src.State != AustralianState.Undefined ? src.State : (AustralianState?)null))
+                .ForMember(dest => dest.State, opt => opt.MapFrom(src => src.State != AustralianState.None ? src.State : (AustralianState?)null))
                 .ForMember(dest => dest.StreetName, opt => opt.MapFrom(src => src.StreetName))
                 .ForMember(dest => dest.StreetNumber, opt => opt.MapFrom(src => src.StreetNumber))
                 .ForMember(dest => dest.StreetSuffixType, opt => opt.MapFrom(src => src.StreetSuffixType))
@@ -119,7 +119,7 @@ namespace HIPS.AppServer.ServiceHost.Mapping.Profiles
                 .ForMember(dest => dest.OnlyNameIndicator, opt => opt.MapFrom(src => src.OnlyNameIndicator))
                 .ForMember(dest => dest.PostCode, opt => opt.MapFrom(src => src.AustralianPostcode))
                 .ForMember(dest => dest.RegistrationId, opt => opt.MapFrom(src => src.RegistrationId))
-                .ForMember(dest => dest.State, opt => opt.MapFrom(src => src.AustralianState != AustralianState.Undefined ? src.AustralianState : (AustralianState?)null))
+                .ForMember(dest => dest.State, opt => opt.MapFrom(src => src.AustralianState != AustralianState.None ? src.AustralianState : (AustralianState?)null))
                 .ForMember(dest => dest.Sex, opt => opt.MapFrom(src => src.Sex == null || src.Sex == HIPS.ServiceContracts.Common.Sex.Undefined ? (SexType?)null
                                                                      : src.Sex == HIPS.ServiceContracts.Common.Sex.Male ? SexType.M
                                                                      : src.Sex == HIPS.ServiceContracts.Common.Sex.Female ? SexType.F
