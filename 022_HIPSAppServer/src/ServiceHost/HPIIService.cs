@@ -23,6 +23,7 @@ using PcehrSchemas = HIPS.PcehrSchemas;
 using DtoLocalProvider = HIPS.ServiceContracts.Hpii.DTO.LocalProvider;
 using DtoLocalProviderIdentifier = HIPS.ServiceContracts.Hpii.DTO.LocalProviderIdentifier;
 using DtoMessage = HIPS.ServiceContracts.Common.DTO.Message;
+using HospitalIdentifier = HIPS.CommonSchemas.HospitalIdentifier;
 using SchemaLocalProvider = HIPS.PcehrDataStore.Schemas.HealthProviderIndividual;
 using SchemaLocalProviderIdentifier = HIPS.PcehrDataStore.Schemas.HospitalHealthProviderIndividual;
 

@@ -33,6 +33,13 @@ using IProvideChangeHistoryView = HIPS.PcehrSchemas.Views.IProvideChangeHistoryV
 using IProvideDocumentList = HIPS.PcehrSchemas.Views.IProvideDocumentList;
 using LocalClinicalDocumentListResponse = HIPS.PcehrSchemas.LocalClinicalDocumentListResponse<HIPS.CommonSchemas.PatientIdentifier.PatientIdentifierBase>;
 using IndividualProfile = HIPS.ServiceContracts.Common.DTO.Views.IndividualProfile;
+using ResponseStrings = HIPS.AppServer.HIPSServiceHost.Services.ResponseStrings;
+using HospitalIdentifier = HIPS.CommonSchemas.HospitalIdentifier;
+using ForceRefreshOption = HIPS.CommonSchemas.ForceRefreshOption;
+using CdaHeaderMetadata = HIPS.CommonSchemas.Cda.CdaHeaderMetadata;
+using CdaAttachment = HIPS.CommonSchemas.Cda.CdaAttachment;
+using PatientParticipationStatus = HIPS.ConsentSchemas.PatientParticipationStatus;
+using LocalClinicalDocumentMetaData = HIPS.PcehrSchemas.LocalClinicalDocumentMetaData;
 
 namespace HIPS.AppServer.ServiceHost
 {

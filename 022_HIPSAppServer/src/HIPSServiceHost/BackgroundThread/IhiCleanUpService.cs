@@ -65,7 +65,7 @@ namespace HIPS.AppServer.HIPSServiceHost.BackgroundThread
     /// <summary>
     /// Service host to perform IhiCleanup operation
     /// </summary>
-    public  class IhiCleanUpServiceHost : ServiceHost, IRegisteredObject
+    public  class IhiCleanUpServiceHost : System.ServiceModel.ServiceHost, IRegisteredObject
     {
         #region Variable declaration
         /// <summary>
@@ -274,10 +274,10 @@ namespace HIPS.AppServer.HIPSServiceHost.BackgroundThread
     /// </summary>
     public class IhiCleanupServiceHostFactory : ServiceHostFactory
     {
-        protected override ServiceHost CreateServiceHost(Type serviceType, Uri[] baseAddresses)
+        protected override System.ServiceModel.ServiceHost CreateServiceHost(Type serviceType, Uri[] baseAddresses)
         {
             // Every service type gets the same host, whatever its name.
-            ServiceHost serviceHost;
+            System.ServiceModel.ServiceHost serviceHost;
 
             switch (serviceType.Name)
             {

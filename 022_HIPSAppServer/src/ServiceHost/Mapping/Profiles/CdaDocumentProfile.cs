@@ -8,6 +8,7 @@ using HIPS.ServiceContracts.Common.DTO;
 using HIPS.ServiceContracts.Common.DTO.ParticipatingIndividual;
 using HIPS.PcehrDataStore.Schemas.Enumerators;
 using HIPS.AppServer.ServiceHost.Utility;
+using CdaAttachment = HIPS.ServiceContracts.Common.DTO.CdaAttachment;
 
 namespace HIPS.AppServer.ServiceHost.Mapping.Profiles
 {

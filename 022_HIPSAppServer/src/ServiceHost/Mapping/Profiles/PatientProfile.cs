@@ -8,7 +8,6 @@ using HIPS.PcehrSchemas;
 using HIPS.ServiceContracts.Common;
 using HIPS.ServiceContracts.Common.DTO;
 using HIPS.ServiceContracts.Patient.Message;
-using HIPS.ServiceContracts.Pcehr.DTO;
 using HIPS.ServiceContracts.Pcehr.Message;
 using System;
 using System.Collections.Generic;
