@@ -1,5 +1,6 @@
 using System.ServiceModel;
 using HIPS.ServiceContracts.Common;
+using HIPS.ServiceContracts.Common.Fault;
 using WCFExtras.Wsdl.Documentation;
 
 namespace HIPS.ServiceContracts.ServiceInterfaces
@@ -17,8 +18,10 @@ namespace HIPS.ServiceContracts.ServiceInterfaces
         /// </summary>
         /// <param name="messageForm">The HL7 message in its pipe-delimited form.</param>
         /// <returns>The HL7 acknowledgement (ACK) in its pipe-delimited form; an error
-        /// acknowledgement when the message could not be loaded.</returns>
+        /// acknowledgement when the message could not be loaded. A message that cannot be read
+        /// is answered with a ServiceOperationFault.</returns>
         [OperationContract]
+        [FaultContract(typeof(ServiceOperationFault))]
         string NotifyPasEvent(string messageForm);
     }
 }
