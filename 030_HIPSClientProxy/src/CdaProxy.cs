@@ -32,5 +32,10 @@ namespace HIPS.Client.Proxy
         {
             return Channel.GetCdaContent(request);
         }
+
+        public CreateDischargeSummaryLevel1AResponse CreateDischargeSummaryLevel1A(CreateDischargeSummaryLevel1ARequest request)
+        {
+            return Channel.CreateDischargeSummaryLevel1A(request);
+        }
     }
 }

@@ -28,5 +28,15 @@ namespace HIPS.Client.Proxy
         {
             return Channel.HpiiDemographicSearch(hpiiDemographicQuery, user);
         }
+
+        public HpiiBatchAsyncSubmitResponse HpiiBatchSubmit(HpiiBatchAsyncSubmitRequest hpiiBatchAsyncSubmitRequest, UserDetails user)
+        {
+            return Channel.HpiiBatchSubmit(hpiiBatchAsyncSubmitRequest, user);
+        }
+
+        public HpiiBatchAsyncRetrieveResponse HpiiBatchRetrieve(HpiiBatchAsyncRetrieveRequest hpiiBatchAsyncRetrieveRequest, UserDetails user)
+        {
+            return Channel.HpiiBatchRetrieve(hpiiBatchAsyncRetrieveRequest, user);
+        }
     }
 }
