@@ -26,7 +26,7 @@ namespace HIPS.Client.Proxy
         {
         }
 
-        public HipsResponse UploadOrSupersedeDocument(byte[] cdaDocument, PatientIdentifierBase patientIdentifier, UserDetails user, Attachment[] attachments, DateTime admissionDate, string documentFormatCode = null)
+        public HipsResponse UploadOrSupersedeDocument(byte[] cdaDocument, PatientIdentifierBase patientIdentifier, UserDetails user, HIPS.PcehrSchemas.Attachment[] attachments, DateTime admissionDate, string documentFormatCode = null)
         {
             return Channel.UploadOrSupersedeDocument(cdaDocument, patientIdentifier, user, attachments, admissionDate, documentFormatCode);
         }
