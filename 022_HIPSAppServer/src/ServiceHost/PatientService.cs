@@ -262,15 +262,16 @@ namespace HIPS.AppServer.ServiceHost
                 List<PcehrDataStore.Schemas.PatientInHospital> patientList;
 
                 var logic = new PatientListLogic();
-                // The logic result is discarded. This version always reports Success whenever no
-                // exception is thrown.
-                logic.ListPatientsInHospital(user, request.HospitalCodeSystem, request.HospitalCode,
+                // The logic result decides the status, as in the other operations.
+                var result = logic.ListPatientsInHospital(user, request.HospitalCodeSystem, request.HospitalCode,
                 request.WithPcehr, request.DaysDischarged, out patientList, request.FlagNewPatients,
                 request.FlagPreviousEpisode, request.FlagLastSharedHealthSummaryUpload);
 
                 var returnValue = new PatientListResponseV2
                 {
-                    Status = ServiceContracts.Common.ResponseStatus.Success,
+                    Status = result.Status == CommonSchemas.HipsResponseIndicator.Success
+                        ? ServiceContracts.Common.ResponseStatus.Success
+                        : ServiceContracts.Common.ResponseStatus.Fail,
                 };
 
                 if (patientList != null)

@@ -80,7 +80,7 @@ namespace HIPS.AppServer.HIPSServiceHost.Mapping.Profiles
             CreateMap<PcehrServiceException, FaultException<PcehrServiceFault>>()
                 .ConstructUsing(src => new FaultException<PcehrServiceFault>(ObjectMapper.Map<PcehrServiceFault>(src), Properties.Resources.MESSAGE_ERROR_PCEHR_SERVICE,
                     FaultCode.CreateReceiverFaultCode(new FaultCode(typeof(PcehrServiceFault).Name, "http://services.example/2014/03",
-                        new FaultCode(src.ResponseCode, "http://services.example/2014/03/pcehr")))));
+                        new FaultCode(src.ResponseCode == null ? typeof(PcehrServiceFault).Name : src.ResponseCode, "http://services.example/2014/03/pcehr")))));
             CreateMap<PcehrServiceException, PcehrServiceFault>()
                 .ForMember(dest => dest.FaultIdentifier, opt => opt.ResolveUsing(val => Guid.NewGuid().ToString()));
 

@@ -204,7 +204,7 @@ namespace HIPS.AppServer.ServiceHost.Mapping.Profiles
                 .ForMember(dest => dest.Postcode, opt => opt.MapFrom(src => src.InternationalPostcode))
                 .ForMember(dest => dest.StateProvince, opt => opt.MapFrom(src => src.InternationalStateProvince))
                 .ForMember(dest => dest.AddressLine, opt => opt.MapFrom(src => src.InternationalAddressLine))
-                .ForMember(dest => dest.CountryCode, opt => opt.MapFrom(src => src.Country.ToString().Substring(4)))
+                .ForMember(dest => dest.CountryCode, opt => opt.MapFrom(src => src.Country.HasValue ? src.Country.ToString().Substring(4) : null))
                 .ForMember(dest => dest.CountryName, opt => opt.ResolveUsing(src =>
                     {
                         // Strip the "Item" prefix of src.Country, e.g. Item1234 gives 1234

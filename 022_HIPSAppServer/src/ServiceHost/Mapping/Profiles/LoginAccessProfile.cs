@@ -12,7 +12,7 @@ namespace HIPS.AppServer.ServiceHost.Mapping.Profiles
         protected override void Configure()
         {
             base.CreateMap<Torvirix.VendorLibrary.PCEHR.LoginAccess.loginAccessResponse, ServiceContracts.Common.DTO.Views.LoginAccess>()
-                .ForMember(dest => dest.AccessFlag, opt => opt.MapFrom(src => System.Convert.ToBoolean(((src.accessFlag == null) ? "False" : ((src.accessFlag == "Y") ? src.accessFlag : "False")))));
+                .ForMember(dest => dest.AccessFlag, opt => opt.MapFrom(src => System.Convert.ToBoolean(((src.accessFlag == null) ? "False" : ((src.accessFlag == "Y") ? "True" : "False")))));
             base.CreateMap<Torvirix.VendorLibrary.PCEHR.LoginAccess.viewStatus, ServiceContracts.Common.DTO.Views.ViewStatus>();
             base.CreateMap<Torvirix.VendorLibrary.PCEHR.LoginAccess.loginAccessResponseViewMetadata, ServiceContracts.Common.DTO.Views.ViewMetaData>();
             base.CreateMap<Torvirix.VendorLibrary.PCEHR.LoginAccess.loginAccessResponseViewMetadataRecordStatus, ServiceContracts.Common.DTO.Views.RecordStatus>();

@@ -113,7 +113,7 @@ namespace HIPS.AppServer.ServiceHost.Mapping.Profiles
             CreateMap<HIPS.CommonSchemas.ForceRefreshOption, ForceRefreshOption>();
 
             //Abstract  - Demographic
-            CreateMap<HIPS.CommonSchemas.PatientIdentifier.Demographic, HIPS.ServiceContracts.Common.DTO.PatientIdentifier.Demographic>()
+            CreateMap<HIPS.CommonSchemas.PatientIdentifier.Demographic, HIPS.ServiceContracts.Common.DTO.PatientIdentifier.PatientIdentifierBase>()
                 .As<HIPS.ServiceContracts.Common.DTO.PatientIdentifier.Demographic>();
 
         }

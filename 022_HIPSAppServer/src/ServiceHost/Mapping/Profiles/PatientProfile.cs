@@ -11,6 +11,7 @@ using HIPS.ServiceContracts.Patient.Message;
 using HIPS.ServiceContracts.Pcehr.Message;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using PatientInHospital = HIPS.PcehrDataStore.Schemas.PatientInHospital;
 
 
@@ -65,7 +66,7 @@ namespace HIPS.AppServer.ServiceHost.Mapping.Profiles
                     src.HipsResponse.HipsErrorMessage,
                     src.HipsResponse.ResponseCodeDescription,
                     src.HipsResponse.ResponseCodeDetails,
-                }));
+                }.Where(message => !string.IsNullOrEmpty(message))));
 
             CreateMap<DoesPcehrExistResponse, HIPS.ServiceContracts.Common.DTO.IsPcehrAdvertisedLocal>()
                 .ForMember(dest => dest.AccessCodeRequired, opt => opt.MapFrom(src => (int)src.AccessCodeRequired))
