@@ -17,7 +17,6 @@ using HIPS.CommonBusinessLogic.Ihi;
 using HIPS.CommonSchemas;
 using HIPS.PatientBusinessLogic;
 using HIPS.CommonBusinessLogic.Pcehr;
-using HIPS.PcehrDataStore.Utility;
 using HIPS.CommonBusinessLogic;
 using HIPS.CommonBusinessLogic.Document;
 using HIPS.PcehrSchemas;
