@@ -10,5 +10,7 @@ namespace HIPS.PcehrDataStore.Schemas
         public const string RegisterPcehr = "RegisterPcehr";
 
         public const string RemoveDocument = "RemoveDocument";
+
+        public const string DoesPcehrExist = "DoesPcehrExist";
     }
 }

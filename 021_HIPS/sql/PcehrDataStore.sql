@@ -1553,3 +1553,183 @@ INSERT INTO hips.UnitTypeCode (CodeSystemId, Code, Description) VALUES
 SELECT setval(pg_get_serial_sequence('hips.' || t, lower(t) || 'id'), 100)
 FROM unnest(ARRAY['Sex', 'State', 'Country', 'AddressType', 'RemovalStatus', 'DocumentType', 'DocumentFormat', 'Title',
     'Suffix', 'CodeSystem', 'Hospital', 'HospitalCode']) t;
+
+-- ==============================================================================================
+-- patient helper: the patient business logic (010) — the code lists and hospitals it caches,
+-- hospital patients and episodes it creates from HL7 messages, the patients it finds by IHI and by
+-- demographics, the document sets and orders of result messages, the IHI lookups left for the
+-- clean-up, the Medicare numbers left out of patient lists, and the lists of patients in hospital
+-- ==============================================================================================
+
+-- Every hospital, as hips.HospitalGet gives one.
+CREATE FUNCTION hips.HospitalGetAll()
+RETURNS TABLE (HospitalId integer, Name varchar, Description varchar, HealthProviderOrganisationId integer,
+    HealthProviderOrganisationNetworkId integer, HpiO varchar, HpioName varchar, HiCertSerial varchar,
+    PcehrCertSerial varchar, Logo bytea, DateCreated timestamp(3), DateModified timestamp(3))
+LANGUAGE sql AS $$
+    SELECT h.HospitalId, h.Name, h.Description, h.HealthProviderOrganisationId, o.HealthProviderOrganisationNetworkId,
+        o.Hpio, o.Name, o.HiCertSerial, o.PcehrCertSerial, h.Logo, h.DateCreated, h.DateModified
+    FROM hips.Hospital h
+    LEFT JOIN hips.HealthProviderOrganisation o ON o.HealthProviderOrganisationId = h.HealthProviderOrganisationId
+    ORDER BY h.HospitalId;
+$$;
+
+CREATE FUNCTION hips.DocumentTypeGet()
+RETURNS SETOF hips.DocumentType LANGUAGE sql AS $$
+    SELECT * FROM hips.DocumentType ORDER BY DocumentTypeId;
+$$;
+
+-- The document formats, each with the code and description of its code system.
+CREATE FUNCTION hips.DocumentFormatGet()
+RETURNS TABLE (DocumentFormatId integer, Code varchar, Description varchar, CodeSystemId integer, CodeSystemCode varchar,
+    CodeSystemDescription varchar, DateCreated timestamp(3), DateModified timestamp(3))
+LANGUAGE sql AS $$
+    SELECT f.DocumentFormatId, f.Code, f.Description, f.CodeSystemId, cs.Code, cs.Description, f.DateCreated, f.DateModified
+    FROM hips.DocumentFormat f JOIN hips.CodeSystem cs ON cs.CodeSystemId = f.CodeSystemId
+    ORDER BY f.DocumentFormatId;
+$$;
+
+CREATE FUNCTION hips.AddressTypeGet()
+RETURNS SETOF hips.AddressType LANGUAGE sql AS $$
+    SELECT * FROM hips.AddressType ORDER BY AddressTypeId;
+$$;
+
+CREATE FUNCTION hips.TitleGet()
+RETURNS SETOF hips.Title LANGUAGE sql AS $$
+    SELECT * FROM hips.Title ORDER BY TitleId;
+$$;
+
+CREATE FUNCTION hips.SuffixGet()
+RETURNS SETOF hips.Suffix LANGUAGE sql AS $$
+    SELECT * FROM hips.Suffix ORDER BY SuffixId;
+$$;
+
+CREATE FUNCTION hips.HealthProviderOrganisationGet()
+RETURNS SETOF hips.HealthProviderOrganisation LANGUAGE sql AS $$
+    SELECT * FROM hips.HealthProviderOrganisation ORDER BY HealthProviderOrganisationId;
+$$;
+
+CREATE FUNCTION hips.HospitalPatientInsert(p_HospitalId integer, p_PatientMasterId integer, p_Mrn varchar)
+RETURNS SETOF hips.HospitalPatient LANGUAGE sql AS $$
+    INSERT INTO hips.HospitalPatient (HospitalId, PatientMasterId, Mrn) VALUES (p_HospitalId, p_PatientMasterId, p_Mrn)
+    RETURNING *;
+$$;
+
+CREATE FUNCTION hips.EpisodeInsert(p_PatientId integer, p_SourceSystemEpisodeId varchar, p_EpisodeTypeId integer,
+    p_EpisodeLifecycleId integer, p_AdmissionDate timestamp, p_AdmissionReason varchar, p_DischargeDate timestamp,
+    p_ResponsibleProviderId integer, p_ConsentWithdrawn boolean)
+RETURNS SETOF hips.Episode LANGUAGE sql AS $$
+    INSERT INTO hips.Episode (PatientId, SourceSystemEpisodeId, EpisodeTypeId, EpisodeLifecycleId, AdmissionDate,
+        AdmissionReason, DischargeDate, ResponsibleProviderId, ConsentWithdrawn)
+    VALUES (p_PatientId, p_SourceSystemEpisodeId, p_EpisodeTypeId, p_EpisodeLifecycleId, p_AdmissionDate,
+        p_AdmissionReason, p_DischargeDate, p_ResponsibleProviderId, p_ConsentWithdrawn)
+    RETURNING *;
+$$;
+
+-- The patient master of the network that holds an IHI (its current IHI in the network), as
+-- hips.PatientMasterGet gives it.
+CREATE FUNCTION hips.PatientMasterGetByIhi(p_Ihi varchar, p_HealthProviderOrganisationNetworkId integer)
+RETURNS TABLE (PatientMasterId integer, CurrentSexId integer, DateOfBirth date, DateOfDeath timestamp(3),
+    MedicareNumber varchar, MedicareIrn varchar, DvaNumber varchar, StatePatientId varchar, Ihi varchar,
+    IhiStatusId integer, IhiRecordStatusId integer, IhiLastValidated timestamp(3), RegisteredFamilyName varchar,
+    RegisteredGivenName varchar, RegisteredSexId integer, RegisteredDateOfBirth timestamp(3), DateCreated timestamp(3),
+    DateModified timestamp(3))
+LANGUAGE sql AS $$
+    SELECT g.* FROM hips.PatientMasterIhi i,
+        LATERAL hips.PatientMasterGet(p_HealthProviderOrganisationNetworkId, i.PatientMasterId) g
+    WHERE i.Ihi = p_Ihi AND i.HealthProviderOrganisationNetworkId = p_HealthProviderOrganisationNetworkId
+    ORDER BY i.PatientMasterId
+    LIMIT 1;
+$$;
+
+-- The patient master of the network with a name (family and given names, ignoring case), date of
+-- birth and sex, and the Medicare card number and IRN or the DVA file number given (any patient
+-- when none is given), as hips.PatientMasterGet gives it.
+CREATE FUNCTION hips.PatientMasterGetByDemographics(p_FamilyName varchar, p_GivenNames varchar, p_DateOfBirth timestamp,
+    p_CurrentSexId integer, p_MedicareNumber varchar, p_MedicareIrn varchar, p_DvaNumber varchar,
+    p_HealthProviderOrganisationNetworkId integer)
+RETURNS TABLE (PatientMasterId integer, CurrentSexId integer, DateOfBirth date, DateOfDeath timestamp(3),
+    MedicareNumber varchar, MedicareIrn varchar, DvaNumber varchar, StatePatientId varchar, Ihi varchar,
+    IhiStatusId integer, IhiRecordStatusId integer, IhiLastValidated timestamp(3), RegisteredFamilyName varchar,
+    RegisteredGivenName varchar, RegisteredSexId integer, RegisteredDateOfBirth timestamp(3), DateCreated timestamp(3),
+    DateModified timestamp(3))
+LANGUAGE sql AS $$
+    SELECT g.* FROM hips.PatientMaster pm,
+        LATERAL hips.PatientMasterGet(p_HealthProviderOrganisationNetworkId, pm.PatientMasterId) g
+    WHERE pm.DateOfBirth = p_DateOfBirth::date AND pm.CurrentSexId = p_CurrentSexId
+      AND (p_MedicareNumber IS NULL OR (pm.MedicareNumber = p_MedicareNumber
+           AND (p_MedicareIrn IS NULL OR pm.MedicareIrn = p_MedicareIrn)))
+      AND (p_DvaNumber IS NULL OR upper(pm.DvaNumber) = upper(p_DvaNumber))
+      AND EXISTS (SELECT 1 FROM hips.PatientMasterName n WHERE n.PatientMasterId = pm.PatientMasterId
+                  AND upper(n.FamilyName) = upper(p_FamilyName)
+                  AND upper(coalesce(n.GivenNames, '')) = upper(coalesce(p_GivenNames, '')))
+      AND EXISTS (SELECT 1 FROM hips.HospitalPatient hp
+                  JOIN hips.Hospital h ON h.HospitalId = hp.HospitalId
+                  JOIN hips.HealthProviderOrganisation o ON o.HealthProviderOrganisationId = h.HealthProviderOrganisationId
+                  WHERE hp.PatientMasterId = pm.PatientMasterId
+                    AND o.HealthProviderOrganisationNetworkId = p_HealthProviderOrganisationNetworkId)
+    ORDER BY pm.PatientMasterId
+    LIMIT 1;
+$$;
+
+-- The document set made for a document type in an episode from result messages, and the orders
+-- (placer and filler order numbers) whose reports belong to it.
+CREATE TABLE hips.CdaSetNumber (
+    CdaSetNumberId integer GENERATED BY DEFAULT AS IDENTITY PRIMARY KEY,
+    EpisodeId integer NOT NULL REFERENCES hips.Episode,
+    DocumentTypeId integer NOT NULL REFERENCES hips.DocumentType,
+    DateCreated timestamp(3) NOT NULL DEFAULT LOCALTIMESTAMP,
+    DateModified timestamp(3) NOT NULL DEFAULT LOCALTIMESTAMP
+);
+
+CREATE TABLE hips.FillerOrderNumber (
+    FillerOrderNumberId integer GENERATED BY DEFAULT AS IDENTITY PRIMARY KEY,
+    CdaSetNumberId integer NOT NULL REFERENCES hips.CdaSetNumber,
+    PlacerOrderNumber varchar(128),
+    FillerOrderNumber varchar(128) NOT NULL,
+    DateCreated timestamp(3) NOT NULL DEFAULT LOCALTIMESTAMP,
+    DateModified timestamp(3) NOT NULL DEFAULT LOCALTIMESTAMP
+);
+
+CREATE FUNCTION hips.CdaSetNumberGet(p_EpisodeId integer, p_DocumentTypeId integer)
+RETURNS SETOF hips.CdaSetNumber LANGUAGE sql AS $$
+    SELECT * FROM hips.CdaSetNumber WHERE EpisodeId = p_EpisodeId AND DocumentTypeId = p_DocumentTypeId
+    ORDER BY CdaSetNumberId LIMIT 1;
+$$;
+
+CREATE FUNCTION hips.CdaSetNumberInsert(p_EpisodeId integer, p_DocumentTypeId integer)
+RETURNS SETOF hips.CdaSetNumber LANGUAGE sql AS $$
+    INSERT INTO hips.CdaSetNumber (EpisodeId, DocumentTypeId) VALUES (p_EpisodeId, p_DocumentTypeId) RETURNING *;
+$$;
+
+-- Records an order in a document set, unless the set already has it.
+CREATE FUNCTION hips.FillerOrderNumberInsert(p_CdaSetNumberId integer, p_PlacerOrderNumber varchar,
+    p_FillerOrderNumber varchar)
+RETURNS SETOF hips.FillerOrderNumber LANGUAGE sql AS $$
+    INSERT INTO hips.FillerOrderNumber (CdaSetNumberId, PlacerOrderNumber, FillerOrderNumber)
+    SELECT p_CdaSetNumberId, p_PlacerOrderNumber, p_FillerOrderNumber
+    WHERE NOT EXISTS (SELECT 1 FROM hips.FillerOrderNumber f
+                      WHERE f.CdaSetNumberId = p_CdaSetNumberId AND f.FillerOrderNumber = p_FillerOrderNumber)
+    RETURNING *;
+$$;
+
+-- The episodes at a hospital whose document sets hold a filler order number.
+CREATE FUNCTION hips.EpisodeGetByFillerOrderNumber(p_FillerOrderNumber varchar, p_HospitalId integer)
+RETURNS SETOF hips.Episode LANGUAGE sql AS $$
+    SELECT DISTINCT e.* FROM hips.Episode e
+    JOIN hips.HospitalPatient hp ON hp.PatientId = e.PatientId
+    JOIN hips.CdaSetNumber c ON c.EpisodeId = e.EpisodeId
+    JOIN hips.FillerOrderNumber f ON f.CdaSetNumberId = c.CdaSetNumberId
+    WHERE f.FillerOrderNumber = p_FillerOrderNumber AND hp.HospitalId = p_HospitalId
+    ORDER BY e.EpisodeId;
+$$;
+
+-- Leaves a patient for the IHI clean-up to look up again for an organisation, unless it already is.
+CREATE FUNCTION hips.PendingIhiPcehrLookupInsert(p_PatientMasterId integer, p_HealthProviderOrganisationId integer)
+RETURNS SETOF hips.PendingIhiPcehrLookup LANGUAGE sql AS $$
+    INSERT INTO hips.PendingIhiPcehrLookup (PatientMasterId, HealthProviderOrganisationId)
+    SELECT p_PatientMasterId, p_HealthProviderOrganisationId
+    WHERE NOT EXISTS (SELECT 1 FROM hips.PendingIhiPcehrLookup l WHERE l.PatientMasterId = p_PatientMasterId
+                      AND l.HealthProviderOrganisationId = p_HealthProviderOrganisationId)
+    RETURNING *;
+$$;

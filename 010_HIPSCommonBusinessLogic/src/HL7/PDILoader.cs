@@ -169,7 +169,7 @@ namespace HIPS.CommonBusinessLogic.HL7
                 // If the setting is missing or cannot be parsed, the period becomes 0. Every
                 // existing patient then meets the "validation due" test below.
                 int.TryParse(ConfigurationManager.AppSettings["IhiValidationPeriodDays"], out ihiValidationPeriodDays);
-                TimeSpan ihiValidityPeriod = DateTime.Now.Subtract(patientMaster.IhiLastValidated.Value);
+                TimeSpan ihiValidityPeriod = DateTime.Now.Subtract(patientMaster.IhiLastValidated ?? DateTime.MinValue);
 
                 if (!Configuration.Settings.Instance.BypassHIService)
                 {
@@ -816,9 +816,9 @@ namespace HIPS.CommonBusinessLogic.HL7
             // MinimumDataset identifiers take priority as the primary ID. When there is exactly
             // one, any MRN becomes the secondary ID.
             int primaryIdCount = message.PatientIdentification.PatientIdentifierList.Where(
-                pi => pi.identifiertypecode == HIPS.HL7.Common.Enumerators.IdentifierTypeCode.MinimumDataset.ToString()).Count();
+                pi => pi.identifiertypecode == PatientLoader.TypeCode(HIPS.HL7.Common.Enumerators.IdentifierTypeCode.MinimumDataset)).Count();
             int mrnCount = message.PatientIdentification.PatientIdentifierList.Where(
-                mrn => mrn.identifiertypecode == HIPS.HL7.Common.Enumerators.IdentifierTypeCode.MedicalRecordNumber.ToString()).Count();
+                mrn => mrn.identifiertypecode == PatientLoader.TypeCode(HIPS.HL7.Common.Enumerators.IdentifierTypeCode.MedicalRecordNumber)).Count();
 
             primaryId = null;
             secondaryId = null;
@@ -845,7 +845,7 @@ namespace HIPS.CommonBusinessLogic.HL7
             else if (mrnCount > 1)
             {
                 using (IEnumerator<CX> mrns = message.PatientIdentification.PatientIdentifierList.Where(
-                    mrn => mrn.identifiertypecode == HIPS.HL7.Common.Enumerators.IdentifierTypeCode.MedicalRecordNumber.ToString()).GetEnumerator())
+                    mrn => mrn.identifiertypecode == PatientLoader.TypeCode(HIPS.HL7.Common.Enumerators.IdentifierTypeCode.MedicalRecordNumber)).GetEnumerator())
                 {
                     while (mrns.MoveNext())
                     {

@@ -86,6 +86,8 @@ namespace HIPS.CommonBusinessLogic.Ihi {
       var patientIdentifier = new PatientMasterId(patientMaster.PatientMasterId.Value, null, null, hospital.HospitalId);
       doesPcehrExist.IsPcehrAdvertised(patientIdentifier, patientMaster.DateOfBirth, cleanupUser, false);
       this.patientAccess.PendingIhiPcehrLookupDataAccess.Delete(pendingLookup);
+      numberCleaned++;
+      numberConsecutiveUnavailable = 0;
      }
     }
     catch (IhiServiceUnavailableException e) {
@@ -112,8 +114,7 @@ namespace HIPS.CommonBusinessLogic.Ihi {
     var error = string.Format(ConstantsResource.NumberOfPatientsWithError, h.Value, h.Key);
     EventLogger.WriteLog(ConstantsResource.ErrorIhiCleanupEncounteredError, new Exception(error), ihiCleanupUser, LogMessage.IhiCleanupEncounteredError);
    }
-   // The first figure is cleaned plus failed, so record lookups that succeeded are not included.
-   description = string.Format(ConstantsResource.NumberOfPatientsCleanedAndFailed, numberCleaned + numberFailed, numberFailed);
+   description = string.Format(ConstantsResource.NumberOfPatientsCleanedAndFailed, numberCleaned, numberFailed);
    EventLogger.WriteLog(ConstantsResource.InfoIhiCleanupFinish, new Exception(description), ihiCleanupUser, LogMessage.IhiCleanupFinished);
   }
   private static void HandleException(ref int numberFailed, Dictionary<string, int> failureMessages, Exception e) {

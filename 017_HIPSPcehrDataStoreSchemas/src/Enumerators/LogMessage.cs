@@ -103,6 +103,22 @@ namespace HIPS.PcehrDataStore.Schemas.Enumerators
         UnhandledExceptionMessageError = 94,
         Unknown = 95,
         ViewNoViewItems = 96,
-        WarningHpiValidationFailed = 97
+        WarningHpiValidationFailed = 97,
+
+        // The events of the patient business logic and its data access (200 on).
+        ErrorMessageDocumentTypeGet = 200,
+        ErrorMessageDocumentFormatGet = 201,
+        ErrorMessageTitleGet = 202,
+        ErrorMessageSuffixGet = 203,
+        ErrorMessageHealthProviderOrganisationGetAll = 204,
+        ErrorMessageCdaSetNumberGetByEpisodeAndDocumentType = 205,
+        ErrorMessageEpisodeByFillerOrderNumberGet = 206,
+        ErrorMessagePatientMasterGetByIhi = 207,
+        ErrorMessagePatientMasterGetByDemographics = 208,
+        ErrorMessagePatientInHospitalList = 209,
+        ErrorMessagePatientInHospitalEpisodeList = 210,
+        ErrorEpisodePatientExtendedDetailsGet = 211,
+        ErrorMessageAddressTypeGet = 212,
+        InfoMessageDateOfDeathBeforeSQLDateMin = 213
     }
 }

@@ -6,6 +6,15 @@ namespace HIPS.HL7.Common.DataStructure
     public class XCN : HL7DataStructure
     {
         /// <summary>
+        /// Gets or sets the ID number (XCN-1), the provider's identifier.
+        /// </summary>
+        public string IDnumber
+        {
+            get { return GetText(1); }
+            set { SetText(1, value); }
+        }
+
+        /// <summary>
         /// Gets the family name (XCN-2).
         /// </summary>
         public FN familylastname

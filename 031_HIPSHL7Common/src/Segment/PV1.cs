@@ -21,5 +21,37 @@ namespace HIPS.HL7.Common.Segment
         {
             get { return GetStructure<CX>(19); }
         }
+
+        /// <summary>
+        /// Gets the patient class (PV1-2, HL7 table 0004), for example I for an inpatient.
+        /// </summary>
+        public string PatientClass
+        {
+            get { return GetString(2); }
+        }
+
+        /// <summary>
+        /// Gets the attending doctors (PV1-7).
+        /// </summary>
+        public XCN[] AttendingDoctor
+        {
+            get { return GetRepeating<XCN>(7); }
+        }
+
+        /// <summary>
+        /// Gets the admit date/time (PV1-44).
+        /// </summary>
+        public TS AdmitDateTime
+        {
+            get { return GetStructure<TS>(44); }
+        }
+
+        /// <summary>
+        /// Gets the discharge date/time (PV1-45, its first repetition).
+        /// </summary>
+        public TS DischargeDateTime
+        {
+            get { return GetStructure<TS>(45); }
+        }
     }
 }

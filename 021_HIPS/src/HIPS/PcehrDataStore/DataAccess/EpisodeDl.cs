@@ -67,5 +67,50 @@ namespace HIPS.PcehrDataStore.DataAccess
                 return Update(item, command);
             }
         }
+
+        /// <summary>
+        /// Inserts an episode; it receives its key.
+        /// </summary>
+        /// <param name="item">The episode.</param>
+        /// <param name="transaction">If this is called in a transaction, this is the current transaction.</param>
+        /// <returns>True when the episode was inserted.</returns>
+        public bool Insert(Episode item, SqlTransaction transaction = null)
+        {
+            using (SqlCommand command = GetSqlCommand("hips.EpisodeInsert", transaction))
+            {
+                return Insert(item, command);
+            }
+        }
+
+        /// <summary>
+        /// Gets the episodes at a hospital whose documents hold a filler order number.
+        /// </summary>
+        /// <param name="fillerOrderNumber">The filler order number (OBR-3) of a result message.</param>
+        /// <param name="hospitalId">The hospital.</param>
+        /// <param name="transaction">If this is called in a transaction, this is the current transaction.</param>
+        /// <returns>The episodes; an empty list when there are none or the read failed.</returns>
+        public List<Episode> GetAllByFillerOrderNumber(string fillerOrderNumber, int hospitalId, SqlTransaction transaction = null)
+        {
+            List<Episode> result = new List<Episode>();
+            try
+            {
+                using (SqlCommand command = GetSqlCommand("hips.EpisodeGetByFillerOrderNumber", transaction))
+                {
+                    AddStringParameter("@FillerOrderNumber", fillerOrderNumber, command);
+                    AddIntParameter("@HospitalId", hospitalId, command);
+                    result = GetPopulatedBusinessList<Episode>(command.ExecuteReader());
+                    if (transaction == null)
+                    {
+                        command.Connection.Close();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                EventLogger.WriteLog(ConstantsResource.ErrorMessageEpisodeByFillerOrderNumberGet, ex, User, LogMessage.ErrorMessageEpisodeByFillerOrderNumberGet);
+            }
+
+            return result;
+        }
     }
 }

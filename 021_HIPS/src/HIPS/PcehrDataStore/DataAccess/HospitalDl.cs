@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Linq;
 using HIPS.Common.DataStore.DataAccess;
 using HIPS.Common.PcehrDataStore.DataAccess;
 using HIPS.PcehrDataStore.Schemas;
@@ -41,6 +43,35 @@ namespace HIPS.PcehrDataStore.DataAccess
                 EventLogger.WriteLog(ConstantsResource.ErrorMessageHospitalGet, ex, User, LogMessage.ErrorMessageHospitalGet);
                 return null;
             }
+        }
+
+        /// <summary>
+        /// Gets every hospital with its health provider organisation details and its codes.
+        /// </summary>
+        /// <returns>The hospitals; an empty list when there are none or the read failed.</returns>
+        public List<Hospital> GetAll()
+        {
+            List<Hospital> hospitals = new List<Hospital>();
+            try
+            {
+                using (SqlCommand command = GetSqlCommand("hips.HospitalGetAll"))
+                {
+                    hospitals = GetPopulatedBusinessList<Hospital>(command.ExecuteReader());
+                    command.Connection.Close();
+                }
+
+                List<HospitalCode> codes = new HospitalCodeDl { User = User }.GetAll(null);
+                foreach (Hospital hospital in hospitals)
+                {
+                    hospital.Codes = codes.Where(c => c.HospitalId == hospital.HospitalId).ToList();
+                }
+            }
+            catch (Exception ex)
+            {
+                EventLogger.WriteLog(ConstantsResource.ErrorMessageHospitalGet, ex, User, LogMessage.ErrorMessageHospitalGet);
+            }
+
+            return hospitals;
         }
     }
 }

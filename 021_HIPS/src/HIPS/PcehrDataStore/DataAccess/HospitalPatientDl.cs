@@ -149,5 +149,19 @@ namespace HIPS.PcehrDataStore.DataAccess
 
             return new HipsResponse(HipsResponseIndicator.Success);
         }
+
+        /// <summary>
+        /// Inserts a hospital patient; it receives its key.
+        /// </summary>
+        /// <param name="item">The hospital patient.</param>
+        /// <param name="transaction">If this is called in a transaction, this is the current transaction.</param>
+        /// <returns>True when the hospital patient was inserted.</returns>
+        public bool Insert(HospitalPatient item, SqlTransaction transaction = null)
+        {
+            using (SqlCommand command = GetSqlCommand("hips.HospitalPatientInsert", transaction))
+            {
+                return Insert(item, command);
+            }
+        }
     }
 }

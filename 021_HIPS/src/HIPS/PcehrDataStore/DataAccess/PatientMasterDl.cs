@@ -186,5 +186,73 @@ namespace HIPS.PcehrDataStore.DataAccess
                 && new AddressDl { User = User }.Update(item.Addresses, patientMasterId, transaction)
                 && new ContactDl { User = User }.Update(item.Contacts, patientMasterId, transaction);
         }
+
+        /// <summary>
+        /// Gets the patient master that holds an IHI in a network.
+        /// </summary>
+        /// <param name="ihi">The IHI.</param>
+        /// <param name="healthProviderOrganisationNetworkId">The network.</param>
+        /// <param name="patientMaster">The patient master; a new, unsaved one when none was found.</param>
+        /// <param name="transaction">If this is called in a transaction, this is the current transaction.</param>
+        /// <returns>Success when found, PatientNotFound when there is no such patient, and Fail when
+        /// the read failed.</returns>
+        public HipsResponse GetByIhi(string ihi, int healthProviderOrganisationNetworkId, out PatientMaster patientMaster, SqlTransaction transaction = null)
+        {
+            patientMaster = new PatientMaster();
+            try
+            {
+                using (SqlCommand command = GetSqlCommand("hips.PatientMasterGetByIhi", transaction))
+                {
+                    AddStringParameter("@Ihi", ihi, command);
+                    AddIntParameter("@HealthProviderOrganisationNetworkId", healthProviderOrganisationNetworkId, command);
+                    return Read(command, patientMaster, transaction);
+                }
+            }
+            catch (Exception ex)
+            {
+                EventLogger.WriteLog(ConstantsResource.ErrorMessagePatientMasterGetByIhi, ex, User, LogMessage.ErrorMessagePatientMasterGetByIhi);
+                return new HipsResponse(HipsResponseIndicator.Fail, ConstantsResource.ErrorMessagePatientMasterGetByIhi);
+            }
+        }
+
+        /// <summary>
+        /// Gets the patient master of a network with a name, date of birth and sex, and the Medicare
+        /// card number (with IRN) or DVA file number given.
+        /// </summary>
+        /// <param name="familyName">The family name.</param>
+        /// <param name="givenNames">The given names.</param>
+        /// <param name="dateOfBirth">The date of birth.</param>
+        /// <param name="sexId">The sex.</param>
+        /// <param name="medicareNumber">The Medicare card number, or null.</param>
+        /// <param name="medicareIrn">The Medicare IRN, or null.</param>
+        /// <param name="dvaNumber">The DVA file number, or null.</param>
+        /// <param name="healthProviderOrganisationNetworkId">The network.</param>
+        /// <param name="patientMaster">The patient master; a new, unsaved one when none was found.</param>
+        /// <returns>Success when found, PatientNotFound when there is no such patient, and Fail when
+        /// the read failed.</returns>
+        public HipsResponse GetByDemographics(string familyName, string givenNames, DateTime dateOfBirth, int sexId, string medicareNumber, string medicareIrn, string dvaNumber, int healthProviderOrganisationNetworkId, out PatientMaster patientMaster)
+        {
+            patientMaster = new PatientMaster();
+            try
+            {
+                using (SqlCommand command = GetSqlCommand("hips.PatientMasterGetByDemographics"))
+                {
+                    AddStringParameter("@FamilyName", familyName, command);
+                    AddStringParameter("@GivenNames", givenNames, command);
+                    AddDateParameter("@DateOfBirth", dateOfBirth, command);
+                    AddIntParameter("@CurrentSexId", sexId, command);
+                    AddStringParameter("@MedicareNumber", medicareNumber, command);
+                    AddStringParameter("@MedicareIrn", medicareIrn, command);
+                    AddStringParameter("@DvaNumber", dvaNumber, command);
+                    AddIntParameter("@HealthProviderOrganisationNetworkId", healthProviderOrganisationNetworkId, command);
+                    return Read(command, patientMaster, null);
+                }
+            }
+            catch (Exception ex)
+            {
+                EventLogger.WriteLog(ConstantsResource.ErrorMessagePatientMasterGetByDemographics, ex, User, LogMessage.ErrorMessagePatientMasterGetByDemographics);
+                return new HipsResponse(HipsResponseIndicator.Fail, ConstantsResource.ErrorMessagePatientMasterGetByDemographics);
+            }
+        }
     }
 }

@@ -59,5 +59,18 @@ namespace HIPS.PcehrDataStore.DataAccess
                 return Delete(item, command);
             }
         }
+
+        /// <summary>
+        /// Inserts a pending lookup for the IHI clean-up to try again; it receives its key.
+        /// </summary>
+        /// <param name="item">The pending lookup.</param>
+        /// <returns>True when it was inserted.</returns>
+        public bool Insert(PendingIhiPcehrLookup item)
+        {
+            using (SqlCommand command = GetSqlCommand("hips.PendingIhiPcehrLookupInsert"))
+            {
+                return Insert(item, command);
+            }
+        }
     }
 }
