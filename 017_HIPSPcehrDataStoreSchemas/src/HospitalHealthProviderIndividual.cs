@@ -30,6 +30,14 @@ namespace HIPS.PcehrDataStore.Schemas
         public string CisProviderIdentifier { get; set; }
 
         /// <summary>
+        /// The hospital's patient administration system's identifier of the provider, such as the
+        /// attending doctor of a visit (PV1-7).
+        /// </summary>
+        [DataMember]
+        [DataBaseInfoAttributes(DatabaseColumnType.InWhereArray)]
+        public string PasProviderIdentifier { get; set; }
+
+        /// <summary>
         /// The code the organisation knows the provider by, joined in by the read procedure.
         /// </summary>
         [DataMember]

@@ -1733,3 +1733,275 @@ RETURNS SETOF hips.PendingIhiPcehrLookup LANGUAGE sql AS $$
                       AND l.HealthProviderOrganisationId = p_HealthProviderOrganisationId)
     RETURNING *;
 $$;
+
+-- The hospitals' providers carry, besides the identifier of the hospital's clinical systems, the
+-- identifier of its patient administration system (the attending doctor of a visit, PV1-7); a
+-- provider is found by either.
+ALTER TABLE hips.HospitalHealthProviderIndividual ADD COLUMN PasProviderIdentifier varchar(64);
+
+DROP FUNCTION hips.HospitalHealthProviderIndividualGet(integer, varchar, integer);
+DROP FUNCTION hips.HospitalHealthProviderIndividualGetAll(varchar);
+DROP FUNCTION hips.HospitalHealthProviderIndividualInsert(integer, integer, varchar);
+DROP FUNCTION hips.HospitalHealthProviderIndividualUpdate(integer, integer, varchar);
+DROP VIEW hips.HospitalHealthProviderIndividualCode;
+
+CREATE VIEW hips.HospitalHealthProviderIndividualCode AS
+    SELECT hhpi.*, hpi.LocalProviderCode
+    FROM hips.HospitalHealthProviderIndividual hhpi
+    JOIN hips.HealthProviderIndividual hpi ON hpi.HealthProviderIndividualId = hhpi.HealthProviderIndividualId;
+
+CREATE FUNCTION hips.HospitalHealthProviderIndividualGet(p_HospitalId integer, p_Identifier varchar DEFAULT NULL,
+    p_HealthProviderIndividualId integer DEFAULT NULL)
+RETURNS SETOF hips.HospitalHealthProviderIndividualCode LANGUAGE sql AS $$
+    SELECT * FROM hips.HospitalHealthProviderIndividualCode
+    WHERE HospitalId = p_HospitalId
+      AND (p_Identifier IS NULL OR CisProviderIdentifier = p_Identifier OR PasProviderIdentifier = p_Identifier)
+      AND (p_HealthProviderIndividualId IS NULL OR HealthProviderIndividualId = p_HealthProviderIndividualId)
+    ORDER BY CisProviderIdentifier = p_Identifier DESC, HealthProviderIndividualId;
+$$;
+
+CREATE FUNCTION hips.HospitalHealthProviderIndividualGetAll(p_HospitalCodeSystem varchar)
+RETURNS SETOF hips.HospitalHealthProviderIndividualCode LANGUAGE sql AS $$
+    SELECT hhpi.* FROM hips.HospitalHealthProviderIndividualCode hhpi
+    WHERE EXISTS (SELECT 1 FROM hips.HospitalCode hc JOIN hips.CodeSystem cs ON cs.CodeSystemId = hc.CodeSystemId
+                  WHERE hc.HospitalId = hhpi.HospitalId AND cs.Code = p_HospitalCodeSystem)
+    ORDER BY hhpi.HospitalId, hhpi.HealthProviderIndividualId;
+$$;
+
+CREATE FUNCTION hips.HospitalHealthProviderIndividualInsert(p_HospitalId integer, p_HealthProviderIndividualId integer,
+    p_CisProviderIdentifier varchar, p_PasProviderIdentifier varchar)
+RETURNS SETOF hips.HospitalHealthProviderIndividual LANGUAGE sql AS $$
+    INSERT INTO hips.HospitalHealthProviderIndividual (HospitalId, HealthProviderIndividualId, CisProviderIdentifier,
+        PasProviderIdentifier)
+    VALUES (p_HospitalId, p_HealthProviderIndividualId, p_CisProviderIdentifier, p_PasProviderIdentifier)
+    RETURNING *;
+$$;
+
+-- Called through BaseDl.Insert (no DateModified is sent): sets the hospital's identifiers of the provider.
+CREATE FUNCTION hips.HospitalHealthProviderIndividualUpdate(p_HospitalId integer, p_HealthProviderIndividualId integer,
+    p_CisProviderIdentifier varchar, p_PasProviderIdentifier varchar)
+RETURNS SETOF hips.HospitalHealthProviderIndividual LANGUAGE sql AS $$
+    UPDATE hips.HospitalHealthProviderIndividual
+    SET CisProviderIdentifier = p_CisProviderIdentifier, PasProviderIdentifier = p_PasProviderIdentifier,
+        DateModified = clock_timestamp()
+    WHERE HospitalId = p_HospitalId AND HealthProviderIndividualId = p_HealthProviderIndividualId
+    RETURNING *;
+$$;
+
+-- The local providers of a network, with the codes of their titles and suffixes.
+CREATE FUNCTION hips.HealthProviderIndividualGetAll(p_HealthProviderOrganisationNetworkId integer)
+RETURNS SETOF hips.HealthProviderIndividualName LANGUAGE sql AS $$
+    SELECT * FROM hips.HealthProviderIndividualName
+    WHERE HealthProviderOrganisationNetworkId = p_HealthProviderOrganisationNetworkId
+    ORDER BY HealthProviderIndividualId;
+$$;
+
+CREATE FUNCTION hips.HealthProviderIndividualInsert(p_HealthProviderOrganisationNetworkId integer,
+    p_LocalProviderCode varchar, p_TitleId integer, p_GivenNames varchar, p_FamilyName varchar, p_SuffixId integer,
+    p_HpiI varchar, p_HpiiStatusId integer, p_HpiiLastValidated timestamp, p_DeactivatedDate timestamp)
+RETURNS SETOF hips.HealthProviderIndividual LANGUAGE sql AS $$
+    INSERT INTO hips.HealthProviderIndividual (HealthProviderOrganisationNetworkId, LocalProviderCode, TitleId,
+        GivenNames, FamilyName, SuffixId, HpiI, HpiiStatusId, HpiiLastValidated, DeactivatedDate)
+    VALUES (p_HealthProviderOrganisationNetworkId, p_LocalProviderCode, p_TitleId, p_GivenNames, p_FamilyName,
+        p_SuffixId, p_HpiI, p_HpiiStatusId, p_HpiiLastValidated, p_DeactivatedDate)
+    RETURNING *;
+$$;
+
+CREATE FUNCTION hips.HealthProviderIndividualUpdate(p_HealthProviderIndividualId integer,
+    p_HealthProviderOrganisationNetworkId integer, p_LocalProviderCode varchar, p_TitleId integer, p_GivenNames varchar,
+    p_FamilyName varchar, p_SuffixId integer, p_HpiI varchar, p_HpiiStatusId integer, p_HpiiLastValidated timestamp,
+    p_DeactivatedDate timestamp, p_DateModified timestamp)
+RETURNS SETOF hips.HealthProviderIndividual LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY UPDATE hips.HealthProviderIndividual p SET
+        HealthProviderOrganisationNetworkId = p_HealthProviderOrganisationNetworkId, LocalProviderCode = p_LocalProviderCode,
+        TitleId = p_TitleId, GivenNames = p_GivenNames, FamilyName = p_FamilyName, SuffixId = p_SuffixId, HpiI = p_HpiI,
+        HpiiStatusId = p_HpiiStatusId, HpiiLastValidated = p_HpiiLastValidated, DeactivatedDate = p_DeactivatedDate,
+        DateModified = clock_timestamp()
+    WHERE p.HealthProviderIndividualId = p_HealthProviderIndividualId AND p.DateModified = p_DateModified
+    RETURNING p.*;
+    IF NOT FOUND THEN
+        RAISE EXCEPTION 'Health provider individual % has been changed or deleted since it was read.',
+            p_HealthProviderIndividualId;
+    END IF;
+END $$;
+
+-- The audit of the HPI-I lookups made with the HI Service: what was searched for and found, and
+-- the request and response.
+CREATE TABLE hips.HpiiLookupAudit (
+    HpiiLookupAuditId integer GENERATED BY DEFAULT AS IDENTITY PRIMARY KEY,
+    BatchIdentifier varchar(64),
+    BatchItemId integer,
+    HpiO varchar(16),
+    Operator varchar(200),
+    OperatorHpiI varchar(16),
+    HiWebServiceName varchar(100),
+    HiWebServiceVersion varchar(20),
+    IdentifierType varchar(20),
+    IdentifierValue varchar(64),
+    HpiiNumber varchar(16),
+    HpiiStatusId integer,
+    RegistrationId varchar(64),
+    FamilyName varchar(80),
+    GivenNames varchar(100),
+    Sex varchar(1),
+    DateOfBirth timestamp(3),
+    AustralianState varchar(3),
+    Postcode varchar(10),
+    CountryCode varchar(10),
+    Message text,
+    Request text,
+    Response text,
+    ServiceMessageRequestID varchar(64),
+    ServiceMessageResponseID varchar(64),
+    DateCreated timestamp(3) NOT NULL DEFAULT LOCALTIMESTAMP,
+    DateModified timestamp(3) NOT NULL DEFAULT LOCALTIMESTAMP
+);
+
+CREATE FUNCTION hips.HpiiLookupAuditInsert(p_AustralianState varchar, p_BatchIdentifier varchar, p_BatchItemId integer,
+    p_CountryCode varchar, p_DateOfBirth timestamp, p_FamilyName varchar, p_GivenNames varchar, p_HiWebServiceName varchar,
+    p_HiWebServiceVersion varchar, p_HpiiNumber varchar, p_HpiiStatusId integer, p_HpiO varchar, p_IdentifierType varchar,
+    p_IdentifierValue varchar, p_Message varchar, p_Operator varchar, p_OperatorHpiI varchar, p_Postcode varchar,
+    p_RegistrationId varchar, p_Request varchar, p_Response varchar, p_ServiceMessageRequestID varchar,
+    p_ServiceMessageResponseID varchar, p_Sex varchar)
+RETURNS SETOF hips.HpiiLookupAudit LANGUAGE sql AS $$
+    INSERT INTO hips.HpiiLookupAudit (AustralianState, BatchIdentifier, BatchItemId, CountryCode, DateOfBirth, FamilyName,
+        GivenNames, HiWebServiceName, HiWebServiceVersion, HpiiNumber, HpiiStatusId, HpiO, IdentifierType,
+        IdentifierValue, Message, Operator, OperatorHpiI, Postcode, RegistrationId, Request, Response,
+        ServiceMessageRequestID, ServiceMessageResponseID, Sex)
+    VALUES (p_AustralianState, p_BatchIdentifier, p_BatchItemId, p_CountryCode, p_DateOfBirth, p_FamilyName,
+        p_GivenNames, p_HiWebServiceName, p_HiWebServiceVersion, p_HpiiNumber, p_HpiiStatusId, p_HpiO, p_IdentifierType,
+        p_IdentifierValue, p_Message, p_Operator, p_OperatorHpiI, p_Postcode, p_RegistrationId, p_Request, p_Response,
+        p_ServiceMessageRequestID, p_ServiceMessageResponseID, p_Sex)
+    RETURNING *;
+$$;
+
+-- The Medicare card numbers left out of the lists of admitted patients (such as numbers shared by
+-- many patients).
+CREATE TABLE hips.MedicareExclusion (
+    MedicareExclusionId integer GENERATED BY DEFAULT AS IDENTITY PRIMARY KEY,
+    MedicareNumber varchar(12) NOT NULL,
+    Description varchar(200),
+    DateCreated timestamp(3) NOT NULL DEFAULT LOCALTIMESTAMP,
+    DateModified timestamp(3) NOT NULL DEFAULT LOCALTIMESTAMP
+);
+
+-- The patients in a hospital: one row per hospital patient (or the one given) with its latest
+-- episode that is not cancelled, when that episode is not discharged (an outpatient or emergency
+-- visit only when it started after @ServiceAfter, when given) or was discharged after
+-- @DischargedAfter (any discharged episode when that is null); with whether it is the patient's only
+-- episode at the hospital, when the previous episode was admitted, and when a shared health
+-- summary was last uploaded for the patient there.
+CREATE FUNCTION hips.PatientInHospitalList(p_HospitalCodeSystem varchar, p_HospitalId integer, p_PatientId integer DEFAULT NULL,
+    p_DischargedAfter timestamp DEFAULT NULL, p_ServiceAfter timestamp DEFAULT NULL,
+    p_ExcludeMedicareExclusions boolean DEFAULT false)
+RETURNS TABLE (PatientMasterId integer, HospitalId integer, HospitalCode varchar, HospitalName varchar, Mrn varchar,
+    Title varchar, GivenNames varchar, FamilyName varchar, Suffix varchar, DateOfBirth date, CurrentSexId integer,
+    MedicareNumber varchar, MedicareIrn varchar, DvaNumber varchar, Ihi varchar, IhiStatusId integer,
+    IhiRecordStatusId integer, IhiLastValidated timestamp(3), RegisteredFamilyName varchar, RegisteredGivenName varchar,
+    RegisteredSexId integer, PcehrAdvertised boolean, PcehrDisclosed boolean, EpisodeCount integer,
+    SourceSystemEpisodeId varchar, AdmissionDate timestamp(3), AdmissionReason varchar, DischargeDate timestamp(3),
+    ConsentWithdrawn boolean, ResponsibleProviderTitle varchar, ResponsibleProviderGivenNames varchar,
+    ResponsibleProviderFamilyName varchar, ResponsibleProviderSuffix varchar, IsNewPatient boolean,
+    PreviousEpisode timestamp(3), PreviousSharedHealthSummaryUpload timestamp(3))
+LANGUAGE sql AS $$
+    SELECT pm.PatientMasterId, h.HospitalId, hc.Code, h.Name, hp.Mrn, t.Code, n.GivenNames, n.FamilyName, s.Code,
+        pm.DateOfBirth, pm.CurrentSexId, pm.MedicareNumber, pm.MedicareIrn, pm.DvaNumber, i.Ihi, i.IhiStatusId,
+        i.IhiRecordStatusId, i.DateLastValidated, i.RegisteredFamilyName, i.RegisteredGivenName, i.RegisteredSexId,
+        hop.PcehrAdvertised, hop.PcehrDisclosed, c.EpisodeCount,
+        e.SourceSystemEpisodeId, e.AdmissionDate, e.AdmissionReason, e.DischargeDate, e.ConsentWithdrawn,
+        rp.Title, rp.GivenNames, rp.FamilyName, rp.Suffix,
+        c.EpisodeCount = 1,
+        (SELECT max(x.AdmissionDate) FROM hips.Episode x WHERE x.PatientId = hp.PatientId AND x.AdmissionDate < e.AdmissionDate),
+        (SELECT max(v.UploadedDate) FROM hips.ClinicalDocumentVersion v
+         JOIN hips.ClinicalDocument d ON d.ClinicalDocumentId = v.ClinicalDocumentId
+         JOIN hips.DocumentType dt ON dt.DocumentTypeId = d.DocumentTypeId
+         JOIN hips.Episode x ON x.EpisodeId = d.EpisodeId
+         WHERE x.PatientId = hp.PatientId AND dt.Code = '60591-5')
+    FROM hips.HospitalPatient hp
+    JOIN hips.Hospital h ON h.HospitalId = hp.HospitalId
+    JOIN hips.HealthProviderOrganisation o ON o.HealthProviderOrganisationId = h.HealthProviderOrganisationId
+    JOIN hips.HospitalCode hc ON hc.HospitalId = h.HospitalId
+    JOIN hips.CodeSystem cs ON cs.CodeSystemId = hc.CodeSystemId AND cs.Code = p_HospitalCodeSystem
+    JOIN hips.PatientMaster pm ON pm.PatientMasterId = hp.PatientMasterId
+    JOIN LATERAL (SELECT x.* FROM hips.Episode x JOIN hips.EpisodeLifecycle l ON l.EpisodeLifecycleId = x.EpisodeLifecycleId
+                  WHERE x.PatientId = hp.PatientId AND NOT l.Cancelled
+                  ORDER BY x.AdmissionDate DESC, x.EpisodeId DESC LIMIT 1) e ON true
+    JOIN LATERAL (SELECT count(*)::integer AS EpisodeCount FROM hips.Episode x WHERE x.PatientId = hp.PatientId) c ON true
+    LEFT JOIN hips.PatientMasterIhi i ON i.PatientMasterId = pm.PatientMasterId
+        AND i.HealthProviderOrganisationNetworkId = o.HealthProviderOrganisationNetworkId
+    LEFT JOIN hips.HealthProviderOrganisationPatient hop ON hop.PatientMasterId = pm.PatientMasterId
+        AND hop.HealthProviderOrganisationId = o.HealthProviderOrganisationId
+    LEFT JOIN LATERAL (SELECT x.TitleId, x.GivenNames, x.FamilyName, x.SuffixId FROM hips.PatientMasterName x
+                       WHERE x.PatientMasterId = pm.PatientMasterId
+                       ORDER BY x.NameTypeId = 2 DESC, x.NameTypeId = 1 DESC, x.PatientMasterNameId LIMIT 1) n ON true
+    LEFT JOIN hips.Title t ON t.TitleId = n.TitleId
+    LEFT JOIN hips.Suffix s ON s.SuffixId = n.SuffixId
+    LEFT JOIN hips.HealthProviderIndividualName rp ON rp.HealthProviderIndividualId = e.ResponsibleProviderId
+    WHERE h.HospitalId = p_HospitalId
+      AND (p_PatientId IS NULL OR hp.PatientId = p_PatientId)
+      AND ((e.DischargeDate IS NULL AND (e.EpisodeTypeId = 1 OR p_ServiceAfter IS NULL OR e.AdmissionDate >= p_ServiceAfter))
+           OR p_DischargedAfter IS NULL OR e.DischargeDate >= p_DischargedAfter)
+      AND NOT (p_ExcludeMedicareExclusions
+               AND EXISTS (SELECT 1 FROM hips.MedicareExclusion me WHERE me.MedicareNumber = pm.MedicareNumber))
+    ORDER BY n.FamilyName, n.GivenNames, hp.PatientId;
+$$;
+
+-- The episodes of a hospital patient that are not cancelled: not discharged, or discharged after
+-- @DischargedAfter; latest admission first.
+CREATE FUNCTION hips.PatientInHospitalEpisodeList(p_PatientId integer, p_DischargedAfter timestamp)
+RETURNS TABLE (EpisodeId integer, SourceSystemEpisodeId varchar, Mrn varchar, AdmissionDate timestamp(3),
+    AdmissionReason varchar, DischargeDate timestamp(3), ConsentWithdrawn boolean, ResponsibleProviderTitle varchar,
+    ResponsibleProviderGivenNames varchar, ResponsibleProviderFamilyName varchar, ResponsibleProviderSuffix varchar)
+LANGUAGE sql AS $$
+    SELECT e.EpisodeId, e.SourceSystemEpisodeId, hp.Mrn, e.AdmissionDate, e.AdmissionReason, e.DischargeDate,
+        e.ConsentWithdrawn, rp.Title, rp.GivenNames, rp.FamilyName, rp.Suffix
+    FROM hips.Episode e
+    JOIN hips.HospitalPatient hp ON hp.PatientId = e.PatientId
+    JOIN hips.EpisodeLifecycle l ON l.EpisodeLifecycleId = e.EpisodeLifecycleId
+    LEFT JOIN hips.HealthProviderIndividualName rp ON rp.HealthProviderIndividualId = e.ResponsibleProviderId
+    WHERE e.PatientId = p_PatientId AND NOT l.Cancelled
+      AND (e.DischargeDate IS NULL OR e.DischargeDate >= p_DischargedAfter)
+    ORDER BY e.AdmissionDate DESC, e.EpisodeId DESC;
+$$;
+
+-- An episode of a hospital patient, by its visit number, with the details of the patient (its
+-- IHI in the network of the hospital).
+CREATE FUNCTION hips.EpisodePatientExtendedDetailsGet(p_PatientId integer, p_SourceSystemEpisodeId varchar)
+RETURNS TABLE (PatientMasterId integer, Mrn varchar, Title varchar, GivenNames varchar, FamilyName varchar,
+    Suffix varchar, DateOfBirth date, CurrentSexId integer, MedicareNumber varchar, MedicareIrn varchar,
+    DvaNumber varchar, Ihi varchar, IhiStatusId integer, IhiRecordStatusId integer, EpisodeId integer,
+    SourceSystemEpisodeId varchar, AdmissionDate timestamp(3), AdmissionReason varchar, DischargeDate timestamp(3),
+    ConsentWithdrawn boolean, ResponsibleProviderTitle varchar, ResponsibleProviderGivenNames varchar,
+    ResponsibleProviderFamilyName varchar, ResponsibleProviderSuffix varchar)
+LANGUAGE sql AS $$
+    SELECT pm.PatientMasterId, hp.Mrn, t.Code, n.GivenNames, n.FamilyName, s.Code, pm.DateOfBirth, pm.CurrentSexId,
+        pm.MedicareNumber, pm.MedicareIrn, pm.DvaNumber, i.Ihi, i.IhiStatusId, i.IhiRecordStatusId, e.EpisodeId,
+        e.SourceSystemEpisodeId, e.AdmissionDate, e.AdmissionReason, e.DischargeDate, e.ConsentWithdrawn,
+        rp.Title, rp.GivenNames, rp.FamilyName, rp.Suffix
+    FROM hips.Episode e
+    JOIN hips.HospitalPatient hp ON hp.PatientId = e.PatientId
+    JOIN hips.Hospital h ON h.HospitalId = hp.HospitalId
+    JOIN hips.HealthProviderOrganisation o ON o.HealthProviderOrganisationId = h.HealthProviderOrganisationId
+    JOIN hips.PatientMaster pm ON pm.PatientMasterId = hp.PatientMasterId
+    LEFT JOIN hips.PatientMasterIhi i ON i.PatientMasterId = pm.PatientMasterId
+        AND i.HealthProviderOrganisationNetworkId = o.HealthProviderOrganisationNetworkId
+    LEFT JOIN LATERAL (SELECT x.TitleId, x.GivenNames, x.FamilyName, x.SuffixId FROM hips.PatientMasterName x
+                       WHERE x.PatientMasterId = pm.PatientMasterId
+                       ORDER BY x.NameTypeId = 2 DESC, x.NameTypeId = 1 DESC, x.PatientMasterNameId LIMIT 1) n ON true
+    LEFT JOIN hips.Title t ON t.TitleId = n.TitleId
+    LEFT JOIN hips.Suffix s ON s.SuffixId = n.SuffixId
+    LEFT JOIN hips.HealthProviderIndividualName rp ON rp.HealthProviderIndividualId = e.ResponsibleProviderId
+    WHERE e.PatientId = p_PatientId AND e.SourceSystemEpisodeId = p_SourceSystemEpisodeId
+    ORDER BY e.AdmissionDate DESC, e.EpisodeId DESC
+    LIMIT 1;
+$$;
+
+-- The latest audit record of the disclosure of a patient's PCEHR to an organisation.
+CREATE FUNCTION hips.DisclosureAuditGet(p_HealthProviderOrganisationId integer, p_PatientMasterId integer)
+RETURNS SETOF hips.DisclosureAudit LANGUAGE sql AS $$
+    SELECT * FROM hips.DisclosureAudit
+    WHERE HealthProviderOrganisationId = p_HealthProviderOrganisationId AND PatientMasterId = p_PatientMasterId
+    ORDER BY DisclosureAuditId DESC
+    LIMIT 1;
+$$;

@@ -119,6 +119,8 @@ namespace HIPS.PcehrDataStore.Schemas.Enumerators
         ErrorMessagePatientInHospitalEpisodeList = 210,
         ErrorEpisodePatientExtendedDetailsGet = 211,
         ErrorMessageAddressTypeGet = 212,
-        InfoMessageDateOfDeathBeforeSQLDateMin = 213
+        InfoMessageDateOfDeathBeforeSQLDateMin = 213,
+        WarningDemographicMismatch = 214,
+        ErrorMessageAuditFailed = 215
     }
 }

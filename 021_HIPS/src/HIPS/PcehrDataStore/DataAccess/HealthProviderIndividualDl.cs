@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using HIPS.Common.DataStore.DataAccess;
 using HIPS.Common.PcehrDataStore.DataAccess;
@@ -52,6 +53,57 @@ namespace HIPS.PcehrDataStore.DataAccess
             {
                 EventLogger.WriteLog(ConstantsResource.ErrorMessageHealthCareProviderGet, ex, User, LogMessage.ErrorMessageHealthCareProviderGet);
                 return false;
+            }
+        }
+
+        /// <summary>
+        /// Gets the local providers of a network, with the codes of their titles and suffixes.
+        /// </summary>
+        /// <param name="healthProviderOrganisationNetworkId">The network.</param>
+        /// <returns>The providers; an empty list when there are none or the read failed.</returns>
+        public List<HealthProviderIndividual> GetAll(int healthProviderOrganisationNetworkId)
+        {
+            List<HealthProviderIndividual> result = new List<HealthProviderIndividual>();
+            try
+            {
+                using (SqlCommand command = GetSqlCommand("hips.HealthProviderIndividualGetAll"))
+                {
+                    AddIntParameter("@HealthProviderOrganisationNetworkId", healthProviderOrganisationNetworkId, command);
+                    result = GetPopulatedBusinessList<HealthProviderIndividual>(command.ExecuteReader());
+                    command.Connection.Close();
+                }
+            }
+            catch (Exception ex)
+            {
+                EventLogger.WriteLog(ConstantsResource.ErrorMessageHealthCareProviderGet, ex, User, LogMessage.ErrorMessageHealthCareProviderGet);
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Inserts a local provider; it receives its key.
+        /// </summary>
+        /// <param name="item">The provider.</param>
+        /// <returns>True when the provider was inserted.</returns>
+        public bool Insert(HealthProviderIndividual item)
+        {
+            using (SqlCommand command = GetSqlCommand("hips.HealthProviderIndividualInsert"))
+            {
+                return Insert(item, command);
+            }
+        }
+
+        /// <summary>
+        /// Updates a local provider.
+        /// </summary>
+        /// <param name="item">The provider.</param>
+        /// <returns>True when the provider was updated.</returns>
+        public bool Update(HealthProviderIndividual item)
+        {
+            using (SqlCommand command = GetSqlCommand("hips.HealthProviderIndividualUpdate"))
+            {
+                return Update(item, command);
             }
         }
     }
