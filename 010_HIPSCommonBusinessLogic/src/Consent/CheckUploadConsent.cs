@@ -54,13 +54,13 @@ namespace HIPS.CommonBusinessLogic.Consent
             // If this is null then it is an error occured in the database call.
             if (episodesMatchingAdmissionDate == null)
             {
-                // A database failure and a missing episode both give DataErrorOccurred, and in
-                // both cases the status stays Unknown.
+                // A database failure gives DataErrorOccurred and a missing episode EpisodeNotFound;
+                // in both cases the status stays Unknown.
                 result.Response = new HipsResponse(HipsResponseIndicator.DataErrorOccurred);
             }
             else if (episodesMatchingAdmissionDate.Count == 0) // If this is 0 no episode matches the admission date
             {
-                result.Response = new HipsResponse(HipsResponseIndicator.DataErrorOccurred);
+                result.Response = new HipsResponse(HipsResponseIndicator.EpisodeNotFound);
             }
             else if (episodesMatchingAdmissionDate.Where(ep => ep.ConsentWithdrawn == true).Count() > 0)
             {

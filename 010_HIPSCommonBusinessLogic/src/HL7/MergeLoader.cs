@@ -416,7 +416,7 @@ namespace HIPS.CommonBusinessLogic.HL7
                 if (!patientAccess.PatientMasterDataAccess.Insert(destinationPatientMaster, transaction))
                 {
                     throw new HL7MessageErrorException(string.Format(ConstantsResource.DatabaseError,
-                        patientAccess.HospitalPatientDataAccess.GetType().FullName));
+                        patientAccess.PatientMasterDataAccess.GetType().FullName));
                 }
 
                 var moveResponse = patientAccess.HospitalPatientDataAccess.Move(sourceHospitalPatient,

@@ -107,11 +107,11 @@ namespace HIPS.CommonBusinessLogic.Ihi
                     dateOfBirthMasterToCompare = patientMaster.RegisteredDateOfBirth;
                 }
 
-                // A mismatch is reported as NoConsentFound rather than a validation failure, and
-                // the method returns before any identifier service call is made.
+                // A mismatch is reported as a validation failure, and the method returns before
+                // any identifier service call is made.
                 if (!dateOfBirthMasterToCompare.Date.Equals(dateOfBirth.Date))
                 {
-                    validatedIhiResponse.HipsResponse.Status = HipsResponseIndicator.NoConsentFound;
+                    validatedIhiResponse.HipsResponse.Status = HipsResponseIndicator.ValidationFailed;
                     validatedIhiResponse.HipsResponse.HipsErrorMessage = string.Format(
                         ConstantsResource.DateOfBirthMismatch, dateOfBirth.Date,
                         dateOfBirthMasterToCompare.Date);
