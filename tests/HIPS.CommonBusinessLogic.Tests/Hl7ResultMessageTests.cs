@@ -23,7 +23,7 @@ namespace HIPS.CommonBusinessLogic.Tests
             "MSH|^~\\&|LAB|LGHPATH^1.2.36.1^ISO|HIPS|LGH|20240501244848||ORU^R01^ORU_R01|{0}|P|2.4\r" +
             "PID|1||P1^^^LGH^MDS~P2^^^LGH^MDS||Citizen^Mia^^^^^L||20160819|F\r" +
             "ZXY|1|custom^data\r" +
-            "OBR|1|PL1|FL{0}|26604007^FBC^SCT|||20240501090000|||||||||DOC1^Jones^Mary||||||20240501100000||HM|F|||||||8003612000000184&Jones&Mary&&&&&&AUSHIC\r";
+            "OBR|1|PL1|FL{0}|26604007^FBC^SCT|||20240501090000|||||||||DOC1^Jones^Mary||||||20240501100000||HM|F|||||||8003612000000184&Jones&Mary&&&&&&&AUSHIC\r";
 
         private static readonly UserDetails User = new UserDetails { Role = UserRole.AuthorisedEmployee };
 
