@@ -10,5 +10,19 @@ namespace HIPS.PcehrDataStore.Schemas
         public const string RegisterPcehr = "RegisterPcehr";
 
         public const string RemoveDocument = "RemoveDocument";
+
+        public const string GainAccessWithOutCode = "GainAccessWithOutCode";
+
+        public const string GainAccessEmergency = "GainAccessEmergency";
+
+        public const string GetDocumentList = "GetDocumentList";
+
+        public const string GetChangeHistoryView = "GetChangeHistoryView";
+
+        public const string RetrieveDocument = "RetrieveDocument";
+
+        public const string GetView = "GetView";
+
+        public const string UploadDocument = "UploadDocument";
     }
 }

@@ -1553,3 +1553,102 @@ INSERT INTO hips.UnitTypeCode (CodeSystemId, Code, Description) VALUES
 SELECT setval(pg_get_serial_sequence('hips.' || t, lower(t) || 'id'), 100)
 FROM unnest(ARRAY['Sex', 'State', 'Country', 'AddressType', 'RemovalStatus', 'DocumentType', 'DocumentFormat', 'Title',
     'Suffix', 'CodeSystem', 'Hospital', 'HospitalCode']) t;
+
+-- ==============================================================================================
+-- document helper: the PCEHR queue's writes and lists, the uploaded versions' writes, and the
+-- audit of the calls made to the PCEHR
+-- ==============================================================================================
+
+-- The queue items of an episode, or those queued in a period, in the order they were queued.
+CREATE FUNCTION hips.PcehrMessageQueueGetAll(p_EpisodeId integer DEFAULT NULL, p_DateTimeFrom timestamp DEFAULT NULL,
+    p_DateTimeTo timestamp DEFAULT NULL)
+RETURNS SETOF hips.PcehrMessageQueueOperation LANGUAGE sql AS $$
+    SELECT * FROM hips.PcehrMessageQueueOperation
+    WHERE (p_EpisodeId IS NULL OR EpisodeId = p_EpisodeId)
+      AND (p_DateTimeFrom IS NULL OR DateCreated >= p_DateTimeFrom)
+      AND (p_DateTimeTo IS NULL OR DateCreated <= p_DateTimeTo)
+    ORDER BY DateCreated, PcehrMessageQueueId;
+$$;
+
+CREATE FUNCTION hips.PcehrMessageQueueInsert(p_QueueOperationId integer, p_QueueStatusId integer, p_EpisodeId integer,
+    p_SourceSystemSetId varchar, p_SourceSystemDocumentId varchar, p_SerialisedObject bytea, p_Request varchar,
+    p_Response varchar, p_Details varchar)
+RETURNS SETOF hips.PcehrMessageQueueOperation LANGUAGE plpgsql AS $$
+DECLARE
+    v_Id integer;
+BEGIN
+    INSERT INTO hips.PcehrMessageQueue (QueueOperationId, QueueStatusId, EpisodeId, SourceSystemSetId,
+        SourceSystemDocumentId, SerialisedObject, Request, Response, Details)
+    VALUES (p_QueueOperationId, p_QueueStatusId, p_EpisodeId, COALESCE(p_SourceSystemSetId, ''), p_SourceSystemDocumentId,
+        p_SerialisedObject, p_Request, p_Response, p_Details)
+    RETURNING PcehrMessageQueueId INTO v_Id;
+    RETURN QUERY SELECT * FROM hips.PcehrMessageQueueOperation WHERE PcehrMessageQueueId = v_Id;
+END $$;
+
+CREATE FUNCTION hips.PcehrMessageQueueUpdate(p_PcehrMessageQueueId integer, p_QueueOperationId integer,
+    p_QueueStatusId integer, p_EpisodeId integer, p_SourceSystemSetId varchar, p_SourceSystemDocumentId varchar,
+    p_SerialisedObject bytea, p_Request varchar, p_Response varchar, p_Details varchar, p_DateModified timestamp)
+RETURNS SETOF hips.PcehrMessageQueueOperation LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE hips.PcehrMessageQueue q SET QueueOperationId = p_QueueOperationId, QueueStatusId = p_QueueStatusId,
+        EpisodeId = p_EpisodeId, SourceSystemSetId = COALESCE(p_SourceSystemSetId, ''),
+        SourceSystemDocumentId = p_SourceSystemDocumentId, SerialisedObject = p_SerialisedObject, Request = p_Request,
+        Response = p_Response, Details = p_Details, DateModified = clock_timestamp()
+    WHERE q.PcehrMessageQueueId = p_PcehrMessageQueueId AND q.DateModified = p_DateModified;
+    IF NOT FOUND THEN
+        RAISE EXCEPTION 'PCEHR queue item % has been changed or deleted since it was read.', p_PcehrMessageQueueId;
+    END IF;
+    RETURN QUERY SELECT * FROM hips.PcehrMessageQueueOperation WHERE PcehrMessageQueueId = p_PcehrMessageQueueId;
+END $$;
+
+CREATE FUNCTION hips.ClinicalDocumentVersionInsert(p_ClinicalDocumentId integer, p_SourceSystemDocumentId varchar,
+    p_UploadedDate timestamp, p_SupersededDate timestamp, p_Package bytea)
+RETURNS SETOF hips.ClinicalDocumentVersion LANGUAGE sql AS $$
+    INSERT INTO hips.ClinicalDocumentVersion (ClinicalDocumentId, SourceSystemDocumentId, UploadedDate, SupersededDate,
+        Package)
+    VALUES (p_ClinicalDocumentId, p_SourceSystemDocumentId, p_UploadedDate, p_SupersededDate, p_Package)
+    RETURNING *;
+$$;
+
+CREATE FUNCTION hips.ClinicalDocumentVersionUpdate(p_ClinicalDocumentVersionId integer, p_ClinicalDocumentId integer,
+    p_SourceSystemDocumentId varchar, p_UploadedDate timestamp, p_SupersededDate timestamp, p_Package bytea,
+    p_DateModified timestamp)
+RETURNS SETOF hips.ClinicalDocumentVersion LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY UPDATE hips.ClinicalDocumentVersion v SET ClinicalDocumentId = p_ClinicalDocumentId,
+        SourceSystemDocumentId = p_SourceSystemDocumentId, UploadedDate = p_UploadedDate,
+        SupersededDate = p_SupersededDate, Package = p_Package, DateModified = clock_timestamp()
+    WHERE v.ClinicalDocumentVersionId = p_ClinicalDocumentVersionId AND v.DateModified = p_DateModified
+    RETURNING v.*;
+    IF NOT FOUND THEN
+        RAISE EXCEPTION 'Clinical document version % has been changed or deleted since it was read.', p_ClinicalDocumentVersionId;
+    END IF;
+END $$;
+
+-- One call made to the PCEHR: the operation, its outcome, the SOAP messages, the patient's IHI
+-- ("Visitor" for a registration without one) and the organisation's HPI-O.
+CREATE TABLE hips.PcehrAudit (
+    PcehrAuditId integer GENERATED BY DEFAULT AS IDENTITY PRIMARY KEY,
+    PatientMasterId integer REFERENCES hips.PatientMaster,
+    ServiceName varchar(100) NOT NULL,
+    ServiceMessage text,
+    Request text,
+    Response text,
+    Ihi varchar(50),
+    HpiO varchar(16),
+    UserName varchar(200),
+    DateCreated timestamp(3) NOT NULL DEFAULT LOCALTIMESTAMP,
+    UserCreated varchar(200),
+    DateModified timestamp(3) NOT NULL DEFAULT LOCALTIMESTAMP,
+    UserModified varchar(200)
+);
+
+CREATE FUNCTION hips.PcehrAuditInsert(p_PatientMasterId integer, p_ServiceName varchar, p_ServiceMessage varchar,
+    p_Request varchar, p_Response varchar, p_Ihi varchar, p_HpiO varchar, p_UserName varchar, p_UserCreated varchar)
+RETURNS SETOF hips.PcehrAudit LANGUAGE sql AS $$
+    INSERT INTO hips.PcehrAudit (PatientMasterId, ServiceName, ServiceMessage, Request, Response, Ihi, HpiO, UserName,
+        UserCreated, UserModified)
+    VALUES (p_PatientMasterId, p_ServiceName, p_ServiceMessage, p_Request, p_Response, p_Ihi, p_HpiO, p_UserName,
+        p_UserCreated, p_UserCreated)
+    RETURNING *;
+$$;

@@ -57,7 +57,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Warning.
+        ///   Looks up a localized string similar to urn:oasis:names:tc:ebxml-regrep:ErrorSeverityType:Warning.
         /// </summary>
         internal static string ErrorSeverityTypeWarning {
             get {
@@ -66,7 +66,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Http request is forbidden..
+        ///   Looks up a localized string similar to The HTTP request was forbidden.
         /// </summary>
         internal static string HttpRequestForbidden {
             get {
@@ -75,7 +75,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to There was no endpoint listening at https://{0}/api/soap/pcehr/pcc that could accept the message. This is often caused by an incorrect address or SOAP action. See InnerException, if present, for more details..
+        ///   Looks up a localized string similar to There was no endpoint listening at.
         /// </summary>
         internal static string NoEndpointListening {
             get {

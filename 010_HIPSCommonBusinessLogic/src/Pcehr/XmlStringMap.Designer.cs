@@ -57,7 +57,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to /cda:ClinicalDocument/cda:informant/cda:assignedEntity/cda:id[@root=&quot;1.2.36.1.2001.1007.1&quot;]/@extension.
+        ///   Looks up a localized string similar to /s:Envelope/s:Body/p:gainPCEHRAccess/p:PCEHRRecord/p:authorisationDetails/p:accessCode.
         /// </summary>
         internal static string AccessCodeXPath {
             get {
@@ -66,7 +66,52 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to name.
+        ///   Looks up a localized string similar to cda:city.
+        /// </summary>
+        internal static string AddressCityXPath {
+            get {
+                return ResourceManager.GetString("AddressCityXPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to cda:country.
+        /// </summary>
+        internal static string AddressCountryXPath {
+            get {
+                return ResourceManager.GetString("AddressCountryXPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to cda:postalCode.
+        /// </summary>
+        internal static string AddressPostcodeXPath {
+            get {
+                return ResourceManager.GetString("AddressPostcodeXPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to cda:state.
+        /// </summary>
+        internal static string AddressStateXPath {
+            get {
+                return ResourceManager.GetString("AddressStateXPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to cda:streetAddressLine.
+        /// </summary>
+        internal static string AddressStreetAddressLineXPath {
+            get {
+                return ResourceManager.GetString("AddressStreetAddressLineXPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to assigningAuthorityName.
         /// </summary>
         internal static string AssigningAuthorityNameAttributeName {
             get {
@@ -75,7 +120,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to http://www.torvirix.gov.au/nasdoc/cdaextensions/r18/schema-webcontent/infrastructure/NASDocLib/CDA/AUCDA5-RC18/Schema/AU-CDA-extensions.xsd.
+        ///   Looks up a localized string similar to http://ns.electronichealth.net.au/Ci.Cda.Extensions/3.0.
         /// </summary>
         internal static string AustralianCdaExtensionsV3Namespace {
             get {
@@ -89,6 +134,15 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
         internal static string AustralianCdaExtensionsV3NamespaceAbbreviation {
             get {
                 return ResourceManager.GetString("AustralianCdaExtensionsV3NamespaceAbbreviation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to /cda:ClinicalDocument/cda:author/cda:assignedAuthor/cda:assignedPerson/extensions:asEmployment/extensions:employerOrganization/cda:asOrganizationPartOf/cda:wholeOrganization.
+        /// </summary>
+        internal static string AuthorOrganisationXPath {
+            get {
+                return ResourceManager.GetString("AuthorOrganisationXPath", resourceCulture);
             }
         }
         
@@ -109,7 +163,16 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
                 return ResourceManager.GetString("AuthorPersonNameXPath", resourceCulture);
             }
         }
-
+        
+        /// <summary>
+        ///   Looks up a localized string similar to /cda:ClinicalDocument/cda:author/cda:assignedAuthor/cda:assignedPerson.
+        /// </summary>
+        internal static string AuthorPersonXPath {
+            get {
+                return ResourceManager.GetString("AuthorPersonXPath", resourceCulture);
+            }
+        }
+        
         /// <summary>
         ///   Looks up a localized string similar to FamilyName.
         /// </summary>
@@ -118,7 +181,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
                 return ResourceManager.GetString("CdaFamilyName", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Looks up a localized string similar to GivenName.
         /// </summary>
@@ -127,7 +190,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
                 return ResourceManager.GetString("CdaGivenName", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Looks up a localized string similar to NamePrefix.
         /// </summary>
@@ -136,13 +199,103 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
                 return ResourceManager.GetString("CdaNamePrefix", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Looks up a localized string similar to NameSuffix.
         /// </summary>
         internal static string CdaNameSuffix {
             get {
                 return ResourceManager.GetString("CdaNameSuffix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to code.
+        /// </summary>
+        internal static string CodeAttributeName {
+            get {
+                return ResourceManager.GetString("CodeAttributeName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to codeSystem.
+        /// </summary>
+        internal static string CodeSystemAttributeName {
+            get {
+                return ResourceManager.GetString("CodeSystemAttributeName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to codeSystemName.
+        /// </summary>
+        internal static string CodeSystemNameAttributeName {
+            get {
+                return ResourceManager.GetString("CodeSystemNameAttributeName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to displayName.
+        /// </summary>
+        internal static string DisplayNameAttributeName {
+            get {
+                return ResourceManager.GetString("DisplayNameAttributeName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to /cda:ClinicalDocument/cda:effectiveTime.
+        /// </summary>
+        internal static string DocumentCreationTimeXPath {
+            get {
+                return ResourceManager.GetString("DocumentCreationTimeXPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to /cda:ClinicalDocument/cda:id.
+        /// </summary>
+        internal static string DocumentIdXPath {
+            get {
+                return ResourceManager.GetString("DocumentIdXPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to /cda:ClinicalDocument/cda:setId.
+        /// </summary>
+        internal static string DocumentSetIdXPath {
+            get {
+                return ResourceManager.GetString("DocumentSetIdXPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to /cda:ClinicalDocument/cda:code.
+        /// </summary>
+        internal static string DocumentTypeCodeXPath {
+            get {
+                return ResourceManager.GetString("DocumentTypeCodeXPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to extensions:asEntityIdentifier.
+        /// </summary>
+        internal static string EntityIdentifierXPath {
+            get {
+                return ResourceManager.GetString("EntityIdentifierXPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to extensions:code.
+        /// </summary>
+        internal static string ExtCodeXPath {
+            get {
+                return ResourceManager.GetString("ExtCodeXPath", resourceCulture);
             }
         }
         
@@ -156,6 +309,15 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to extensions:id.
+        /// </summary>
+        internal static string ExtIdXPath {
+            get {
+                return ResourceManager.GetString("ExtIdXPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to urn:hl7-org:v3.
         /// </summary>
         internal static string HL7V3Namespace {
@@ -165,7 +327,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to hl7.
+        ///   Looks up a localized string similar to cda.
         /// </summary>
         internal static string HL7V3NamespaceAbbreviation {
             get {
@@ -183,7 +345,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to SHA1.
+        ///   Looks up a localized string similar to SHA-1.
         /// </summary>
         internal static string IntegrityCheckAlgorithmAttributeValue {
             get {
@@ -210,14 +372,14 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to cda:ClinicalDocument/cda:informant/cda:assignedEntity/cda:id[@root=&quot;1.2.36.1.2001.1007.7&quot;]/@extension.
+        ///   Looks up a localized string similar to /s:Envelope/s:Body/p:registerPCEHRResponse/p:ivcDetails/p:ivcCode.
         /// </summary>
         internal static string IvcCodeXPath {
             get {
                 return ResourceManager.GetString("IvcCodeXPath", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Looks up a localized string similar to LogoImageName.
         /// </summary>
@@ -228,7 +390,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to //cda:AUdiagnosticImagingReport/cda:component/cda:structuredBody/cda:component[descendant::text/renderMultiMedia/@referencedObject=/cda:AUdiagnosticImagingReport/cda:component/cda:structuredBody/cda:component/cda:observationMedia[cda:code[@code=&apos;533261000168106&apos;]]/@ID]/../text//cda:renderMultiMedia/@referencedObject.
+        ///   Looks up a localized string similar to //cda:observationMedia[cda:code/@code=&apos;533261000168106&apos;]/cda:value/cda:reference.
         /// </summary>
         internal static string LogoReferenceXPath {
             get {
@@ -237,7 +399,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to //cda:AUdiagnosticImagingReport/cda:component/cda:structuredBody/cda:component[descendant::text/renderMultiMedia/@referencedObject=/cda:AUdiagnosticImagingReport/cda:component/cda:structuredBody/cda:component/cda:observationMedia[cda:code[@code=&apos;533261000168106&apos;]]/@ID]/cda:observationMedia/cda:value/cda:reference/@value.
+        ///   Looks up a localized string similar to //cda:observationMedia[cda:code/@code=&apos;533261000168106&apos;]/cda:value.
         /// </summary>
         internal static string LogoValueXPath {
             get {
@@ -246,7 +408,43 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to 1.2.36.1.2001.1003.0.80036099799.
+        ///   Looks up a localized string similar to cda:name[1]/cda:family.
+        /// </summary>
+        internal static string NameFamilyXPath {
+            get {
+                return ResourceManager.GetString("NameFamilyXPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to cda:name[1]/cda:given.
+        /// </summary>
+        internal static string NameGivenXPath {
+            get {
+                return ResourceManager.GetString("NameGivenXPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to cda:name[1]/cda:prefix.
+        /// </summary>
+        internal static string NamePrefixXPath {
+            get {
+                return ResourceManager.GetString("NamePrefixXPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to cda:name[1]/cda:suffix.
+        /// </summary>
+        internal static string NameSuffixXPath {
+            get {
+                return ResourceManager.GetString("NameSuffixXPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 1.2.36.1.2001.1003.0..
         /// </summary>
         internal static string NationalHealthcareIdentifierOidPrefix {
             get {
@@ -255,7 +453,25 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to /cda:ClinicalDocument/cda:recordTarget/cda:patientRole/cda:patient/cda:birthTime/@value.
+        ///   Looks up a localized string similar to cda:name.
+        /// </summary>
+        internal static string OrganisationNameXPath {
+            get {
+                return ResourceManager.GetString("OrganisationNameXPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to /cda:ClinicalDocument/cda:recordTarget/cda:patientRole/cda:addr.
+        /// </summary>
+        internal static string PatientAddressXPath {
+            get {
+                return ResourceManager.GetString("PatientAddressXPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to /cda:ClinicalDocument/cda:recordTarget/cda:patientRole/cda:patient/cda:birthTime.
         /// </summary>
         internal static string PatientDateOfBirthXPath {
             get {
@@ -264,14 +480,14 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to /cda:ClinicalDocument/cda:recordTarget/cda:patientRole/cda:id[@root=&quot;1.2.36.1.2001.1003.0.80036099799&quot;]/@extension.
+        ///   Looks up a localized string similar to /cda:ClinicalDocument/cda:recordTarget/cda:patientRole/cda:patient/extensions:asEntityIdentifier/extensions:id[@assigningAuthorityName=&apos;IHI&apos;]/@root.
         /// </summary>
         internal static string PatientIhiXPath {
             get {
                 return ResourceManager.GetString("PatientIhiXPath", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Looks up a localized string similar to /cda:ClinicalDocument/cda:recordTarget/cda:patientRole/cda:patient/cda:name[1].
         /// </summary>
@@ -282,11 +498,20 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to /cda:ClinicalDocument/cda:recordTarget/cda:patientRole/cda:patient/cda:administrativeGenderCode/@code.
+        ///   Looks up a localized string similar to /cda:ClinicalDocument/cda:recordTarget/cda:patientRole/cda:patient/cda:administrativeGenderCode.
         /// </summary>
         internal static string PatientSexXPath {
             get {
                 return ResourceManager.GetString("PatientSexXPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to /cda:ClinicalDocument/cda:recordTarget/cda:patientRole/cda:patient.
+        /// </summary>
+        internal static string PatientXPath {
+            get {
+                return ResourceManager.GetString("PatientXPath", resourceCulture);
             }
         }
         
@@ -305,6 +530,15 @@ namespace HIPS.CommonBusinessLogic.Pcehr {
         internal static string PcehrRegistrationNamespace {
             get {
                 return ResourceManager.GetString("PcehrRegistrationNamespace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to /cda:ClinicalDocument/cda:informationRecipient/cda:intendedRecipient/cda:informationRecipient.
+        /// </summary>
+        internal static string RecipientXPath {
+            get {
+                return ResourceManager.GetString("RecipientXPath", resourceCulture);
             }
         }
         

@@ -5,6 +5,11 @@ namespace HIPS.PcehrDataStore.Schemas.Enumerators
     /// </summary>
     public enum QueueOperation
     {
+        /// <summary>
+        /// Upload a new document, or a new version of a document set, to the PCEHR.
+        /// </summary>
+        UploadOrSupersedeDocument = 1,
+
         RemoveDocument = 2,
 
         /// <summary>

@@ -47,5 +47,27 @@ namespace HIPS.PcehrDataStore.DataAccess
                 return false;
             }
         }
+
+        /// <summary>
+        /// Saves an uploaded version: inserts a new one (no id yet) or updates a stored one.
+        /// </summary>
+        /// <param name="version">The version; receives its id and stamps.</param>
+        /// <param name="transaction">The transaction to save in; null for none.</param>
+        /// <returns>True when the version was saved.</returns>
+        public bool Save(ClinicalDocumentVersion version, SqlTransaction transaction = null)
+        {
+            if (version.ClinicalDocumentVersionId.HasValue)
+            {
+                using (SqlCommand command = GetSqlCommand("hips.ClinicalDocumentVersionUpdate", transaction))
+                {
+                    return Update(version, command);
+                }
+            }
+
+            using (SqlCommand command = GetSqlCommand("hips.ClinicalDocumentVersionInsert", transaction))
+            {
+                return Insert(version, command);
+            }
+        }
     }
 }

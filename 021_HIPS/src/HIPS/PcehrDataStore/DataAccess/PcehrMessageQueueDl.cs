@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using HIPS.Common.DataStore.DataAccess;
 using HIPS.Common.PcehrDataStore.DataAccess;
@@ -73,6 +74,78 @@ namespace HIPS.PcehrDataStore.DataAccess
             {
                 EventLogger.WriteLog(ConstantsResource.ErrorMessagePcehrMessageQueueCountPending, ex, User, LogMessage.ErrorMessagePcehrMessageQueueCountPending);
                 throw;
+            }
+        }
+
+        /// <summary>
+        /// Gets the queue items of an episode, in the order they were queued.
+        /// </summary>
+        /// <param name="episodeId">The episode.</param>
+        /// <returns>The queue items; an empty list when there are none or the read failed.</returns>
+        public List<PcehrMessageQueue> GetAll(int episodeId)
+        {
+            try
+            {
+                using (SqlCommand command = GetSqlCommand("hips.PcehrMessageQueueGetAll"))
+                {
+                    AddIntParameter("@EpisodeId", episodeId, command);
+                    List<PcehrMessageQueue> items = GetPopulatedBusinessList<PcehrMessageQueue>(command.ExecuteReader());
+                    command.Connection.Close();
+                    return items;
+                }
+            }
+            catch (Exception ex)
+            {
+                EventLogger.WriteLog(ConstantsResource.ErrorMessagePcehrMessageQueueGetAll, ex, User, LogMessage.Error);
+                return new List<PcehrMessageQueue>();
+            }
+        }
+
+        /// <summary>
+        /// Gets the queue items queued in a period, in the order they were queued.
+        /// </summary>
+        /// <param name="dateTimeFrom">The start of the period.</param>
+        /// <param name="dateTimeTo">The end of the period.</param>
+        /// <returns>The queue items; an empty list when there are none or the read failed.</returns>
+        public List<PcehrMessageQueue> GetAll(DateTime dateTimeFrom, DateTime dateTimeTo)
+        {
+            try
+            {
+                using (SqlCommand command = GetSqlCommand("hips.PcehrMessageQueueGetAll"))
+                {
+                    command.Parameters.Add(new SqlParameter("@DateTimeFrom", System.Data.SqlDbType.DateTime2) { Value = dateTimeFrom });
+                    command.Parameters.Add(new SqlParameter("@DateTimeTo", System.Data.SqlDbType.DateTime2) { Value = dateTimeTo });
+                    List<PcehrMessageQueue> items = GetPopulatedBusinessList<PcehrMessageQueue>(command.ExecuteReader());
+                    command.Connection.Close();
+                    return items;
+                }
+            }
+            catch (Exception ex)
+            {
+                EventLogger.WriteLog(ConstantsResource.ErrorMessagePcehrMessageQueueDatesGet, ex, User, LogMessage.Error);
+                return new List<PcehrMessageQueue>();
+            }
+        }
+
+        /// <summary>
+        /// Saves a queue item: inserts a new one (no id yet) or updates a stored one.
+        /// </summary>
+        /// <param name="item">The queue item; receives its id and stamps.</param>
+        /// <param name="transaction">The transaction to save in; null for none.</param>
+        /// <returns>True when the item was saved.</returns>
+        public bool Save(PcehrMessageQueue item, SqlTransaction transaction = null)
+        {
+            if (item.PcehrMessageQueueId.HasValue)
+            {
+                using (SqlCommand command = GetSqlCommand("hips.PcehrMessageQueueUpdate", transaction))
+                {
+                    return Update(item, command);
+                }
+            }
+
+            using (SqlCommand command = GetSqlCommand("hips.PcehrMessageQueueInsert", transaction))
+            {
+                return Insert(item, command);
             }
         }
     }
