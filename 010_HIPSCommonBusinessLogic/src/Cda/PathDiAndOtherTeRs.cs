@@ -14,7 +14,7 @@ using Torvirix.VendorLibrary.CDA.Generator;
 using HIPS.CommonBusinessLogic.Mapping;
 using Torvirix.VendorLibrary.CDA.Common.AdvancedCarePlanning;
 using Torvirix.VendorLibrary.CDA.Common.Merge;
-using PcehrAccessHelpers = HIPS.CommonBusinessLogic.Helpers.PcehrAccessHelpers;
+using PcehrAccessHelpers = HIPS.CommonBusinessLogic.Pcehr.Helpers;
 using HIPS.CommonBusinessLogic.Singleton;
 
 using HIPS.CommonSchemas;

@@ -11,6 +11,7 @@ namespace HIPS.CommonBusinessLogic.Utility
     using System.Xml;
     using HIPS.CommonSchemas;
     using HIPS.CommonSchemas.Cda;
+    using HIPS.CommonBusinessLogic.Pcehr;
     using HIPS.CommonSchemas.Exceptions;
     using HIPS.Configuration;
     using HIPS.HL7.Common;
