@@ -4,11 +4,14 @@ using System.Configuration;
 using System.Linq;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
+using System.ServiceModel;
 using HIPS.CommonBusinessLogic.Utility;
+using HIPS.CommonSchemas;
 using HIPS.CommonSchemas.Cda;
 using HIPS.PcehrSchemas;
 using Torvirix.VendorLibrary.CDAPackage;
 using Torvirix.VendorLibrary.PCEHR;
+using Torvirix.VendorLibrary.PCEHR.DocumentRepository;
 using Torvirix.VendorLibrary.PCEHR.ListDocuments;
 
 namespace HIPS.CommonBusinessLogic.Pcehr
@@ -54,6 +57,75 @@ namespace HIPS.CommonBusinessLogic.Pcehr
         internal static bool ValidateServiceCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
             return sslPolicyErrors == SslPolicyErrors.None;
+        }
+
+        /// <summary>
+        /// Runs a call to a PCEHR service and works out its outcome. The call gives the outcome
+        /// of the service's answer; a SOAP fault gives its error code and message, and any other
+        /// failure (such as a transport error) its message, each classified by
+        /// <see cref="FaultHelper"/>.
+        /// </summary>
+        /// <param name="call">The call, giving the outcome of the answer.</param>
+        /// <returns>The outcome.</returns>
+        internal static HipsResponse InvokePcehr(Func<HipsResponse> call)
+        {
+            HipsResponse response = new HipsResponse(HipsResponseIndicator.PcehrServiceException);
+            try
+            {
+                return call();
+            }
+            catch (FaultException<StandardErrorType> ex)
+            {
+                response.ResponseCode = ex.Detail.errorCode.ToString();
+                response.ResponseCodeDescription = ex.Detail.message;
+            }
+            catch (Exception ex)
+            {
+                response.ResponseCode = ex.Message;
+                if (ex.InnerException != null)
+                {
+                    response.ResponseCodeDescription = ex.InnerException.Message;
+                }
+            }
+
+            response.Status = FaultHelper.ConvertToHipsResponseIndicator(
+                FaultHelper.ClassifyMessages(new[] { response.ResponseCode, response.ResponseCodeDescription }.Where(m => m != null).ToArray()));
+            return response;
+        }
+
+        /// <summary>
+        /// Works out the outcome of a PCEHR answer from its response status.
+        /// </summary>
+        /// <param name="status">The response status of the answer.</param>
+        /// <returns>The outcome, with the status's code, description and details.</returns>
+        internal static HipsResponse ToHipsResponse(responseStatusType status)
+        {
+            HipsResponse response = new HipsResponse(FaultHelper.ConvertToHipsResponseIndicator(FaultHelper.ClassifyMessages(status.code)));
+            response.ResponseCode = status.code;
+            response.ResponseCodeDescription = status.description;
+            response.ResponseCodeDetails = status.details;
+            return response;
+        }
+
+        /// <summary>
+        /// Works out the outcome of an answer of the PCEHR document registry or repository: from
+        /// its errors when it has any, else from its status.
+        /// </summary>
+        /// <param name="status">The registry status of the answer.</param>
+        /// <param name="errors">The errors of the answer; null when there are none.</param>
+        /// <returns>The outcome, with the status and the errors' contexts.</returns>
+        internal static HipsResponse ToHipsResponse(string status, RegistryErrorList errors)
+        {
+            FaultAction action = errors == null ? FaultHelper.ClassifyMessages(status) : FaultHelper.Classify(errors);
+            HipsResponse response = new HipsResponse(FaultHelper.ConvertToHipsResponseIndicator(action));
+            response.ResponseCode = status;
+            if (errors != null && errors.RegistryError != null)
+            {
+                response.ResponseCodeDescription = string.Join("; ", errors.RegistryError.Select(e => e.codeContext));
+                response.ResponseCodeDetails = string.Join("; ", errors.RegistryError.Select(e => e.errorCode));
+            }
+
+            return response;
         }
 
         /// <summary>

@@ -176,7 +176,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr
 
             if (docQuery.PracticeSettingTypes != null)
             {
-                adhocQuery.HealthcareFacilityTypeCode = docQuery.HealthCareFacilityType;
+                adhocQuery.PracticeSettingCode = docQuery.PracticeSettingTypes;
             }
 
             if (docQuery.ServiceStartTimeFrom.HasValue)

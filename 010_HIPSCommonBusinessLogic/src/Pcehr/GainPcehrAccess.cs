@@ -8,7 +8,7 @@ using HIPS.CommAccess.PcehrDataAccess;
 using HIPS.CommonSchemas;
 using HIPS.CommonSchemas.PatientIdentifier;
 using HIPS.Configuration;
-using HIPS.Exceptions;
+using HIPS.CommonSchemas.Exceptions;
 using HIPS.PcehrDataStore.Schemas;
 using HIPS.PcehrSchemas;
 using Torvirix.VendorLibrary.Common;
