@@ -6,6 +6,11 @@ namespace HIPS.PcehrDataStore.Schemas.Enumerators
     public enum ClinicalStatus
     {
         /// <summary>
+        /// The document is on the PCEHR.
+        /// </summary>
+        Active = 1,
+
+        /// <summary>
         /// The document was removed from the PCEHR.
         /// </summary>
         Removed = 2
