@@ -1652,3 +1652,8 @@ RETURNS SETOF hips.PcehrAudit LANGUAGE sql AS $$
         p_UserCreated, p_UserCreated)
     RETURNING *;
 $$;
+
+-- The format of the level 1A discharge summaries HIPS makes (the format of the document type of
+-- the same name).
+INSERT INTO hips.DocumentFormat (DocumentFormatId, Code, Description, CodeSystemId) VALUES
+    (3, '1.2.36.1.2001.1006.1.20000.18', 'Discharge Summary', 7);

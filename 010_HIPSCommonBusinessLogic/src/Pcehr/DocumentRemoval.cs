@@ -173,7 +173,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr
                 // The local record is marked removed only after the service reports success or an
                 // outcome that may proceed.
                 document.ClinicalDocumentStatusId = (int)ClinicalStatus.Removed;
-                document.RemovalReasonId = (int)operation.RemovalReason;
+                document.RemovalReasonId = (int)(RemovalReason)Enum.Parse(typeof(RemovalReason), operation.RemovalReason.ToString(), true);
                 document.RemovedDate = DateTime.Now;
                 DocumentQueueTransactionHandler dqth = new DocumentQueueTransactionHandler(operation.User);
                 dqth.SaveAfterSuccessfulRemove(document, operation);

@@ -180,7 +180,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr
             using (MemoryStream ms = new MemoryStream())
             {
                 DataContractSerializer queuedOperationMapper =
-                    new DataContractSerializer(typeof(QueuedUploadOperation));
+                    new DataContractSerializer(typeof(QueuedRemoveOperation));
                 queuedOperationMapper.WriteObject(ms, this.QueuedRemoveOperation);
                 // GetBuffer returns the whole internal buffer, which can be longer than the
                 // written data, so the stored bytes may have trailing zeros after the serialised
