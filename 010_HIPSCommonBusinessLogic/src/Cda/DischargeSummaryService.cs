@@ -79,7 +79,7 @@ namespace HIPS.CommonBusinessLogic.Cda
             details.Episode = patientAccess.GetEpisodeWithoutCancelled(patientIdentifier, metadata.AdmissionDateTime, hospitalPatient, null);
             if (details.Episode == null)
             {
-                throw new HipsResponseException(new HipsResponse(HipsResponseIndicator.EpisodeNotFound, ResponseStrings.CouldNotRetrieveEpisode));
+                throw new HipsResponseException(new HipsResponse(HipsResponseIndicator.EpisodeNotFound, Pcehr.ResponseStrings.CouldNotRetrieveEpisode));
             }
 
             // The patient's first contact detail is used when the metadata names none.

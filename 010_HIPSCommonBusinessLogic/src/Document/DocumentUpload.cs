@@ -65,8 +65,8 @@ namespace HIPS.CommonBusinessLogic.Document
             // An item that is no longer pending (completed or failed meanwhile) is left as it is.
             if (itemInQueue.QueueStatusId != (int)QueueStatus.Pending)
             {
-                string detail = string.Format(ResponseStrings.OperationAbortedDetail, operation.PendingItem.PcehrMessageQueueId, operation.PendingItem.QueueOperationName, operation.SourceSystemSetId, operation.PatientIdentifier, operation.Hospital.Description);
-                handler.UpdateEventLog(ResponseStrings.InfoQueuedOperationAborted, new Exception(detail), operation.User, LogMessage.PCEHR_QueueAbortedOperation);
+                string detail = string.Format(Pcehr.ResponseStrings.OperationAbortedDetail, operation.PendingItem.PcehrMessageQueueId, operation.PendingItem.QueueOperationName, operation.SourceSystemSetId, operation.PatientIdentifier, operation.Hospital.Description);
+                handler.UpdateEventLog(Pcehr.ResponseStrings.InfoQueuedOperationAborted, new Exception(detail), operation.User, LogMessage.PCEHR_QueueAbortedOperation);
                 return;
             }
 
@@ -75,8 +75,8 @@ namespace HIPS.CommonBusinessLogic.Document
             {
                 if (queueDl.CountEarlierPendingMessages(operation.SourceSystemSetId, operation.PendingItem.DateCreated, operation.PendingItem.Id) > 0)
                 {
-                    string detail = string.Format(ResponseStrings.OperationOutOfOrderUpload, operation.PendingItem.PcehrMessageQueueId, operation.PendingItem.QueueOperationName, operation.SourceSystemSetId, operation.PatientIdentifier, operation.Hospital.Description);
-                    handler.UpdateEventLog(ResponseStrings.InfoQueuedOperationRetriedDueToMessagesOutofOrder, new Exception(detail), operation.User, LogMessage.PCEHR_QueueOperatioInProgressProceedingToNextOperation);
+                    string detail = string.Format(Pcehr.ResponseStrings.OperationOutOfOrderUpload, operation.PendingItem.PcehrMessageQueueId, operation.PendingItem.QueueOperationName, operation.SourceSystemSetId, operation.PatientIdentifier, operation.Hospital.Description);
+                    handler.UpdateEventLog(Pcehr.ResponseStrings.InfoQueuedOperationRetriedDueToMessagesOutofOrder, new Exception(detail), operation.User, LogMessage.PCEHR_QueueOperatioInProgressProceedingToNextOperation);
                     throw new InvalidOperationException();
                 }
             }
@@ -89,8 +89,8 @@ namespace HIPS.CommonBusinessLogic.Document
 
             if (ihiResponse.HipsResponse.Status == HipsResponseIndicator.TryItLater)
             {
-                handler.UpdateEventLog(ResponseStrings.InfoUploadWithStaleIhiBeingRetried, new Exception(ihiResponse.HipsResponse.HipsErrorMessage), operation.User, LogMessage.StaleIhiReturned);
-                throw new InvalidOperationException(ResponseStrings.InfoUploadWithStaleIhiBeingRetried);
+                handler.UpdateEventLog(Pcehr.ResponseStrings.InfoUploadWithStaleIhiBeingRetried, new Exception(ihiResponse.HipsResponse.HipsErrorMessage), operation.User, LogMessage.StaleIhiReturned);
+                throw new InvalidOperationException(Pcehr.ResponseStrings.InfoUploadWithStaleIhiBeingRetried);
             }
 
             if (ihiResponse.HipsResponse.Status == HipsResponseIndicator.Success)
@@ -135,7 +135,7 @@ namespace HIPS.CommonBusinessLogic.Document
                     break;
 
                 case HipsResponseIndicator.SystemProblemRetryMayBeRequired:
-                    handler.UpdateEventLog(ResponseStrings.PcehrSystemTemporarilyUnavailable, new Exception(response.ToString()), operation.User, LogMessage.PcehrTemporarilyUnavailable);
+                    handler.UpdateEventLog(Pcehr.ResponseStrings.PcehrSystemTemporarilyUnavailable, new Exception(response.ToString()), operation.User, LogMessage.PcehrTemporarilyUnavailable);
                     throw new InvalidOperationException();
 
                 default:

@@ -1,4 +1,5 @@
 using HIPS.CommonBusinessLogic.Ihi;
+using HIPS.CommonBusinessLogic.Singleton;
 using HIPS.Common.DataStore.DataAccess;
 
 using HIPS.CommonSchemas;
