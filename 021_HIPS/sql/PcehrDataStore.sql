@@ -2005,7 +2005,6 @@ RETURNS SETOF hips.DisclosureAudit LANGUAGE sql AS $$
     ORDER BY DisclosureAuditId DESC
     LIMIT 1;
 $$;
-=======
 -- document helper: the PCEHR queue's writes and lists, the uploaded versions' writes, and the
 -- audit of the calls made to the PCEHR
 -- ==============================================================================================

@@ -55,6 +55,28 @@ namespace HIPS.CommonBusinessLogic.Cda
         /// <returns>The details of the document, with the CDA document.</returns>
         public CdaDocumentDetails UploadDischargeSummaryLevel1A(byte[] pdfDocument, CdaHeaderMetadata metadata, PatientIdentifierBase patientIdentifier, List<CdaAttachment> attachments)
         {
+            CdaDocumentDetails details = CreateDischargeSummaryLevel1A(pdfDocument, metadata, patientIdentifier, attachments);
+            HipsResponse response = new DocumentUploadBeforeQueue(User, patientIdentifier, metadata.AdmissionDateTime, details.CdaDocumentXmlBytes, details.Attachments.Map<Attachment[]>(), details.DocumentFormatCode).UploadOrSupersedeDocument();
+            if (response.Status != HipsResponseIndicator.Success)
+            {
+                throw new HipsResponseException(response);
+            }
+
+            details.Status = response;
+            return details;
+        }
+
+        /// <summary>
+        /// Makes the level 1A discharge summary of the patient's episode (the episode admitted at
+        /// the admission time of the metadata) around the PDF, without uploading it.
+        /// </summary>
+        /// <param name="pdfDocument">The discharge summary as a PDF.</param>
+        /// <param name="metadata">The header of the document: its authors, times and the patient's contact.</param>
+        /// <param name="patientIdentifier">The patient at a hospital.</param>
+        /// <param name="attachments">Further files the discharge summary refers to; null for none.</param>
+        /// <returns>The details of the document, with the CDA document.</returns>
+        public CdaDocumentDetails CreateDischargeSummaryLevel1A(byte[] pdfDocument, CdaHeaderMetadata metadata, PatientIdentifierBase patientIdentifier, List<CdaAttachment> attachments)
+        {
             CdaDocumentDetails details = new CdaDocumentDetails { Metadata = metadata, PatientIdentifier = patientIdentifier };
             PatientAccess patientAccess = new PatientAccess(User);
             Hospital hospital;
@@ -131,13 +153,6 @@ namespace HIPS.CommonBusinessLogic.Cda
             }
 
             details.CdaDocumentXmlBytes = CdaDocumentBytes(cdaDocument);
-            HipsResponse response = new DocumentUploadBeforeQueue(User, patientIdentifier, metadata.AdmissionDateTime, details.CdaDocumentXmlBytes, details.Attachments.Map<Attachment[]>(), details.DocumentFormatCode).UploadOrSupersedeDocument();
-            if (response.Status != HipsResponseIndicator.Success)
-            {
-                throw new HipsResponseException(response);
-            }
-
-            details.Status = response;
             return details;
         }
 

@@ -182,7 +182,7 @@ namespace HIPS.AppServer.ServiceHost
 
                 var loader = new PatientLoader(user);
                 loader.FindOrCreatePatient(null, mrn, demographic, ihiRequest,
-                    ref patient, ref hospital, ref hospitalPatient, ref originalPatient, ref existingPatient, ref updatePatientIHI);
+                    out patient, out hospital, out hospitalPatient, out originalPatient, out existingPatient, out updatePatientIHI);
 
                 // With the health identifier service bypassed, no registration or revalidation is
                 // attempted. Only the local demographic update runs.
