@@ -5,7 +5,8 @@
 #   local    HPI-O 8003621111111111: TLS client/signing certificate (SKI 1101...01, serial A1000001), encryption
 #            certificate (1102...02, serial A1000003); the P2P data store's accessing organisation names them by serial
 #            (SMD and NEPS client: 00A1000001, payload encryption: 00A1000003, as Mono writes a serial with a high bit)
-#   partner  HPI-O 8003622222222227: TLS client/signing certificate (SKI 2201...01), encryption certificate (2202...02)
+#   partner  HPI-O 8003622222222227: TLS client/signing certificate (SKI 2201...01, serial A2000001), encryption
+#            certificate (2202...02, serial A2000003); the partner's P2P data store names them by serial
 # Private keys are made here at run time and stay outside the repository (in /var/lib/hips-backend/certificates).
 # Usage: make-certificates.sh
 set -euo pipefail
@@ -66,12 +67,12 @@ SERIAL=0xA1000001 organisation local-tls "/O=Local Health Service/CN=80036211111
     "extendedKeyUsage=clientAuth,serverAuth"
 SERIAL=0xA1000003 organisation local-enc "/O=Local Health Service/CN=8003621111111111 Encryption" 1102000000000000000000000000000000000002 \
     "subjectAltName=URI:$hi/8003621111111111" "keyUsage=critical,keyEncipherment,dataEncipherment"
-organisation partner-tls "/O=Partner Health Service/CN=8003622222222227 TLS" 2201000000000000000000000000000000000001 \
+SERIAL=0xA2000001 organisation partner-tls "/O=Partner Health Service/CN=8003622222222227 TLS" 2201000000000000000000000000000000000001 \
     "subjectAltName=URI:$hi/8003622222222227" "keyUsage=critical,digitalSignature,keyEncipherment" \
     "extendedKeyUsage=clientAuth,serverAuth"
-organisation partner-enc "/O=Partner Health Service/CN=8003622222222227 Encryption" 2202000000000000000000000000000000000002 \
+SERIAL=0xA2000003 organisation partner-enc "/O=Partner Health Service/CN=8003622222222227 Encryption" 2202000000000000000000000000000000000002 \
     "subjectAltName=URI:$hi/8003622222222227" "keyUsage=critical,keyEncipherment,dataEncipherment"
 
 # The marker names the version of this set, so start-backend.sh remakes an older set.
-echo 3 > made
+echo 4 > made
 echo "Certificates made in $out"

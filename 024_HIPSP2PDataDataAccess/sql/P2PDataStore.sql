@@ -1222,7 +1222,7 @@ INSERT INTO p2p.Setting (SettingId, Description, Value, DateCreated, UserCreated
     (12, 'Validate IHI of received messages', 'True', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (13, 'Message receipt interval (seconds)', '60', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (14, 'Message receipt limit (messages per run)', '50', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
-    (15, 'Transport response delivery service endpoint URI', 'http://127.0.0.1:8080/HIPS.SMD/TransportResponseDelivery.svc', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
+    (15, 'Transport response delivery service endpoint URI', 'http://127.0.0.1:8401/TransportResponseDelivery', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (16, 'Error message interval (seconds)', '30', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (17, 'Error message limit (messages per run)', '50', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
     (18, 'Audit SMD request XML', 'True', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),

@@ -9,8 +9,10 @@ PORT=${SQLSERVER_PORT:-14330}
 DB_USER=hips
 DB_PASSWORD=hips
 STATE=${SQLSERVER_STATE:-/tmp/sqlserver-standin}
-# Database name and the schema script loaded into it while it holds no schema of its own yet.
-DATABASES=("PcehrDataStore:021_HIPS/sql/PcehrDataStore.sql" "P2PDataStore:024_HIPSP2PDataDataAccess/sql/P2PDataStore.sql")
+# Database name and the schema scripts (comma separated, in order) loaded into it while it holds no schema of its own
+# yet. P2PDataStorePartner is the partner organisation's P2P data store (the partner host's P2P services).
+DATABASES=("PcehrDataStore:021_HIPS/sql/PcehrDataStore.sql" "P2PDataStore:024_HIPSP2PDataDataAccess/sql/P2PDataStore.sql"
+  "P2PDataStorePartner:024_HIPSP2PDataDataAccess/sql/P2PDataStore.sql,024_HIPSP2PDataDataAccess/sql/P2PDataStorePartner.sql")
 
 as_postgres() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi; }
 superuser_sql() { as_postgres psql -X -q -v ON_ERROR_STOP=1 -d postgres "$@"; }
@@ -25,13 +27,15 @@ start() {
   superuser_sql -c "do \$\$ begin if not exists (select from pg_roles where rolname = '$DB_USER') then create role $DB_USER login; end if; end \$\$;" \
     -c "alter role $DB_USER password '$DB_PASSWORD'"
   for entry in "${DATABASES[@]}"; do
-    name=${entry%%:*}; script=$ROOT/${entry#*:}
+    name=${entry%%:*}; scripts=${entry#*:}
     if [ -z "$(superuser_sql -tA -c "select 1 from pg_database where datname = '$name'")" ]; then
       superuser_sql -c "create database \"$name\" owner $DB_USER"
     fi
     user_sql -d "$name" -f "$HERE/compat.sql" >/dev/null
     own=$(user_sql -d "$name" -tA -c "select count(*) from pg_namespace where nspname not like 'pg\\_%' and nspname not in ('public', 'information_schema')")
-    if [ "$own" = 0 ] && [ -f "$script" ]; then echo "Loading $script into $name"; user_sql -d "$name" -f "$script" >/dev/null; fi
+    if [ "$own" = 0 ]; then
+      for script in ${scripts//,/ }; do echo "Loading $script into $name"; user_sql -d "$name" -f "$ROOT/$script" >/dev/null; done
+    fi
   done
   if port_open "$PORT"; then echo "SQL Server stand-in already answers on 127.0.0.1:$PORT"; return; fi
   dotnet build "$HERE/SqlServer.csproj" -nologo -v q -o "$STATE/bin" >/dev/null
