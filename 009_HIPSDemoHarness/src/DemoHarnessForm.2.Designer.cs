@@ -1170,7 +1170,7 @@ namespace HIPS.DemoHarness
             // 
             // CreateDocAttachmentBindingSource
             // 
-            this.CreateDocAttachmentBindingSource.DataSource = typeof(HIPS.ServiceContracts.DataContracts.Attachment);
+            this.CreateDocAttachmentBindingSource.DataSource = typeof(HIPS.Client.Proxy.Attachment);
             // 
             // label81
             // 

@@ -64,12 +64,12 @@ namespace HIPS.DemoHarness
                     Location = plsearch,
                     ProviderIndividualSkip = 0,
                     ProviderIndividualLimit = 10,
-                    Entities = new List<Service.Contract.Common.Entity>(){ Service.Contract.Common.Entity.ProviderIndividual, Service.Contract.Common.Entity.ProviderIndividualOccupation,
-                                                                            Service.Contract.Common.Entity.ProviderIndividualAlias, Service.Contract.Common.Entity.ProviderIndividualContact,
-                                                                           Service.Contract.Common.Entity.ProviderIndividualIdentifier, Service.Contract.Common.Entity.ProviderIndividualService,
-                                                                            Service.Contract.Common.Entity.ProviderLocation, Service.Contract.Common.Entity.ProviderLocationContact,
-                                                                           Service.Contract.Common.Entity.ProviderOrganisation, Service.Contract.Common.Entity.ProviderOrganisationContact,
-                                                                           Service.Contract.Common.Entity.ProviderLink, Service.Contract.Common.Entity.InteractionRecord,
+                    Entities = new List<Service.Contract.Common.Entity>(){ Service.Contract.Common.Entity.Individual, Service.Contract.Common.Entity.IndividualOccupation,
+                                                                            Service.Contract.Common.Entity.IndividualName, Service.Contract.Common.Entity.IndividualContact,
+                                                                           Service.Contract.Common.Entity.LocationAddress, Service.Contract.Common.Entity.LocationClassification,
+                                                                            Service.Contract.Common.Entity.Location, Service.Contract.Common.Entity.LocationContact,
+                                                                           Service.Contract.Common.Entity.Organisation, Service.Contract.Common.Entity.OrganisationName,
+                                                                           Service.Contract.Common.Entity.Link, Service.Contract.Common.Entity.InteractionRecord,
                                                                            Service.Contract.Common.Entity.DocumentChannelPreference}
                 };
                 Service.Contract.Directory.ProviderIndividual.Message.SearchResponse ret = null;
