@@ -190,14 +190,14 @@ namespace HIPS.DemoHarness.Helpers
 
             string script;
 
-            // Only these two exact server versions have a matching script; any other version stops
-            // setup with an exception.
-            switch (dbServerVersion)
+            // Only these two server versions (2008 R2 and 2012, any build) have a matching script;
+            // any other version stops setup with an exception.
+            switch (dbServerVersion.Substring(0, 5))
             {
-                case "10.50.1600":
+                case "10.50":
                     script = Resources.SmdReadiness2008R2;
                     break;
-                case "11.00.2100":
+                case "11.00":
                     script = Resources.SmdReadiness2012;
                     break;
                 default:
