@@ -140,6 +140,10 @@ namespace HIPS.DemoHarness
             try
             {
                 hospitalCodeTableAdapter.Fill(pcehrDataStoreDataSet.HospitalCode);
+                // Bound to the table through the data set itself: Mono's binding source does not
+                // find the table member through a binding source over the data set.
+                hospitalCodeBindingSource1.DataSource = pcehrDataStoreDataSet;
+                hospitalCodeBindingSource1.DataMember = "HospitalCode";
             }
             catch (Exception ex)
             {

@@ -638,17 +638,17 @@ namespace HIPS.DemoHarness
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.ChangeHistoryGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.ChangeHistoryGridView.Location = new System.Drawing.Point(6, 176);
+            this.ChangeHistoryGridView.Location = new System.Drawing.Point(6, 200);
             this.ChangeHistoryGridView.Name = "ChangeHistoryGridView";
             this.ChangeHistoryGridView.ReadOnly = true;
-            this.ChangeHistoryGridView.Size = new System.Drawing.Size(1196, 505);
+            this.ChangeHistoryGridView.Size = new System.Drawing.Size(1196, 481);
             this.ChangeHistoryGridView.TabIndex = 9;
             // 
             // ChangeHistoryStatusTextBox
             // 
             this.ChangeHistoryStatusTextBox.BackColor = System.Drawing.SystemColors.Window;
             this.ChangeHistoryStatusTextBox.ForeColor = System.Drawing.SystemColors.WindowText;
-            this.ChangeHistoryStatusTextBox.Location = new System.Drawing.Point(88, 144);
+            this.ChangeHistoryStatusTextBox.Location = new System.Drawing.Point(88, 170);
             this.ChangeHistoryStatusTextBox.Name = "ChangeHistoryStatusTextBox";
             this.ChangeHistoryStatusTextBox.ReadOnly = true;
             this.ChangeHistoryStatusTextBox.Size = new System.Drawing.Size(770, 20);
@@ -657,7 +657,7 @@ namespace HIPS.DemoHarness
             // label63
             // 
             this.label63.AutoSize = true;
-            this.label63.Location = new System.Drawing.Point(39, 147);
+            this.label63.Location = new System.Drawing.Point(39, 173);
             this.label63.Name = "label63";
             this.label63.Size = new System.Drawing.Size(40, 13);
             this.label63.TabIndex = 7;
@@ -837,7 +837,7 @@ namespace HIPS.DemoHarness
             // 
             this.DownloadDocStatusTextBox.BackColor = System.Drawing.SystemColors.Window;
             this.DownloadDocStatusTextBox.ForeColor = System.Drawing.SystemColors.WindowText;
-            this.DownloadDocStatusTextBox.Location = new System.Drawing.Point(88, 172);
+            this.DownloadDocStatusTextBox.Location = new System.Drawing.Point(88, 196);
             this.DownloadDocStatusTextBox.Name = "DownloadDocStatusTextBox";
             this.DownloadDocStatusTextBox.ReadOnly = true;
             this.DownloadDocStatusTextBox.Size = new System.Drawing.Size(770, 20);
@@ -846,7 +846,7 @@ namespace HIPS.DemoHarness
             // label56
             // 
             this.label56.AutoSize = true;
-            this.label56.Location = new System.Drawing.Point(39, 175);
+            this.label56.Location = new System.Drawing.Point(39, 199);
             this.label56.Name = "label56";
             this.label56.Size = new System.Drawing.Size(40, 13);
             this.label56.TabIndex = 7;
@@ -1050,17 +1050,17 @@ namespace HIPS.DemoHarness
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.DocumentListGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.DocumentListGridView.Location = new System.Drawing.Point(6, 150);
+            this.DocumentListGridView.Location = new System.Drawing.Point(6, 176);
             this.DocumentListGridView.Name = "DocumentListGridView";
             this.DocumentListGridView.ReadOnly = true;
-            this.DocumentListGridView.Size = new System.Drawing.Size(1196, 531);
+            this.DocumentListGridView.Size = new System.Drawing.Size(1196, 505);
             this.DocumentListGridView.TabIndex = 7;
             // 
             // DocListStatusTextBox
             // 
             this.DocListStatusTextBox.BackColor = System.Drawing.SystemColors.Window;
             this.DocListStatusTextBox.ForeColor = System.Drawing.SystemColors.WindowText;
-            this.DocListStatusTextBox.Location = new System.Drawing.Point(88, 118);
+            this.DocListStatusTextBox.Location = new System.Drawing.Point(88, 144);
             this.DocListStatusTextBox.Name = "DocListStatusTextBox";
             this.DocListStatusTextBox.ReadOnly = true;
             this.DocListStatusTextBox.Size = new System.Drawing.Size(770, 20);
@@ -1069,7 +1069,7 @@ namespace HIPS.DemoHarness
             // label48
             // 
             this.label48.AutoSize = true;
-            this.label48.Location = new System.Drawing.Point(39, 121);
+            this.label48.Location = new System.Drawing.Point(39, 147);
             this.label48.Name = "label48";
             this.label48.Size = new System.Drawing.Size(40, 13);
             this.label48.TabIndex = 5;
@@ -1418,9 +1418,9 @@ namespace HIPS.DemoHarness
             this.groupBox9.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.groupBox9.Location = new System.Drawing.Point(6, 205);
+            this.groupBox9.Location = new System.Drawing.Point(6, 228);
             this.groupBox9.Name = "groupBox9";
-            this.groupBox9.Size = new System.Drawing.Size(1196, 476);
+            this.groupBox9.Size = new System.Drawing.Size(1196, 453);
             this.groupBox9.TabIndex = 12;
             this.groupBox9.TabStop = false;
             this.groupBox9.Text = "PCEHR Audit";
@@ -1437,7 +1437,7 @@ namespace HIPS.DemoHarness
             this.RemovePcehrAuditGridView.Location = new System.Drawing.Point(3, 16);
             this.RemovePcehrAuditGridView.Name = "RemovePcehrAuditGridView";
             this.RemovePcehrAuditGridView.ReadOnly = true;
-            this.RemovePcehrAuditGridView.Size = new System.Drawing.Size(1190, 457);
+            this.RemovePcehrAuditGridView.Size = new System.Drawing.Size(1190, 434);
             this.RemovePcehrAuditGridView.TabIndex = 0;
             this.RemovePcehrAuditGridView.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.RemovePcehrAuditGridView_CellClick);
             // 
@@ -1450,7 +1450,7 @@ namespace HIPS.DemoHarness
             // 
             this.RemoveReturnStatusTextBox.BackColor = System.Drawing.SystemColors.Window;
             this.RemoveReturnStatusTextBox.ForeColor = System.Drawing.SystemColors.WindowText;
-            this.RemoveReturnStatusTextBox.Location = new System.Drawing.Point(88, 172);
+            this.RemoveReturnStatusTextBox.Location = new System.Drawing.Point(88, 196);
             this.RemoveReturnStatusTextBox.Name = "RemoveReturnStatusTextBox";
             this.RemoveReturnStatusTextBox.ReadOnly = true;
             this.RemoveReturnStatusTextBox.Size = new System.Drawing.Size(770, 20);
@@ -1459,7 +1459,7 @@ namespace HIPS.DemoHarness
             // label30
             // 
             this.label30.AutoSize = true;
-            this.label30.Location = new System.Drawing.Point(39, 175);
+            this.label30.Location = new System.Drawing.Point(39, 199);
             this.label30.Name = "label30";
             this.label30.Size = new System.Drawing.Size(40, 13);
             this.label30.TabIndex = 10;
