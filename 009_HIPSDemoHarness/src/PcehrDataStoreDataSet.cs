@@ -93,7 +93,7 @@ namespace HIPS.DemoHarness
 
             public int CurrentSexId
             {
-                get { return (int)this["CurrentSexId"]; }
+                get { return this["CurrentSexId"] as int? ?? 0; }
             }
 
             public DateTime DateOfBirth

@@ -52,5 +52,14 @@ namespace HIPS.PcehrDataStore.Schemas
         [DataMember]
         [DataBaseInfoAttributes(DatabaseColumnType.InWhereArray)]
         public int? SuffixId { get; set; }
+
+        /// <summary>
+        /// The given names and family name, as lists show the name.
+        /// </summary>
+        /// <returns>The name.</returns>
+        public override string ToString()
+        {
+            return string.Format("{0} {1}", GivenNames, FamilyName).Trim();
+        }
     }
 }

@@ -55,3 +55,16 @@ do $$ begin
     create operator <> (leftarg = integer, rightarg = boolean, function = tds_int_ne, commutator = <>, negator = =);
   end if;
 end $$;
+-- OBJECT_ID('schema.name'): the id of a table, view or function of that name, else null.
+create or replace function object_id(text) returns integer language sql stable as
+  $$ select coalesce(
+       (select c.oid from pg_class c join pg_namespace n on n.oid = c.relnamespace
+         where n.nspname = lower(split_part($1, '.', 1)) and c.relname = lower(split_part($1, '.', 2))),
+       (select min(p.oid) from pg_proc p join pg_namespace n on n.oid = p.pronamespace
+         where n.nspname = lower(split_part($1, '.', 1)) and p.proname = lower(split_part($1, '.', 2))))::integer $$;
+-- Bitwise exclusive or of integers with ^.
+do $$ begin
+  if not exists (select 1 from pg_operator where oprname = '^' and oprleft = 'integer'::regtype and oprright = 'integer'::regtype) then
+    create operator ^ (leftarg = integer, rightarg = integer, function = int4xor);
+  end if;
+end $$;
