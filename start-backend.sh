@@ -37,7 +37,7 @@ if [ "$(cat "$data/certificates/made" 2>/dev/null)" != 4 ]; then
     rm -rf "$data/local" "$data/partner"
 fi
 for name in local partner; do
-    mkdir -p "$data/$name"/{sealed/{receive,archive,error},response/{receive,archive},error/{receive,archive},log}
+    mkdir -p "$data/$name"/{sealed/{receive,archive,error},response/{receive,archive},error/{receive,archive},log,published}
 done
 mkdir -p "$run"
 rm -rf "$run/local-host" "$run/partner-host"

@@ -61,9 +61,10 @@ namespace HIPS.P2P.Service.Tests
             Assert.Throws<FaultException<ServiceOperationFault>>(() => Delivery(p => p.RetryMessage(new RetryMessageRequest { User = P2P.User, InvocationIdentifier = id, Expiry = DateTime.Now.AddDays(1) })));
         }
 
+        /// <summary>Sends once the directory synchronisation has brought the receiver.</summary>
         private static string Send(byte[] payload)
         {
-            return Delivery(p => p.SendMessage(Request(payload))).Data;
+            return P2P.WhenReady(() => Delivery(p => p.SendMessage(Request(payload)))).Data;
         }
 
         private static OutboundMessageStatus Status(string id)

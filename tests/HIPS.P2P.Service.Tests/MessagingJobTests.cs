@@ -1,0 +1,108 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.ServiceModel;
+using System.Text;
+using HIPS.P2P.Client.Proxy;
+using HIPS.P2P.Service.Contract.Common;
+using HIPS.P2P.Service.Contract.Common.DTO;
+using HIPS.P2P.Service.Contract.Common.DTO.UserIdentity;
+using HIPS.P2P.Service.Contract.Common.Fault;
+using HIPS.SMD.Tests;
+using Xunit;
+using Delivery = HIPS.P2P.Service.Contract.Messaging.Delivery.Message;
+using Receipt = HIPS.P2P.Service.Contract.Messaging.Receipt.Message;
+
+namespace HIPS.P2P.Service.Tests
+{
+    /// <summary>
+    /// P2P messaging end to end between the local organisation (the host on 8401) and the partner organisation (the host
+    /// on 8402, with its own P2P data store): the local delivery scheduler seals a message and delivers it through the
+    /// SMD services to the partner, whose receipt scheduler retrieves it through its decrypter; the partner's response
+    /// comes back to the local response receipt scheduler; the partner publishes what it received.
+    /// </summary>
+    [Collection("Backend")]
+    public class MessagingJobTests
+    {
+        private const string Binary = "http://ns.electronichealth.net.au/smd/ps/binary/2010";
+        private static readonly LocalUser PartnerUser = new LocalUser { AccessingHpio = "8003622222222227", Login = "tester", Domain = "test", FamilyName = "Tester" };
+
+        [Fact]
+        public void ABinaryMessageReachesThePartnerWhichRespondsReadsPublishesAndRemovesIt()
+        {
+            var payload = Encoding.UTF8.GetBytes("referral " + Guid.NewGuid());
+            string id = P2P.WhenReady(() => Local(p => p.SendMessage(Send(payload))).Data);
+
+            // Retrieved by the partner's receipt scheduler, with a pending transport response.
+            InboundSealedMessage inbound = Eventually(() => Inbound(id));
+            Assert.Equal(Binary, inbound.PayloadScheme.QualifiedIdentifier);
+
+            // The partner's response reaches the local response receipt scheduler.
+            Eventually(() => OutboundStatus(id) == OutboundMessageStatus.Acknowledged ? (object)true : null);
+
+            // Once its response is delivered, the partner's publishing scheduler writes the message to the folder of its
+            // setting 10; then it is read.
+            Eventually(() => Inbound(id).MessageStatus == InboundMessageStatus.Published ? (object)true : null);
+            Assert.Equal(payload, File.ReadAllBytes("/var/lib/hips-backend/partner/published/" + id + ".bin"));
+            Assert.Equal(payload, Partner(p => p.GetMessage(new Receipt.GetMessageRequest { User = PartnerUser, InvocationIdentifier = id, MarkAsRead = true })).Data.Payload);
+            Assert.Equal(InboundMessageStatus.Retrieved, Inbound(id).MessageStatus);
+
+            Partner(p => p.RemoveMessage(new Receipt.RemoveMessageRequest { User = PartnerUser, InvocationIdentifier = id }));
+            Assert.Equal(InboundMessageStatus.Removed, Inbound(id).MessageStatus);
+            Assert.Throws<FaultException<ServiceOperationFault>>(() => Partner(p => p.RemoveMessage(new Receipt.RemoveMessageRequest { User = PartnerUser, InvocationIdentifier = id })));
+        }
+
+        private static Delivery.SendMessageRequest Send(byte[] payload)
+        {
+            return new Delivery.SendMessageRequest
+            {
+                User = P2P.User,
+                Sender = new MessageAddressee { Organisation = new ProviderOrganisationIdentity { Identifier = Hpio("8003621111111111") } },
+                Receiver = new MessageAddressee { Organisation = new ProviderOrganisationIdentity { Identifier = Hpio("8003622222222227") } },
+                ContentPackage = new BinaryMessageContentPackage { PayloadScheme = Binary, Content = new BinaryMessageContent { Payload = payload } },
+                Expiry = DateTime.Now.AddDays(1)
+            };
+        }
+
+        private static InboundSealedMessage Inbound(string id)
+        {
+            return Partner(p => p.QueryMessages(new Receipt.QueryMessagesRequest { User = PartnerUser, RecordLimit = 1000 })).Data.SingleOrDefault(m => m.InvocationIdentifier == id);
+        }
+
+        private static OutboundMessageStatus OutboundStatus(string id)
+        {
+            return Local(p => p.QueryMessages(new Delivery.QueryMessagesRequest { User = P2P.User, InvocationIdentifiers = new System.Collections.Generic.List<string> { id }, RecordLimit = 10 })).Data.Single().MessageStatus;
+        }
+
+        /// <summary>Waits (at most four minutes) for the schedulers to bring a result.</summary>
+        private static T Eventually<T>(Func<T> result) where T : class
+        {
+            for (var i = 0; ; i++)
+            {
+                T value = result();
+                if (value != null)
+                {
+                    return value;
+                }
+
+                Assert.True(i < 240, "The schedulers did not get there in time.");
+                System.Threading.Thread.Sleep(1000);
+            }
+        }
+
+        private static ProviderOrganisationIdentifier Hpio(string value)
+        {
+            return new ProviderOrganisationIdentifier { Value = value, Type = new ProviderIdentifierType { Code = "HPIO" } };
+        }
+
+        private static T Local<T>(Func<MessageDeliveryProxy, T> call)
+        {
+            return Backend.Call(new MessageDeliveryProxy("MessageDelivery"), call);
+        }
+
+        private static T Partner<T>(Func<MessageReceiptProxy, T> call)
+        {
+            return Backend.Call(new MessageReceiptProxy("PartnerMessageReceipt"), call);
+        }
+    }
+}
