@@ -7,6 +7,8 @@
 #            (SMD and NEPS client: 00A1000001, payload encryption: 00A1000003, as Mono writes a serial with a high bit)
 #   partner  HPI-O 8003622222222227: TLS client/signing certificate (SKI 2201...01, serial A2000001), encryption
 #            certificate (2202...02, serial A2000003); the partner's P2P data store names them by serial
+#   harbour  HPI-O 8003623333333333: encryption certificate (3302...02) of the NEPS stand-in's interaction record whose
+#            endpoint nothing answers (messages that can't be delivered)
 # Private keys are made here at run time and stay outside the repository (in /var/lib/hips-backend/certificates).
 # Usage: make-certificates.sh
 set -euo pipefail
@@ -72,6 +74,9 @@ SERIAL=0xA2000001 organisation partner-tls "/O=Partner Health Service/CN=8003622
     "extendedKeyUsage=clientAuth,serverAuth"
 SERIAL=0xA2000003 organisation partner-enc "/O=Partner Health Service/CN=8003622222222227 Encryption" 2202000000000000000000000000000000000002 \
     "subjectAltName=URI:$hi/8003622222222227" "keyUsage=critical,keyEncipherment,dataEncipherment"
+
+make harbour-enc "/O=Harbour Pathology Pty Ltd/CN=8003623333333333 Encryption" 3302000000000000000000000000000000000002 \
+    "subjectAltName=URI:$hi/8003623333333333" "keyUsage=critical,keyEncipherment,dataEncipherment"
 
 # The marker names the version of this set, so start-backend.sh remakes an older set.
 echo 4 > made

@@ -1343,14 +1343,16 @@ INSERT INTO els.PayloadPackaging (PayloadPackagingId, Description, DateCreated, 
 
 -- els.DocumentType and els.PayloadScheme: the payload schemes of the interaction records the NEPS stand-in answers
 -- (stubs/Neps/Data/directory.xml), which 001 looks up by qualified identifier before it stores a record or sends.
+-- A CDA document's type is the code of its CDA document (the discharge summary's LOINC code, as 022's CdaService reads it).
 INSERT INTO els.DocumentType (Code, Description, DateCreated, UserCreated, DateModified, UserModified) VALUES
-    ('REFERRAL', 'Referral', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql');
+    ('REFERRAL', 'Referral', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),
+    ('18842-5', 'Discharge Summary', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql');
 INSERT INTO els.PayloadScheme (PayloadPackagingId, DocumentTypeId, QualifiedIdentifier, Name, IsActive, PriorityNumber, DateCreated, UserCreated, DateModified, UserModified)
 SELECT s.packaging, d.DocumentTypeId, s.uri, s.name, true, 1, LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'
-FROM els.DocumentType d, (VALUES
-    (1, 'http://ns.electronichealth.net.au/smd/ps/cda/2010', 'CDA document'),
-    (3, 'http://ns.electronichealth.net.au/smd/ps/binary/2010', 'Binary document')) AS s(packaging, uri, name)
-WHERE d.Code = 'REFERRAL';
+FROM els.DocumentType d JOIN (VALUES
+    (1, 'http://ns.electronichealth.net.au/smd/ps/cda/2010', 'CDA document', '18842-5'),
+    (3, 'http://ns.electronichealth.net.au/smd/ps/binary/2010', 'Binary document', 'REFERRAL')) AS s(packaging, uri, name, code)
+ON d.Code = s.code;
 
 -- smd.MessageDirection: HIPS.P2P.Common.MessageDirection.
 INSERT INTO smd.MessageDirection (MessageDirectionId, Description, DateCreated, UserCreated, DateModified, UserModified) VALUES

@@ -52,16 +52,49 @@ namespace HIPS.P2P.Service.Tests
             Assert.Throws<FaultException<ServiceOperationFault>>(() => Partner(p => p.RemoveMessage(new Receipt.RemoveMessageRequest { User = PartnerUser, InvocationIdentifier = id })));
         }
 
-        private static Delivery.SendMessageRequest Send(byte[] payload)
+        [Fact]
+        public void AResponseWaitingForDeliveryIsAbortedAndRetried()
+        {
+            string id = P2P.WhenReady(() => Local(p => p.SendMessage(Send(Encoding.UTF8.GetBytes("to abort")))).Data);
+
+            // The partner delivers its responses every minute: the response waits in its queue.
+            Eventually(() => Inbound(id), 200);
+            Partner(p => p.AbortResponse(new Receipt.AbortResponseRequest { User = PartnerUser, InvocationIdentifier = id }));
+            Assert.Equal(InboundMessageStatus.Removed, Inbound(id).MessageStatus);
+            Assert.Throws<FaultException<ServiceOperationFault>>(() => Partner(p => p.AbortResponse(new Receipt.AbortResponseRequest { User = PartnerUser, InvocationIdentifier = id })));
+
+            Partner(p => p.RetryResponse(new Receipt.RetryResponseRequest { User = PartnerUser, InvocationIdentifier = id }));
+            Assert.Throws<FaultException<ServiceOperationFault>>(() => Partner(p => p.RetryResponse(new Receipt.RetryResponseRequest { User = PartnerUser, InvocationIdentifier = id })));
+            Eventually(() => OutboundStatus(id) == OutboundMessageStatus.Acknowledged ? (object)true : null);
+        }
+
+        [Fact]
+        public void AMessageThatCannotBeDeliveredGetsWarningsUntilItExceedsTheRetryCountOrExpires()
+        {
+            // Harbour Pathology's interaction record names an SMD endpoint where nothing answers.
+            string failing = P2P.WhenReady(() => Local(p => p.SendMessage(Send(Encoding.UTF8.GetBytes("undeliverable"), "8003623333333333"))).Data);
+            string expiring = Local(p => p.SendMessage(Send(Encoding.UTF8.GetBytes("expiring"), "8003623333333333", DateTime.Now.AddSeconds(5)))).Data;
+
+            var message = Eventually(() => Outbound(failing).MessageStatus == OutboundMessageStatus.ExceedRetryCount ? Outbound(failing) : null);
+            Assert.Contains(message.TransportResponses, r => r.ResponseClass == TransportResponseClass.Warning);
+            Assert.Equal(OutboundMessageStatus.UndeliveredExpired, Outbound(expiring).MessageStatus);
+        }
+
+        private static Delivery.SendMessageRequest Send(byte[] payload, string receiver = "8003622222222227", DateTime? expiry = null)
         {
             return new Delivery.SendMessageRequest
             {
                 User = P2P.User,
                 Sender = new MessageAddressee { Organisation = new ProviderOrganisationIdentity { Identifier = Hpio("8003621111111111") } },
-                Receiver = new MessageAddressee { Organisation = new ProviderOrganisationIdentity { Identifier = Hpio("8003622222222227") } },
+                Receiver = new MessageAddressee { Organisation = new ProviderOrganisationIdentity { Identifier = Hpio(receiver) } },
                 ContentPackage = new BinaryMessageContentPackage { PayloadScheme = Binary, Content = new BinaryMessageContent { Payload = payload } },
-                Expiry = DateTime.Now.AddDays(1)
+                Expiry = expiry ?? DateTime.Now.AddDays(1)
             };
+        }
+
+        private static OutboundSealedMessage Outbound(string id)
+        {
+            return Local(p => p.QueryMessages(new Delivery.QueryMessagesRequest { User = P2P.User, InvocationIdentifiers = new System.Collections.Generic.List<string> { id }, RecordLimit = 10 })).Data.Single();
         }
 
         private static InboundSealedMessage Inbound(string id)
@@ -71,13 +104,13 @@ namespace HIPS.P2P.Service.Tests
 
         private static OutboundMessageStatus OutboundStatus(string id)
         {
-            return Local(p => p.QueryMessages(new Delivery.QueryMessagesRequest { User = P2P.User, InvocationIdentifiers = new System.Collections.Generic.List<string> { id }, RecordLimit = 10 })).Data.Single().MessageStatus;
+            return Outbound(id).MessageStatus;
         }
 
-        /// <summary>Waits (at most four minutes) for the schedulers to bring a result.</summary>
-        private static T Eventually<T>(Func<T> result) where T : class
+        /// <summary>Waits (at most four minutes, looking every given number of milliseconds) for the schedulers to bring a result.</summary>
+        private static T Eventually<T>(Func<T> result, int every = 1000) where T : class
         {
-            for (var i = 0; ; i++)
+            for (var start = DateTime.Now; ; )
             {
                 T value = result();
                 if (value != null)
@@ -85,8 +118,8 @@ namespace HIPS.P2P.Service.Tests
                     return value;
                 }
 
-                Assert.True(i < 240, "The schedulers did not get there in time.");
-                System.Threading.Thread.Sleep(1000);
+                Assert.True(DateTime.Now - start < TimeSpan.FromMinutes(4), "The schedulers did not get there in time.");
+                System.Threading.Thread.Sleep(every);
             }
         }
 
