@@ -14,6 +14,9 @@ dotnet build Backend.sln -nologo -v q
 
 # The data-layer tests run against PostgreSQL through the SQL Server stand-in, on freshly loaded schemas.
 stubs/SqlServer/sqlserver.sh reset
+for store in P2PDataStore P2PDataStorePartner; do
+    PGPASSWORD=hips psql -X -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U hips -d "$store" -f tests/p2p-test-settings.sql
+done
 # The tests of the service host (SMD, P2P) share one back end, started once here before the test projects run side by
 # side; its stop also stops the SQL Server and NEPS stand-ins.
 trap './start-backend.sh stop' EXIT

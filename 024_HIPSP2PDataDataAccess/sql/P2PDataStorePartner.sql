@@ -2,10 +2,8 @@
 -- makes the partner organisation (HPI-O 8003622222222227) the accessing organisation in place of the local one: its
 -- certificates (serials A2000001 and A2000003 from certificates/make-certificates.sh, as Mono writes them), its NEPS
 -- subscription (stubs/Neps/Data/directory.xml), its own host's transport response delivery service and publishing
--- folder. Its responses are delivered every minute (setting 8), so a received message's response waits a while in
--- the queue (where it can be aborted).
+-- folder.
 UPDATE p2p.Setting SET Value = '8003622222222227' WHERE SettingId = 5;
-UPDATE p2p.Setting SET Value = '60' WHERE SettingId = 8;
 UPDATE p2p.Setting SET Value = '/var/lib/hips-backend/partner/published' WHERE SettingId = 10;
 UPDATE p2p.Setting SET Value = 'http://127.0.0.1:8402/TransportResponseDelivery' WHERE SettingId = 15;
 UPDATE p2p.AccessingOrganisationNetwork SET SeedHpio = '8003622222222227', SeedName = 'Partner Health Service'

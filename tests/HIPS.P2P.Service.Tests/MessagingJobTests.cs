@@ -53,19 +53,28 @@ namespace HIPS.P2P.Service.Tests
         }
 
         [Fact]
-        public void AResponseWaitingForDeliveryIsAbortedAndRetried()
+        public void AResponseWaitingForDeliveryIsAbortedAndRetriedAndTheFirstFinalResponseSetsTheStatus()
         {
             string id = P2P.WhenReady(() => Local(p => p.SendMessage(Send(Encoding.UTF8.GetBytes("to abort")))).Data);
 
-            // The partner delivers its responses every minute: the response waits in its queue.
+            // The partner delivers its responses once a minute: the response waits in its queue.
             Eventually(() => Inbound(id), 200);
             Partner(p => p.AbortResponse(new Receipt.AbortResponseRequest { User = PartnerUser, InvocationIdentifier = id }));
             Assert.Equal(InboundMessageStatus.Removed, Inbound(id).MessageStatus);
             Assert.Throws<FaultException<ServiceOperationFault>>(() => Partner(p => p.AbortResponse(new Receipt.AbortResponseRequest { User = PartnerUser, InvocationIdentifier = id })));
 
+            // A final error response for the message fails it.
+            var error = Backend.Response(id, Backend.Partner, Backend.Local, Backend.Partner);
+            error.deliveryResponse.responseClass = HIPS.SMD.Service.Contract.Types.Trd.ResponseClassType.Error;
+            error.deliveryResponse.message = "Refused by the receiver";
+            Respond(error);
+            Eventually(() => OutboundStatus(id) == OutboundMessageStatus.Failed ? (object)true : null);
+
+            // The retried response is delivered, but a message keeps the status of its first final response.
             Partner(p => p.RetryResponse(new Receipt.RetryResponseRequest { User = PartnerUser, InvocationIdentifier = id }));
             Assert.Throws<FaultException<ServiceOperationFault>>(() => Partner(p => p.RetryResponse(new Receipt.RetryResponseRequest { User = PartnerUser, InvocationIdentifier = id })));
-            Eventually(() => OutboundStatus(id) == OutboundMessageStatus.Acknowledged ? (object)true : null);
+            Eventually(() => Outbound(id).TransportResponses.Count(r => r.Final) == 2 ? (object)true : null);
+            Assert.Equal(OutboundMessageStatus.Failed, OutboundStatus(id));
         }
 
         [Fact]
@@ -131,6 +140,12 @@ namespace HIPS.P2P.Service.Tests
         private static T Local<T>(Func<MessageDeliveryProxy, T> call)
         {
             return Backend.Call(new MessageDeliveryProxy("MessageDelivery"), call);
+        }
+
+        /// <summary>Hands the local transport response delivery service a response, as the partner would.</summary>
+        private static void Respond(HIPS.SMD.Service.Contract.Types.Trd.TransportResponseType response)
+        {
+            Backend.Call(new HIPS.SMD.Client.Proxy.TransportResponseDeliveryProxy("Trd"), p => p.deliver(new HIPS.SMD.Service.Contract.Types.Trd.deliverRequest(new[] { response })));
         }
 
         private static T Partner<T>(Func<MessageReceiptProxy, T> call)

@@ -112,7 +112,7 @@ namespace HIPS.SMD.Tests
             Deliver(message);
             Deliver(message);
 
-            // The log service's scheduler (setting 16: every 30 seconds) writes each entry as an error in the P2P log.
+            // The log service's scheduler (setting 16: every 30 seconds in the tests) writes each entry as an error in the P2P log.
             for (var i = 0; !P2PLog().Contains("Invocation Id: " + message.metadata.invocationId); i++)
             {
                 Assert.True(i < 90, "The error log entry did not reach the P2P log.");
