@@ -1,0 +1,77 @@
+using System.Linq;
+using System.ServiceModel;
+using HIPS.Client.Proxy;
+using HIPS.ServiceContracts.Common.Fault;
+using HIPS.SMD.Tests;
+using Xunit;
+
+namespace HIPS.AppServer.Tests
+{
+    /// <summary>
+    /// The HL7 database loader job through its proxy against the running host: patient administration messages
+    /// (admission, update, discharge, merge) load the patient, its MRN, identifiers and IHI (from the HI Service
+    /// stand-in) and its episodes, and are acknowledged; the stored patient is read back through the patient service.
+    /// </summary>
+    [Collection("Backend")]
+    public class LoaderJobTests
+    {
+        [Fact]
+        public void AdmitsUpdatesAndDischargesAPatientAndRefusesAMessageForAnUnknownHospital()
+        {
+            string statePatientId = Patients.Unique("S"), mrn = Patients.Unique("M"), visit = Patients.Unique("V");
+
+            Assert.Contains("MSA|AA|", Patients.Load(Patients.Pas("A01", statePatientId, mrn, visit)));
+            var details = Details(mrn, visit);
+            Assert.Equal("Smith", details.FamilyName);
+            Assert.Equal("NX901234", details.DvaNumber);
+            Assert.Equal("8003601000000450", details.Ihi);
+            Assert.Null(details.DischargeDate);
+
+            Assert.Contains("MSA|AA|", Patients.Load(Patients.Pas("A08", statePatientId, mrn, visit, title: "DR")));
+            Assert.Equal("Dr", Details(mrn, visit).Title);
+
+            Assert.Contains("MSA|AA|", Patients.Load(Patients.Pas("A03", statePatientId, mrn, visit, discharged: "20240503120000")));
+            Assert.Equal(new System.DateTime(2024, 5, 3, 12, 0, 0), Details(mrn, visit).DischargeDate);
+
+            // The MRN's assigning authority names no hospital: the message is acknowledged with the error.
+            string refused = Patients.Load(Patients.Pas("A01", statePatientId, mrn, visit).Replace("^^^LGH^PT", "^^^XYZ^PT"));
+            Assert.Contains("MSA|AE|", refused);
+            Assert.Contains("XYZ", refused);
+        }
+
+        [Fact]
+        public void MergesTheEpisodesOfAPriorMrnIntoThePatientsMrn()
+        {
+            string statePatientId = Patients.Unique("S"), mrn = Patients.Unique("M"), prior = Patients.Unique("M"), visit = Patients.Unique("V"), priorVisit = Patients.Unique("V");
+            Assert.Contains("MSA|AA|", Patients.Load(Patients.Pas("A01", statePatientId, mrn, visit)));
+            Assert.Contains("MSA|AA|", Patients.Load(Patients.Pas("A01", statePatientId, prior, priorVisit)));
+
+            string merge = Patients.Pas("A40", statePatientId, mrn, visit, segments: "MRG|" + prior + "^^^LGH^MR\r");
+            Assert.Contains("MSA|AA|", Patients.Load(merge));
+
+            var episodes = Backend.Call(new PatientProxy("Patient"), p => p.ListPatientEpisodesInHospital(Patients.User, Patients.Mrn(mrn), 365 * 100));
+            Assert.Equal(new[] { priorVisit, visit }.OrderBy(v => v), episodes.PatientEpisodes.Select(e => e.SourceSystemEpisodeId).OrderBy(v => v));
+        }
+
+        [Fact]
+        public void AnswersAMessageThatCannotBeReadWithAFault()
+        {
+            Assert.Throws<FaultException<ServiceOperationFault>>(() => Patients.Load("not an HL7 message"));
+        }
+
+        [Fact]
+        public void AcknowledgesAMessageWithoutAVisitNumberWithTheError()
+        {
+            string refused = Patients.Load(Patients.Pas("A01", Patients.Unique("S"), Patients.Unique("M"), string.Empty));
+
+            Assert.Contains("MSA|AE|", refused);
+        }
+
+        private static HIPS.PatientSchemas.EpisodePatientDetailsResponse Details(string mrn, string visit)
+        {
+            var details = Backend.Call(new PatientProxy("Patient"), p => p.GetEpisodeDetails(Patients.User, visit, Patients.Mrn(mrn)));
+            Assert.Equal(HIPS.CommonSchemas.HipsResponseIndicator.Success, details.HipsResponse.Status);
+            return details;
+        }
+    }
+}
