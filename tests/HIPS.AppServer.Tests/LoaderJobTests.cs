@@ -18,23 +18,24 @@ namespace HIPS.AppServer.Tests
         [Fact]
         public void AdmitsUpdatesAndDischargesAPatientAndRefusesAMessageForAnUnknownHospital()
         {
-            string statePatientId = Patients.Unique("S"), mrn = Patients.Unique("M"), visit = Patients.Unique("V");
+            var ingrid = Patients.Ingrid;
+            string mrn = Patients.Unique("M"), visit = Patients.Unique("V");
 
-            Assert.Contains("MSA|AA|", Patients.Load(Patients.Pas("A01", statePatientId, mrn, visit)));
+            Assert.Contains("MSA|AA|", Patients.Load(Patients.Pas("A01", ingrid, mrn, visit)));
             var details = Details(mrn, visit);
-            Assert.Equal("Smith", details.FamilyName);
-            Assert.Equal("NX901234", details.DvaNumber);
-            Assert.Equal("8003601000000450", details.Ihi);
+            Assert.Equal("Olsen", details.FamilyName);
+            Assert.Equal("5234567821", details.MedicareNumber);
+            Assert.Equal(ingrid.Ihi, details.Ihi);
             Assert.Null(details.DischargeDate);
 
-            Assert.Contains("MSA|AA|", Patients.Load(Patients.Pas("A08", statePatientId, mrn, visit, title: "DR")));
+            Assert.Contains("MSA|AA|", Patients.Load(Patients.Pas("A08", ingrid, mrn, visit, title: "DR")));
             Assert.Equal("Dr", Details(mrn, visit).Title);
 
-            Assert.Contains("MSA|AA|", Patients.Load(Patients.Pas("A03", statePatientId, mrn, visit, discharged: "20240503120000")));
+            Assert.Contains("MSA|AA|", Patients.Load(Patients.Pas("A03", ingrid, mrn, visit, discharged: "20240503120000")));
             Assert.Equal(new System.DateTime(2024, 5, 3, 12, 0, 0), Details(mrn, visit).DischargeDate);
 
             // The MRN's assigning authority names no hospital: the message is acknowledged with the error.
-            string refused = Patients.Load(Patients.Pas("A01", statePatientId, mrn, visit).Replace("^^^LGH^PT", "^^^XYZ^PT"));
+            string refused = Patients.Load(Patients.Pas("A01", ingrid, mrn, visit).Replace("^^^LGH^PT", "^^^XYZ^PT"));
             Assert.Contains("MSA|AE|", refused);
             Assert.Contains("XYZ", refused);
         }
@@ -42,11 +43,9 @@ namespace HIPS.AppServer.Tests
         [Fact]
         public void MergesTheEpisodesOfAPriorMrnIntoThePatientsMrn()
         {
-            string statePatientId = Patients.Unique("S"), mrn = Patients.Unique("M"), prior = Patients.Unique("M"), visit = Patients.Unique("V"), priorVisit = Patients.Unique("V");
-            Assert.Contains("MSA|AA|", Patients.Load(Patients.Pas("A01", statePatientId, mrn, visit)));
-            Assert.Contains("MSA|AA|", Patients.Load(Patients.Pas("A01", statePatientId, prior, priorVisit)));
+            string visit, priorVisit, mrn = Patients.Admit(Patients.Ingrid, out visit), prior = Patients.Admit(Patients.Ingrid, out priorVisit);
 
-            string merge = Patients.Pas("A40", statePatientId, mrn, visit, segments: "MRG|" + prior + "^^^LGH^MR\r");
+            string merge = Patients.Pas("A40", Patients.Ingrid, mrn, visit, segments: "MRG|" + prior + "^^^LGH^MR\r");
             Assert.Contains("MSA|AA|", Patients.Load(merge));
 
             var episodes = Backend.Call(new PatientProxy("Patient"), p => p.ListPatientEpisodesInHospital(Patients.User, Patients.Mrn(mrn), 365 * 100));
@@ -62,7 +61,7 @@ namespace HIPS.AppServer.Tests
         [Fact]
         public void AcknowledgesAMessageWithoutAVisitNumberWithTheError()
         {
-            string refused = Patients.Load(Patients.Pas("A01", Patients.Unique("S"), Patients.Unique("M"), string.Empty));
+            string refused = Patients.Load(Patients.Pas("A01", Patients.Ingrid, Patients.Unique("M"), string.Empty));
 
             Assert.Contains("MSA|AE|", refused);
         }

@@ -2,7 +2,8 @@
 // for the national PCEHR system. It lives in a folder named by the appSetting
 // PcehrStandInDataFolder (default: torvirix-pcehr under the system temp folder): store.xml holds
 // the records, the organisations' access and the document metadata, and documents/ holds the
-// uploaded packages. A new store starts with the records of Data/pcehr.xml (embedded).
+// uploaded packages. A new store starts with the records of Data/pcehr.xml (embedded); a record
+// added to the file later joins a store made before it.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -130,6 +131,8 @@ namespace Torvirix.VendorLibrary.PCEHR.StandIn
                 store.Records.Add(record);
             }
             store.Documents.AddRange(root.Elements("document").Select(Read<StoredDocument>));
+            // A store made before a record was added to Data/pcehr.xml gains it.
+            store.Seed();
             return store;
         }
 
@@ -141,7 +144,7 @@ namespace Torvirix.VendorLibrary.PCEHR.StandIn
                 {
                     throw new InvalidOperationException("The PCEHR data file pcehr.xml is missing from the assembly.");
                 }
-                Records.AddRange(XDocument.Load(stream).Root.Elements("record").Select(e => new StoredRecord
+                Records.AddRange(XDocument.Load(stream).Root.Elements("record").Where(e => FindRecord((string)e.Attribute("ihi")) == null).Select(e => new StoredRecord
                 {
                     Ihi = (string)e.Attribute("ihi"),
                     Advertised = (bool?)e.Attribute("advertised") ?? true,
