@@ -39,14 +39,14 @@ namespace HIPS.AppServer.Tests
         /// <summary>
         /// A patient administration message: {0} event, {1} control id, {2} state patient id, {3} MRN, {4} title,
         /// {5} family name, {6} given name, {7} date of birth, {8} sex, {9} Medicare card number and IRN, {10} visit
-        /// number, {11} discharge time, {12} further segments.
+        /// number, {11} discharge time, {12} further segments, {13} admission time.
         /// </summary>
         private const string Message =
             "MSH|^~\\&|PAS|LGH|HIPS|LGH|20240501101500||ADT^{0}^ADT_A01|{1}|P|2.4\r" +
             "EVN|{0}|20240501101500\r" +
             "PID|1||{2}^^^LGH^PI~{3}^^^LGH^PT~{9}^^^AUSHIC^MC||{5}^{6}^^^{4}^^L||{7}|{8}|||1 Main St^^Sydney^NSW^2000^1101^H||(02) 9999 0000^PRN\r" +
             "{12}" +
-            "PV1|1|I|WARD1^^^LGH||||DOC1^Jones^Mary||||||||||||{10}|||||||||||||||||||||||||20240501100000|{11}\r";
+            "PV1|1|I|WARD1^^^LGH||||DOC1^Jones^Mary||||||||||||{10}|||||||||||||||||||||||||{13}|{11}\r";
 
         /// <summary>A value unique to one test run, with a prefix.</summary>
         public static string Unique(string prefix)
@@ -73,10 +73,10 @@ namespace HIPS.AppServer.Tests
         }
 
         /// <summary>A patient administration message about a person.</summary>
-        public static string Pas(string triggerEvent, Person person, string mrn, string visit, string discharged = "", string title = "", string segments = "")
+        public static string Pas(string triggerEvent, Person person, string mrn, string visit, string discharged = "", string title = "", string segments = "", string admitted = "20240501100000")
         {
             return string.Format(Message, triggerEvent, Unique("C"), person.StatePatientId, mrn, title, person.FamilyName, person.GivenName,
-                person.DateOfBirth.ToString("yyyyMMdd"), person.Sex, person.Medicare, visit, discharged, segments);
+                person.DateOfBirth.ToString("yyyyMMdd"), person.Sex, person.Medicare, visit, discharged, segments, admitted);
         }
 
         /// <summary>Admits a person under a new MRN and visit, and gives the MRN.</summary>
