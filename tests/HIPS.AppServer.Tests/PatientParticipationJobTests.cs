@@ -74,12 +74,13 @@ namespace HIPS.AppServer.Tests
         }
 
         [Fact]
-        public void RefusesARefreshForAnUnknownPatientOrDisclosureFacility()
+        public void RefusesAnUnknownPatientOrDisclosureFacilityAndARequestWithoutAPatient()
         {
             string mrn = Patients.Admit(Patients.Ingrid);
 
             Assert.Throws<FaultException<ItemNotFoundFault>>(() => Refresh(Patients.Unique("M"), ForceRefreshOption.Always));
             Assert.Throws<FaultException<ItemNotFoundFault>>(() => Refresh(mrn, ForceRefreshOption.Always, new HospitalIdentifier { HospitalCode = "XYZ", HospitalCodeSystem = Patients.CodeSystem }));
+            Assert.Throws<FaultException<InvalidRequestFault>>(() => Backend.Call(new PcehrV2Proxy("PcehrV2"), p => p.IsPcehrAdvertisedLocal(new IsPcehrAdvertisedLocalRequest { User = Patients.V2User })));
         }
 
         private static IsPcehrAdvertisedLocalResponse AdvertisedLocal(string mrn)

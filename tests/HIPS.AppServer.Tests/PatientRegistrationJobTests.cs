@@ -27,7 +27,9 @@ namespace HIPS.AppServer.Tests
         [Fact]
         public void RegistersAPatientWithTheIhiOfTheHiServiceAndFindsThePatientAgainToCheckItsPcehr()
         {
-            string mrn = Patients.Unique("M");
+            // One MRN for the person, so that a later run on the same data store finds the patient (a second patient
+            // with the same IHI would not have an active IHI).
+            string mrn = "MREYES0831";
 
             Assert.Equal(ResponseStatus.Success, Register(mrn, Tomas()).Status);
             ValidatedIhiResponse validated = Backend.Call(new IHIProxy("Ihi"), p => p.GetValidatedIhi(Patients.Mrn(mrn), DateOfBirth, Patients.User));
