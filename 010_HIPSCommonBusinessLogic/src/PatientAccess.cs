@@ -268,12 +268,12 @@ namespace HIPS.CommonBusinessLogic
         /// <param name="patientIdentifier">The patient identifier the episode was asked for by.</param>
         /// <param name="admissionDate">The admission date and time.</param>
         /// <param name="hospitalPatient">The hospital patient.</param>
-        /// <param name="sourceSystemSetId">The document set.</param>
+        /// <param name="sourceSystemSetId">The document set; null for any episode admitted at the time.</param>
         /// <returns>The episode; null when no such episode holds the document set.</returns>
         public Episode GetEpisodeWithoutCancelled(PatientIdentifierBase patientIdentifier, DateTime admissionDate, HospitalPatient hospitalPatient, string sourceSystemSetId)
         {
             return GetAllEpisodesWithoutCancelled(patientIdentifier, admissionDate, hospitalPatient)
-                .FirstOrDefault(e => DocumentDataAccess.Get(e.EpisodeId.Value, sourceSystemSetId).ClinicalDocumentId.HasValue);
+                .FirstOrDefault(e => sourceSystemSetId == null || DocumentDataAccess.Get(e.EpisodeId.Value, sourceSystemSetId).ClinicalDocumentId.HasValue);
         }
 
         /// <summary>

@@ -180,7 +180,10 @@ namespace HIPS.CommonBusinessLogic.Pcehr
                 }
             }
 
-            Episode episode = patientAccess.GetEpisodeWithoutCancelled(operation.PatientIdentifier, admissionDate, hospitalPatient, operation.SourceSystemSetId);
+            // A new version goes to the episode that holds its set; the first version of a set to
+            // the episode admitted at the time.
+            Episode episode = patientAccess.GetEpisodeWithoutCancelled(operation.PatientIdentifier, admissionDate, hospitalPatient, operation.SourceSystemSetId)
+                ?? patientAccess.GetEpisodeWithoutCancelled(operation.PatientIdentifier, admissionDate, hospitalPatient, null);
             if (episode == null)
             {
                 return new HipsResponse(HipsResponseIndicator.EpisodeNotFound, ResponseStrings.CouldNotRetrieveEpisode);
