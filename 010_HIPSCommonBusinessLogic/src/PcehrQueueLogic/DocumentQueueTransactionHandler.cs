@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Runtime.Serialization;
 using System.ServiceModel;
-using System.Threading;
 using System.Transactions;
 using HIPS.Common.DataStore.DataAccess;
 using HIPS.Common.PcehrDataStore.DataAccess;
@@ -268,33 +267,19 @@ namespace HIPS.PcehrQueueLogic
 
         /// <summary>
         /// Saves a new queue item (or the reused one) and sends its operation to the queue
-        /// service in the background, as a message queue takes it: the one-way call returns only
-        /// once the queue service has carried the operation out, and an operation the queue
-        /// carries out may place another on the queue. When the operation cannot be sent, the
-        /// queue item is saved as failed with the reason.
+        /// service. When the operation cannot be sent, the queue item is saved as failed with the
+        /// reason.
         /// </summary>
         private HipsResponse SaveAndPlaceOnQueue(PcehrMessageQueue pendingItem, Action<IPcehrQueueInterface> send)
         {
             using (new TransactionScope(TransactionScopeOption.Suppress))
             {
-                if (!new PcehrMessageQueueDl(User).Save(pendingItem))
+                PcehrMessageQueueDl queueDl = new PcehrMessageQueueDl(User);
+                if (!queueDl.Save(pendingItem))
                 {
                     return new HipsResponse(HipsResponseIndicator.DataErrorOccurred);
                 }
-            }
 
-            ThreadPool.QueueUserWorkItem(state => Send(pendingItem, send));
-            return new HipsResponse(HipsResponseIndicator.Success);
-        }
-
-        /// <summary>
-        /// Sends a saved operation to the queue service; when it cannot be sent, saves its queue
-        /// item as failed with the reason.
-        /// </summary>
-        private void Send(PcehrMessageQueue pendingItem, Action<IPcehrQueueInterface> send)
-        {
-            using (new TransactionScope(TransactionScopeOption.Suppress))
-            {
                 ChannelFactory<IPcehrQueueInterface> factory = null;
                 try
                 {
@@ -314,8 +299,11 @@ namespace HIPS.PcehrQueueLogic
                     EventLogger.WriteLog(ex.Message, ex, User, LogMessage.Error);
                     pendingItem.QueueStatusId = (int)QueueStatus.Failed;
                     pendingItem.Details = ex.Message;
-                    new PcehrMessageQueueDl(User).Save(pendingItem);
+                    queueDl.Save(pendingItem);
+                    return new HipsResponse(ex);
                 }
+
+                return new HipsResponse(HipsResponseIndicator.Success);
             }
         }
 
