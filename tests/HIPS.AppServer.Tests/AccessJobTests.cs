@@ -17,22 +17,22 @@ namespace HIPS.AppServer.Tests
         [Fact]
         public void GainsAccessWithoutACodeWithTheRecordsCodeAndInAnEmergency()
         {
-            string jane = PcehrJobs.AdmitJane(), john = PcehrJobs.AdmitJohn(), harold = PcehrJobs.AdmitHarold();
+            string olivia = PcehrJobs.AdmitOlivia(), daniel = PcehrJobs.AdmitDaniel(), george = PcehrJobs.AdmitGeorge();
 
-            HipsResponse withoutCode = Pcehr(p => p.GainAccessWithOutCode(PcehrJobs.Mrn(jane), PcehrJobs.User)).HipsResponse;
+            HipsResponse withoutCode = Pcehr(p => p.GainAccessWithOutCode(PcehrJobs.Mrn(olivia), PcehrJobs.User)).HipsResponse;
             Assert.Equal(HipsResponseIndicator.Success, withoutCode.Status);
             Assert.Equal("WithoutCode", withoutCode.ResponseCodeDetails);
 
-            // The code John Citizen gave is mistyped: the PCEHR refuses it.
-            HipsResponse wrongCode = Pcehr(p => p.GainAccessWithCode(PcehrJobs.Mrn(john), "TRVX4812", PcehrJobs.User)).HipsResponse;
+            // The code Daniel Park gave is mistyped: the PCEHR refuses it.
+            HipsResponse wrongCode = Pcehr(p => p.GainAccessWithCode(PcehrJobs.Mrn(daniel), "PRKD5149", PcehrJobs.User)).HipsResponse;
             Assert.NotEqual(HipsResponseIndicator.Success, wrongCode.Status);
             Assert.Equal("PCEHR_ERROR_5103", wrongCode.ResponseCode);
 
-            HipsResponse withCode = Pcehr(p => p.GainAccessWithCode(PcehrJobs.Mrn(john), PcehrJobs.JohnAccessCode, PcehrJobs.User)).HipsResponse;
+            HipsResponse withCode = Pcehr(p => p.GainAccessWithCode(PcehrJobs.Mrn(daniel), PcehrJobs.DanielAccessCode, PcehrJobs.User)).HipsResponse;
             Assert.Equal(HipsResponseIndicator.Success, withCode.Status);
             Assert.Equal("WithCode", withCode.ResponseCodeDetails);
 
-            HipsResponse emergency = Pcehr(p => p.GainAccessEmergency(PcehrJobs.Mrn(harold), PcehrJobs.User)).HipsResponse;
+            HipsResponse emergency = Pcehr(p => p.GainAccessEmergency(PcehrJobs.Mrn(george), PcehrJobs.User)).HipsResponse;
             Assert.Equal(HipsResponseIndicator.Success, emergency.Status);
             Assert.Equal("Emergency", emergency.ResponseCodeDetails);
         }
@@ -40,7 +40,7 @@ namespace HIPS.AppServer.Tests
         [Fact]
         public void RefusesAccessWithoutANeededCodeToAPatientWithoutAPcehrAndToAnUnknownPatient()
         {
-            HipsResponse withoutCode = Pcehr(p => p.GainAccessWithOutCode(PcehrJobs.Mrn(PcehrJobs.AdmitJohn()), PcehrJobs.User)).HipsResponse;
+            HipsResponse withoutCode = Pcehr(p => p.GainAccessWithOutCode(PcehrJobs.Mrn(PcehrJobs.AdmitDaniel()), PcehrJobs.User)).HipsResponse;
             Assert.NotEqual(HipsResponseIndicator.Success, withoutCode.Status);
             Assert.Equal("PCEHR_ERROR_5102", withoutCode.ResponseCode);
 

@@ -25,7 +25,7 @@ namespace HIPS.AppServer.Tests
         [Fact]
         public void PackagesUnpackagesAndReadsADischargeSummaryAndRefusesATamperedPackage()
         {
-            CdaDocumentDetails summary = PcehrJobs.DischargeSummary(PcehrJobs.AdmitJane());
+            CdaDocumentDetails summary = PcehrJobs.DischargeSummary(PcehrJobs.AdmitOlivia());
             var document = new CdaDocument { Content = summary.CdaDocumentXmlBytes, Attachments = summary.Attachments };
 
             CdaPackage package = Cda(p => p.PackageCdaDocument(Package(document, CdaPackageFormat.XdmZip))).Data;
@@ -45,14 +45,14 @@ namespace HIPS.AppServer.Tests
             CdaDocumentContent content = Cda(p => p.GetCdaContent(new GetCdaContentRequest { User = PcehrJobs.V2User, Document = new CdaDocument { Content = summary.CdaDocumentXmlBytes } })).Data;
             Assert.Equal("18842-5", content.DocumentType.Code);
             Assert.Equal(PcehrJobs.AuthorHpii, content.Author.Hpii);
-            Assert.Equal("Citizen", content.Patient.FamilyName);
-            Assert.Equal(PcehrJobs.JaneIhi, content.Patient.Ihi);
+            Assert.Equal("Park", content.Patient.FamilyName);
+            Assert.Equal(PcehrJobs.OliviaIhi, content.Patient.Ihi);
         }
 
         [Fact]
         public void RefusesAPackageForAnUnknownHospitalAndContentThatIsNotADocument()
         {
-            CdaDocumentDetails summary = PcehrJobs.DischargeSummary(PcehrJobs.AdmitJane());
+            CdaDocumentDetails summary = PcehrJobs.DischargeSummary(PcehrJobs.AdmitOlivia());
             var request = Package(new CdaDocument { Content = summary.CdaDocumentXmlBytes, Attachments = summary.Attachments }, CdaPackageFormat.XdmZip);
             request.HospitalCode = "XYZ";
             Assert.Throws<FaultException<ServiceOperationFault>>(() => Cda(p => p.PackageCdaDocument(request)));
@@ -72,7 +72,7 @@ namespace HIPS.AppServer.Tests
             };
         }
 
-        /// <summary>The package with the family name Citizen in its CDA document changed to Citizens.</summary>
+        /// <summary>The package with the family name Park in its CDA document changed to Parks.</summary>
         private static byte[] Tamper(byte[] package)
         {
             using (var stream = new MemoryStream())
@@ -90,7 +90,7 @@ namespace HIPS.AppServer.Tests
                     root.Delete();
                     using (var writer = new StreamWriter(zip.CreateEntry(name).Open()))
                     {
-                        writer.Write(text.Replace("<family>Citizen</family>", "<family>Citizens</family>"));
+                        writer.Write(text.Replace("<family>Park</family>", "<family>Parks</family>"));
                     }
                 }
 

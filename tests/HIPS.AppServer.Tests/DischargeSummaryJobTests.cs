@@ -22,7 +22,7 @@ namespace HIPS.AppServer.Tests
         [Fact]
         public void MakesAndUploadsADischargeSummaryAndMakesOneWithoutUpload()
         {
-            string mrn = PcehrJobs.AdmitJane();
+            string mrn = PcehrJobs.AdmitOlivia();
             Backend.Call(new PCEHRProxy("PCEHR"), p => p.GainAccessWithOutCode(PcehrJobs.Mrn(mrn), PcehrJobs.User));
 
             var uploaded = Backend.Call(new PcehrV2Proxy("PcehrV2"), p => p.UploadOrSupersedeDischargeSummaryLevel1A(new UploadDischargeSummaryLevel1ARequest
@@ -42,7 +42,7 @@ namespace HIPS.AppServer.Tests
             Assert.Equal(PcehrJobs.SetId(uploaded.Data.CdaDocumentXmlBytes), PcehrJobs.SetId(made.Data.CdaDocumentXmlBytes));
             Assert.NotEqual(documentId, PcehrJobs.DocumentId(made.Data.CdaDocumentXmlBytes));
             string text = System.Text.Encoding.UTF8.GetString(made.Data.CdaDocumentXmlBytes);
-            Assert.Contains("1.2.36.1.2001.1003.0." + PcehrJobs.JaneIhi, text);
+            Assert.Contains("1.2.36.1.2001.1003.0." + PcehrJobs.OliviaIhi, text);
             Assert.Contains("18842-5", text);
 
             // The admission time is not that of the patient's admission: no episode, no summary.
@@ -57,7 +57,7 @@ namespace HIPS.AppServer.Tests
         [Fact]
         public void RefusesASummaryWithoutAPdfOrWithAnOverlongMrnAndOneForAnUnknownAdmissionOrPatient()
         {
-            string mrn = PcehrJobs.AdmitJane();
+            string mrn = PcehrJobs.AdmitOlivia();
 
             var noPdf = Assert.Throws<FaultException<InvalidRequestFault>>(() => Upload(mrn, null, PcehrJobs.Header()));
             Assert.Contains(noPdf.Detail.Messages, m => m.Description.Contains("PdfDocument"));

@@ -21,7 +21,7 @@ namespace HIPS.AppServer.Tests
         [Fact]
         public void ListsRetrievesAndShowsTheHistoryOfASupersededDischargeSummary()
         {
-            string mrn = PcehrJobs.AdmitJane();
+            string mrn = PcehrJobs.AdmitOlivia();
             var patient = PcehrJobs.Mrn(mrn);
             Assert.Equal(HipsResponseIndicator.Success, Call(p => p.GainAccessWithOutCode(patient, PcehrJobs.User)).HipsResponse.Status);
             var first = PcehrJobs.Uploaded(mrn);
@@ -73,8 +73,8 @@ namespace HIPS.AppServer.Tests
             Assert.Equal("urn:oasis:names:tc:ebxml-regrep:ResponseStatusType:Failure", noRecord.ResponseCode);
             Assert.Equal("PCEHR_ERROR_0004", noRecord.ResponseCodeDetails);
 
-            var jane = PcehrJobs.Mrn(PcehrJobs.AdmitJane());
-            HipsResponse unknownFormat = Call(p => p.GetDocumentList(jane, PcehrJobs.User, new DocumentQuery { FormatCodes = new List<string> { "1.2.3.4" } })).HipsResponse;
+            var olivia = PcehrJobs.Mrn(PcehrJobs.AdmitOlivia());
+            HipsResponse unknownFormat = Call(p => p.GetDocumentList(olivia, PcehrJobs.User, new DocumentQuery { FormatCodes = new List<string> { "1.2.3.4" } })).HipsResponse;
             Assert.NotEqual(HipsResponseIndicator.Success, unknownFormat.Status);
             Assert.Contains("FormatCode", unknownFormat.HipsErrorMessage);
         }

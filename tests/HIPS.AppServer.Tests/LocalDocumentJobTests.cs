@@ -18,7 +18,7 @@ namespace HIPS.AppServer.Tests
         [Fact]
         public void ListsAndGetsTheUploadedVersionsOfAPatient()
         {
-            string mrn = PcehrJobs.AdmitJane();
+            string mrn = PcehrJobs.AdmitOlivia();
             var patient = PcehrJobs.Mrn(mrn);
             Call(p => p.GainAccessWithOutCode(patient, PcehrJobs.User));
             var document = PcehrJobs.Uploaded(mrn);
@@ -49,7 +49,7 @@ namespace HIPS.AppServer.Tests
         [Fact]
         public void FindsNoDocumentsOfAPatientWithoutUploadsOrOfAnUnknownPatient()
         {
-            var patient = PcehrJobs.Mrn(PcehrJobs.AdmitJane());
+            var patient = PcehrJobs.Mrn(PcehrJobs.AdmitOlivia());
             var none = Call(p => p.ListUploadedDocuments(PcehrJobs.User, null, patient));
             Assert.Equal(HipsResponseIndicator.Success, none.HipsResponse.Status);
             Assert.Empty(none.DocumentList ?? new System.Collections.Generic.List<LocalClinicalDocumentMetaData>());

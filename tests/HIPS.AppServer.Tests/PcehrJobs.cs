@@ -32,12 +32,12 @@ namespace HIPS.AppServer.Tests
     {
         public const string Hospital = "LGH", CodeSystem = "pasFacCd";
 
-        /// <summary>The IHIs of people.xml: Jane Citizen's PCEHR is open to any organisation, John Citizen's needs a
-        /// code (pcehr.xml), Harold Smith's is the one of the emergency access, Wei Chen has no PCEHR.</summary>
-        public const string JaneIhi = "8003601000000112", JohnIhi = "8003601000000294", HaroldIhi = "8003601000000450", WeiIhi = "8003601000000914";
+        /// <summary>The IHIs of people.xml: Olivia Park's PCEHR is open to any organisation, Daniel Park's needs a
+        /// code (pcehr.xml), George Walker's is the one of the emergency access, Wei Chen has no PCEHR.</summary>
+        public const string OliviaIhi = "8003601000000849", DanielIhi = "8003601000000856", GeorgeIhi = "8003601000000864", WeiIhi = "8003601000000914";
 
-        /// <summary>The access code of John Citizen's PCEHR (pcehr.xml).</summary>
-        public const string JohnAccessCode = "TRVX4821";
+        /// <summary>The access code of Daniel Park's PCEHR (pcehr.xml).</summary>
+        public const string DanielAccessCode = "PRKD5194";
 
         /// <summary>The HPI-I of the author of the documents (providers.xml).</summary>
         public const string AuthorHpii = "8003612000000184";
@@ -61,7 +61,7 @@ namespace HIPS.AppServer.Tests
 
         private const string Result =
             "MSH|^~\\&|LAB|LGH|HIPS|LGH|{0:yyyyMMddHHmmss}||ORU^R01^ORU_R01|{1}|P|2.4\r" +
-            "PID|1||{2}^^^LGH^MR~30000001211^^^AUSHIC^MC||Citizen^Jane^^^MS^^L||19750314|F||{3}\r" +
+            "PID|1||{2}^^^LGH^MR~29531478511^^^AUSHIC^MC||Park^Olivia^^^MS^^L||19790708|F||{3}\r" +
             "OBR|1|PL{1}|FL{1}|{4}|||{5:yyyyMMddHHmmss}|||||||||DOC1^Jones^Mary||||||{0:yyyyMMddHHmmss}||{6}|F|||||||" + AuthorHpii + "&Jones&Mary&&&&&&&AUSHIC\r" +
             "OBX|1|FT|{4}||{7}||||||F\r";
 
@@ -71,22 +71,22 @@ namespace HIPS.AppServer.Tests
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 10).ToUpperInvariant();
         }
 
-        /// <summary>Admits Jane Citizen (Medicare card 3000000121, IRN 1) and gives her MRN.</summary>
-        public static string AdmitJane()
+        /// <summary>Admits Olivia Park (Medicare card 2953147851, IRN 1) and gives her MRN.</summary>
+        public static string AdmitOlivia()
         {
-            return Admit("SCITIZ0112", "30000001211^^^AUSHIC^MC", "Citizen^Jane^^^MS^^L", "19750314", "F");
+            return Admit("SPARKO0849", "29531478511^^^AUSHIC^MC", "Park^Olivia^^^MS^^L", "19790708", "F");
         }
 
-        /// <summary>Admits John Citizen (Medicare card 3000000121, IRN 2) and gives his MRN.</summary>
-        public static string AdmitJohn()
+        /// <summary>Admits Daniel Park (Medicare card 2953147851, IRN 2) and gives his MRN.</summary>
+        public static string AdmitDaniel()
         {
-            return Admit("SCITIZ0294", "30000001212^^^AUSHIC^MC", "Citizen^John^^^MR^^L", "19721102", "M");
+            return Admit("SPARKD0856", "29531478512^^^AUSHIC^MC", "Park^Daniel^^^MR^^L", "19760221", "M");
         }
 
-        /// <summary>Admits Harold Smith (DVA NX901234) and gives his MRN.</summary>
-        public static string AdmitHarold()
+        /// <summary>Admits George Walker (DVA NX905678) and gives his MRN.</summary>
+        public static string AdmitGeorge()
         {
-            return Admit("SSMITH0450", "NX901234^^^AUSDVA^DVA", "Smith^Harold^^^MR^^L", "19410120", "M");
+            return Admit("SWALKE0864", "NX905678^^^AUSDVA^DVA", "Walker^George^^^MR^^L", "19440611", "M");
         }
 
         /// <summary>Admits Wei Chen (Medicare card 3141592631, IRN 1), who has no PCEHR, and gives his MRN.</summary>
@@ -197,7 +197,7 @@ namespace HIPS.AppServer.Tests
             return Read(cdaDocument, "/x:ClinicalDocument/x:setId/@root");
         }
 
-        /// <summary>A pathology (HM, haematology) or diagnostic imaging (CT) result message of Jane Citizen's MRN:
+        /// <summary>A pathology (HM, haematology) or diagnostic imaging (CT) result message of Olivia Park's MRN:
         /// the report of a test done an hour before its result two hours ago, by Dr Mary Jones; with an indigenous
         /// status (PID-10) unless it is left out. The control id is the order's number.</summary>
         public static string ResultMessage(string mrn, string controlId, bool imaging = false, string indigenousStatus = "4")

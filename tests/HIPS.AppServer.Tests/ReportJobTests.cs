@@ -25,7 +25,7 @@ namespace HIPS.AppServer.Tests
         [Fact]
         public void QueuesMakesAndUploadsAPathologyAndAnImagingReport()
         {
-            string mrn = PcehrJobs.AdmitJane();
+            string mrn = PcehrJobs.AdmitOlivia();
             var patient = PcehrJobs.Mrn(mrn);
             DateTime start = DateTime.Now.AddMinutes(-1);
             Assert.Equal(HipsResponseIndicator.Success, Backend.Call(new PCEHRProxy("PCEHR"), p => p.GainAccessWithOutCode(patient, PcehrJobs.User)).HipsResponse.Status);

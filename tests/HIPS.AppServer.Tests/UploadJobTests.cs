@@ -23,7 +23,7 @@ namespace HIPS.AppServer.Tests
         [Fact]
         public void UploadsSupersedesAndRemovesADocumentThroughTheQueue()
         {
-            string mrn = PcehrJobs.AdmitJane();
+            string mrn = PcehrJobs.AdmitOlivia();
             var patient = PcehrJobs.Mrn(mrn);
             DateTime start = DateTime.Now.AddMinutes(-1);
             Assert.Equal(HipsResponseIndicator.Success, Call(p => p.GainAccessWithOutCode(patient, PcehrJobs.User)).HipsResponse.Status);
@@ -67,25 +67,25 @@ namespace HIPS.AppServer.Tests
         [Fact]
         public void RefusesAnUnreadableDocumentAnotherPatientsDocumentAnUnknownAdmissionAndAnUnknownSet()
         {
-            string jane = PcehrJobs.AdmitJane(), john = PcehrJobs.AdmitJohn();
-            var janes = PcehrJobs.DischargeSummary(jane);
+            string olivia = PcehrJobs.AdmitOlivia(), daniel = PcehrJobs.AdmitDaniel();
+            var olivias = PcehrJobs.DischargeSummary(olivia);
 
-            HipsResponse unreadable = Call(p => p.UploadOrSupersedeDocument(Encoding.UTF8.GetBytes("<ClinicalDocument"), PcehrJobs.Mrn(jane), PcehrJobs.User, null, PcehrJobs.Admitted));
+            HipsResponse unreadable = Call(p => p.UploadOrSupersedeDocument(Encoding.UTF8.GetBytes("<ClinicalDocument"), PcehrJobs.Mrn(olivia), PcehrJobs.User, null, PcehrJobs.Admitted));
             Assert.Equal(HipsResponseIndicator.InvalidCdaDocument, unreadable.Status);
 
-            // Jane Citizen's discharge summary uploaded for John Citizen: the document's IHI is not his.
-            HipsResponse otherPatient = PcehrJobs.Upload(john, janes);
+            // Olivia Park's discharge summary uploaded for Daniel Park: the document's IHI is not his.
+            HipsResponse otherPatient = PcehrJobs.Upload(daniel, olivias);
             Assert.Equal(HipsResponseIndicator.InvalidCdaDocument, otherPatient.Status);
 
-            HipsResponse otherAdmission = Call(p => p.UploadOrSupersedeDocument(janes.CdaDocumentXmlBytes, PcehrJobs.Mrn(jane), PcehrJobs.User, null, PcehrJobs.Admitted.AddDays(-7)));
+            HipsResponse otherAdmission = Call(p => p.UploadOrSupersedeDocument(olivias.CdaDocumentXmlBytes, PcehrJobs.Mrn(olivia), PcehrJobs.User, null, PcehrJobs.Admitted.AddDays(-7)));
             Assert.Equal(HipsResponseIndicator.EpisodeNotFound, otherAdmission.Status);
 
             // A removal names the document set, not a document: no admission holds a set of the document's id.
-            HipsResponse byDocumentId = Call(p => p.Remove(PcehrJobs.Mrn(jane), PcehrJobs.Admitted, PcehrJobs.DocumentId(janes.CdaDocumentXmlBytes), RemovalReason.IncorrectPatient, PcehrJobs.User, null));
+            HipsResponse byDocumentId = Call(p => p.Remove(PcehrJobs.Mrn(olivia), PcehrJobs.Admitted, PcehrJobs.DocumentId(olivias.CdaDocumentXmlBytes), RemovalReason.IncorrectPatient, PcehrJobs.User, null));
             Assert.Equal(HipsResponseIndicator.EpisodeNotFound, byDocumentId.Status);
 
             Assert.Equal(HipsResponseIndicator.ItemNotFound, Call(p => p.GetIndividualOperationStatus(int.MaxValue, PcehrJobs.User)).HipsResponse.Status);
-            Assert.Equal(HipsResponseIndicator.EpisodeNotFound, Call(p => p.GetOperationStatus(PcehrJobs.Mrn(jane), PcehrJobs.Admitted.AddDays(-7), PcehrJobs.User)).HipsResponse.Status);
+            Assert.Equal(HipsResponseIndicator.EpisodeNotFound, Call(p => p.GetOperationStatus(PcehrJobs.Mrn(olivia), PcehrJobs.Admitted.AddDays(-7), PcehrJobs.User)).HipsResponse.Status);
         }
 
         private static T Call<T>(Func<PCEHRProxy, T> call)

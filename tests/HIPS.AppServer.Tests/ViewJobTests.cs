@@ -24,7 +24,7 @@ namespace HIPS.AppServer.Tests
         [Fact]
         public void ShowsTheOverviewAndTheReportViewsOfAPatientsPcehr()
         {
-            string mrn = PcehrJobs.AdmitJane();
+            string mrn = PcehrJobs.AdmitOlivia();
             var patient = PcehrJobs.Mrn(mrn);
             V1(p => p.GainAccessWithOutCode(patient, PcehrJobs.User));
             var summary = PcehrJobs.Uploaded(mrn);
@@ -44,7 +44,7 @@ namespace HIPS.AppServer.Tests
 
             var pathology = V2(p => p.GetPathologyReportView(new GetPathologyReportViewRequest { User = PcehrJobs.V2User, PatientIdentifier = PcehrJobs.DtoMrn(mrn), DateFrom = DateTime.Today.AddYears(-1), DateTo = DateTime.Today }));
             Assert.Equal(ResponseStatus.Success, pathology.Status);
-            Assert.Equal(PcehrJobs.JaneIhi, pathology.Individual.IhiNumber);
+            Assert.Equal(PcehrJobs.OliviaIhi, pathology.Individual.IhiNumber);
             var imaging = V2(p => p.GetDiagnosticImagingReportView(new GetDiagnosticImagingReportViewRequest { User = PcehrJobs.V2User, PatientIdentifier = PcehrJobs.DtoMrn(mrn), DateFrom = new DateTime(2000, 1, 1), DateTo = new DateTime(2000, 12, 31) }));
             Assert.Equal(ResponseStatus.Success, imaging.Status);
             Assert.Empty(imaging.Data);
