@@ -1505,7 +1505,11 @@ INSERT INTO hips.HealthProviderOrganisation (HealthProviderOrganisationId, Healt
     Description, Hpio, Name, HiCertSerial, HpoCertSerial, PcehrCertSerial, HiCsp, PcehrCsp, AuthorisedEmployeeUserId,
     AuthorisedEmployeeName) VALUES
     (1, 1, '8003621111111111', 'Local Health Service', '8003621111111111', 'Local Health Service', '00A1000001',
-     '00A1000001', '00A1000001', false, false, 'hips.appserver', 'HIPS App Server');
+     '00A1000001', '00A1000001', false, false, 'hips.appserver', 'HIPS App Server'),
+-- The partner organisation (network 2, no hospital here), whose P2P services (the partner host) validate HPI-Is
+-- through this app server under its own HPI-O.
+    (2, 2, '8003622222222227', 'Partner Health Service', '8003622222222227', 'Partner Health Service', '00A2000001',
+     '00A2000001', '00A2000001', false, false, 'hips.appserver', 'HIPS App Server');
 
 INSERT INTO hips.Hospital (HospitalId, Name, Description, HealthProviderOrganisationId) VALUES
     (1, 'Local General Hospital', 'Local General Hospital', 1);

@@ -11,7 +11,7 @@ start() {
   if port_open "$PORT"; then echo "Something already answers on 127.0.0.1:$PORT (NEPS stand-in running?)"; return; fi
   mkdir -p "$STATE"
   dotnet build "$HERE/Neps.csproj" -nologo -v q -o "$STATE/bin" >/dev/null
-  nohup mono "$STATE/bin/Neps.exe" "$PORT" >"$STATE/stand-in.log" 2>&1 &
+  nohup mono "$STATE/bin/Neps.exe" "$PORT" "$HERE/Data/directory.xml" >"$STATE/stand-in.log" 2>&1 &
   echo $! >"$STATE/stand-in.pid"
   for _ in $(seq 60); do port_open "$PORT" && { echo "NEPS stand-in on http://127.0.0.1:$PORT/neps/ (log $STATE/stand-in.log)"; return; }; sleep 0.5; done
   echo "NEPS stand-in did not start; see $STATE/stand-in.log" >&2; exit 1

@@ -58,6 +58,7 @@ namespace HIPS.P2P.Resource.Hips.Mapping.Profiles
             // Only PlainCda and AttachedCda carry over by name; every other packaging value
             // becomes Unknown.
             this.CreateMap<PayloadPackaging, CdaPackageFormat>().ConstructUsing(src => src == PayloadPackaging.XdmZip ? CdaPackageFormat.XdmZip : src == PayloadPackaging.Hl7Mdm ? CdaPackageFormat.Hl7Mdm : CdaPackageFormat.None);
+            this.CreateMap<HIPS.ServiceContracts.Common.ResponseStatus, ActivityStatus>().ConstructUsing(src => src == HIPS.ServiceContracts.Common.ResponseStatus.Success ? ActivityStatus.OK : ActivityStatus.Error);
 
             // Service responses unwrap into ActivityResult: Data becomes Result, while Status and
             // Messages are copied across. The two maps below follow the same pattern.

@@ -18,7 +18,7 @@ namespace AutoMapper.Mappers
             TypeMap typeMap = context.TypeMap;
 
             // A plain map between two enums leaves the value to the enum mapper (by member name).
-            if (typeMap != null && typeMap.CustomConverter == null && typeMap.SourceType.IsEnum && typeMap.DestinationType.IsEnum)
+            if (typeMap != null && typeMap.CustomConverter == null && typeMap.CustomConstructor == null && typeMap.SourceType.IsEnum && typeMap.DestinationType.IsEnum)
             {
                 return false;
             }
