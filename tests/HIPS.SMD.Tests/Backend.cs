@@ -25,6 +25,7 @@ namespace HIPS.SMD.Tests
         public const string Local = Hpio + "8003621111111111", Partner = Hpio + "8003622222222227";
         public const string LocalTls = "1101000000000000000000000000000000000001", LocalEnc = "1102000000000000000000000000000000000002";
         public const string PartnerTls = "2201000000000000000000000000000000000001", PartnerEnc = "2202000000000000000000000000000000000002";
+        private static readonly System.Collections.Concurrent.ConcurrentBag<string> Made = new System.Collections.Concurrent.ConcurrentBag<string>();
         private readonly bool started;
 
         public Backend()
@@ -38,6 +39,21 @@ namespace HIPS.SMD.Tests
 
         public void Dispose()
         {
+            // The sealed messages made here carry no route record of a transport response delivery, which the P2P
+            // message receipt schedulers can't read: those the tests left in the SMD stores go, so that the schedulers
+            // go on to the messages of the P2P tests.
+            foreach (string id in Made)
+            {
+                foreach (string organisation in new[] { "local", "partner" })
+                {
+                    string folder = "/var/lib/hips-backend/" + organisation + "/sealed/receive";
+                    foreach (string file in Directory.Exists(folder) ? Directory.GetFiles(folder, "*" + id.Substring(9) + "*") : new string[0])
+                    {
+                        File.Delete(file);
+                    }
+                }
+            }
+
             if (this.started)
             {
                 Run("stop");
@@ -82,7 +98,7 @@ namespace HIPS.SMD.Tests
             keyId.AddSubjectKeyId(SoapHexBinary.Parse(encryptFor).Value);
             key.KeyInfo.AddClause(keyId);
 
-            return new Smd.SealedMessageType
+            var message = new Smd.SealedMessageType
             {
                 metadata = new Smd.MessageMetadataType
                 {
@@ -96,6 +112,8 @@ namespace HIPS.SMD.Tests
                     encryptedPayloadData = new EncryptedPayloadDataType { EncryptedData = data.GetXml() }
                 }
             };
+            Made.Add(message.metadata.invocationId);
+            return message;
         }
 
         /// <summary>
