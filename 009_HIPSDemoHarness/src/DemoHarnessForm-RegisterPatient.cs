@@ -156,14 +156,20 @@ namespace HIPS.DemoHarness
         /// <summary>
         /// Shows what the PCEHR data store holds for the patient of a message the loader has
         /// processed: the message log (by sending application, facility and message control id)
-        /// names the patient and hospital; the patient's details and IHI are read at the
-        /// hospital's organisation network, the PCEHR status at its organisation.
+        /// names the hospital and the patient's MRN there; the patient's details and IHI are read
+        /// at the hospital's organisation network, the PCEHR status at its organisation.
         /// </summary>
         private void ShowLoadedPatient(string message)
         {
             var header = Segments(message).FirstOrDefault(s => s.StartsWith("MSH")) ?? string.Empty;
             HL7MessageLog messageLog;
             new HL7MessageLogDl(GetUser()).Get(Field(header, 2).Split('^')[0], Field(header, 3).Split('^')[0], Field(header, 9), null, out messageLog);
+            HospitalPatient hospitalPatient = null;
+            if (messageLog.HospitalID.HasValue && !string.IsNullOrEmpty(messageLog.HospitalPatientIdentifier))
+            {
+                new HospitalPatientDl(GetUser()).Get(messageLog.HospitalID.Value, messageLog.HospitalPatientIdentifier, out hospitalPatient);
+            }
+            messageLog.PatientMasterId = hospitalPatient == null || hospitalPatient.PatientMasterId == 0 ? (int?)null : hospitalPatient.PatientMasterId;
             if (!messageLog.PatientMasterId.HasValue || !messageLog.HospitalID.HasValue)
             {
                 tab2StatusLabel.Text = string.IsNullOrEmpty(messageLog.FailureReason)
