@@ -185,9 +185,9 @@ namespace HIPS.DemoHarness
             };
             var metadata = new CdaHeaderMetadata
             {
-                AdmissionDateTime = CreateDocAdmissionDateTimePicker.Value,
-                DischargeDateTime = CreateDocDischargeDateTimePicker.Value,
-                DocumentCreationDateTime = CreateDocCreationDateTimePicker.Value,
+                AdmissionDateTime = Shown(CreateDocAdmissionDateTimePicker),
+                DischargeDateTime = Shown(CreateDocDischargeDateTimePicker),
+                DocumentCreationDateTime = Shown(CreateDocCreationDateTimePicker),
                 DocumentAuthor = author,
                 ResponsibleHealthProfessional = author,
                 // The modes of separation are listed in the order of the enumeration, after None.
@@ -201,6 +201,15 @@ namespace HIPS.DemoHarness
                  metadata,
                  attachments);
             return true;
+        }
+
+        /// <summary>
+        /// The date and time a picker shows, to the minute: the pickers start at the time the
+        /// window was made, seconds included, which no admission time of an episode has.
+        /// </summary>
+        private static DateTime Shown(DateTimePicker picker)
+        {
+            return picker.Value.AddTicks(-(picker.Value.Ticks % TimeSpan.TicksPerMinute));
         }
 
         /// <summary>
