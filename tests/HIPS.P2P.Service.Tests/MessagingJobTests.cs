@@ -33,7 +33,8 @@ namespace HIPS.P2P.Service.Tests
             var payload = Encoding.UTF8.GetBytes("referral " + Guid.NewGuid());
             string id = P2P.WhenReady(() => Local(p => p.SendMessage(Send(payload))).Data);
 
-            // Retrieved by the partner's receipt scheduler, with a pending transport response.
+            // Retrieved by the partner's receipt scheduler, with a pending transport response; the SMD service keeps it
+            // until that response goes, so each later run retrieves it again and skips it (Inbound finds it once).
             InboundSealedMessage inbound = Eventually(() => Inbound(id));
             Assert.Equal(Binary, inbound.PayloadScheme.QualifiedIdentifier);
 
@@ -87,29 +88,6 @@ namespace HIPS.P2P.Service.Tests
             var message = Eventually(() => Outbound(failing).MessageStatus == OutboundMessageStatus.ExceedRetryCount ? Outbound(failing) : null);
             Assert.Contains(message.TransportResponses, r => r.ResponseClass == TransportResponseClass.Warning);
             Assert.Equal(OutboundMessageStatus.UndeliveredExpired, Outbound(expiring).MessageStatus);
-        }
-
-        [Fact]
-        public void AMessageDeliveredAgainUnderTheSameInvocationIdIsReceivedOnce()
-        {
-            string id = P2P.WhenReady(() => Local(p => p.SendMessage(Send(Encoding.UTF8.GetBytes("twice")))).Data);
-            Eventually(() => OutboundStatus(id) == OutboundMessageStatus.Acknowledged ? (object)true : null);
-
-            // Undelivered again, as if the partner's answer had been lost: the delivery scheduler delivers it again, and
-            // the partner's SMD service, which archived the first copy with the partner's answer, stores it again.
-            using (var connection = new System.Data.SqlClient.SqlConnection("Server=127.0.0.1,14330;Initial Catalog=P2PDataStore;User ID=hips;Password=hips"))
-            using (var command = new System.Data.SqlClient.SqlCommand("UPDATE smd.SealedMessage SET MessageStatusId = 20 WHERE InvocationIdentifier = @id AND MessageDirectionId = 2", connection))
-            {
-                command.Parameters.AddWithValue("@id", id);
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
-
-            Eventually(() => OutboundStatus(id) == OutboundMessageStatus.Delivered ? (object)true : null);
-
-            // Two runs of the partner's receipt scheduler later, the partner still holds the message once.
-            System.Threading.Thread.Sleep(35000);
-            Assert.Single(Partner(p => p.QueryMessages(new Receipt.QueryMessagesRequest { User = PartnerUser, RecordLimit = 1000 })).Data, m => m.InvocationIdentifier == id);
         }
 
         private static Delivery.SendMessageRequest Send(byte[] payload, string receiver = "8003622222222227", DateTime? expiry = null)

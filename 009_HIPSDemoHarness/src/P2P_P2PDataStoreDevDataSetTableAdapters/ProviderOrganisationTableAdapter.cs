@@ -3,7 +3,7 @@ using HIPS.DemoHarness.Properties;
 namespace HIPS.DemoHarness.P2P_P2PDataStoreDevDataSetTableAdapters
 {
     /// <summary>
-    /// Reads the provider organisations of the directory, each with its HPI-O.
+    /// Reads the provider organisations of the directory, each with its HPI-O (kept by the directory synchronisation in p2p.ProviderOrganisationHpio).
     /// </summary>
     public class ProviderOrganisationTableAdapter : TableAdapter<P2P_P2PDataStoreDevDataSet.ProviderOrganisationDataTable>
     {
@@ -12,11 +12,9 @@ namespace HIPS.DemoHarness.P2P_P2PDataStoreDevDataSetTableAdapters
         /// </summary>
         public ProviderOrganisationTableAdapter()
             : base(Settings.Default.P2P_P2PDataStoreDevConnectionString,
-                   "SELECT o.ProviderOrganisationId, o.LegalName, o.OrganisationDescription, i.Value AS Hpio " +
-                   "FROM nhsd.ProviderOrganisation o LEFT JOIN nhsd.ProviderOrganisationIdentifier i " +
-                   "ON i.ProviderOrganisationId = o.ProviderOrganisationId AND i.ProviderIdentifierTypeId IN " +
-                   "(SELECT t.ProviderIdentifierTypeId FROM nhsd.ProviderIdentifierType t WHERE t.Code = 'HPIO') " +
-                   "ORDER BY o.LegalName")
+                   "SELECT o.ProviderOrganisationId, o.LegalName, o.OrganisationDescription, " +
+                   "(SELECT MIN(h.Value) FROM p2p.ProviderOrganisationHpio h WHERE h.ProviderOrganisationId = o.ProviderOrganisationId) AS Hpio " +
+                   "FROM nhsd.ProviderOrganisation o ORDER BY o.LegalName")
         {
         }
     }
