@@ -46,8 +46,11 @@ cp -r 026_HIPSSelfHost/bin/Debug/net48 "$run/partner-host"
 cp 026_HIPSSelfHost/partner.config "$run/partner-host/HIPS.SelfHost.exe.config"
 
 export MONO_IOMAP=all
+# Each host has a user certificate store of its own (Mono's is under XDG_CONFIG_HOME): Mono's chain building reads the
+# user's trusted roots and revocation lists too, and fails now and then while a test process (the CDA package tests)
+# adds and removes its own there.
 for name in local partner; do
-    (cd "$run/$name-host"; nohup mono HIPS.SelfHost.exe > "$run/$name.log" 2>&1 < /dev/null & echo $! > "$run/$name.pid")
+    (cd "$run/$name-host"; XDG_CONFIG_HOME="$run/$name-host/config" nohup mono HIPS.SelfHost.exe > "$run/$name.log" 2>&1 < /dev/null & echo $! > "$run/$name.pid")
 done
 
 for port in 8401 8402; do
