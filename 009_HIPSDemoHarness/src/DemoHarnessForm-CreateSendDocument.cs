@@ -33,13 +33,7 @@ namespace HIPS.DemoHarness
 
         private void CreateDocSelectDocumentButton_Click(object sender, EventArgs e)
         {
-            using (var dialog = new OpenFileDialog { Title = "Select PDF", Filter = "PDF documents (*.pdf)|*.pdf|All files (*.*)|*.*" })
-            {
-                if (dialog.ShowDialog(this) == DialogResult.OK)
-                {
-                    CreateDocDocumentTextBox.Text = dialog.FileName;
-                }
-            }
+            ChooseFile(CreateDocDocumentTextBox, "Select PDF", "PDF documents (*.pdf)|*.pdf|All files (*.*)|*.*");
         }
 
         private void CreateDocAddAttachmentButton_Click(object sender, EventArgs e)
@@ -253,13 +247,7 @@ namespace HIPS.DemoHarness
 
         private void SendDocSelectDocButton_Click(object sender, EventArgs e)
         {
-            using (var dialog = new OpenFileDialog { Title = "Select Document", Filter = "CDA documents (*.xml)|*.xml|All files (*.*)|*.*" })
-            {
-                if (dialog.ShowDialog(this) == DialogResult.OK)
-                {
-                    SendDocSelectDocumentTextBox.Text = dialog.FileName;
-                }
-            }
+            ChooseFile(SendDocSelectDocumentTextBox, "Select Document", "CDA documents (*.xml)|*.xml|All files (*.*)|*.*");
         }
 
         private void SendDocAddAttachmentButton_Click(object sender, EventArgs e)

@@ -41,13 +41,7 @@ namespace HIPS.DemoHarness
 
         private void UploadSelectDocumentButton_Click(object sender, EventArgs e)
         {
-            using (var dialog = new OpenFileDialog { Title = "Select CDA Document", Filter = "CDA documents (*.xml)|*.xml|All files (*.*)|*.*" })
-            {
-                if (dialog.ShowDialog(this) == DialogResult.OK)
-                {
-                    UploadCdaDocumentTextBox.Text = dialog.FileName;
-                }
-            }
+            ChooseFile(UploadCdaDocumentTextBox, "Select CDA Document", "CDA documents (*.xml)|*.xml|All files (*.*)|*.*");
         }
 
         private void UploadAddAttachmentButton_Click(object sender, EventArgs e)
@@ -424,6 +418,20 @@ namespace HIPS.DemoHarness
             catch (Exception ex)
             {
                 UploadReturnStatusTextBox.Text = Describe(ex);
+            }
+        }
+
+        /// <summary>
+        /// Puts the name of the file chosen in the box.
+        /// </summary>
+        private void ChooseFile(TextBox box, string title, string filter)
+        {
+            using (var dialog = new OpenFileDialog { Title = title, Filter = filter })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    box.Text = dialog.FileName;
+                }
             }
         }
 
