@@ -86,7 +86,8 @@ namespace HIPS.P2P.Service.Tests
             string expiring = Local(p => p.SendMessage(Send(Encoding.UTF8.GetBytes("expiring"), "8003623333333333", DateTime.Now.AddSeconds(5)))).Data;
 
             var message = Eventually(() => Outbound(failing).MessageStatus == OutboundMessageStatus.ExceedRetryCount ? Outbound(failing) : null);
-            Assert.Contains(message.TransportResponses, r => r.ResponseClass == TransportResponseClass.Warning);
+            Assert.Contains(message.TransportResponses, r => r.ResponseClass == TransportResponseClass.Warning
+                && r.Message.Contains("error occurred sending request to endpoint http://127.0.0.1:8404/SealedMessageDelivery"));
             Assert.Equal(OutboundMessageStatus.UndeliveredExpired, Outbound(expiring).MessageStatus);
         }
 

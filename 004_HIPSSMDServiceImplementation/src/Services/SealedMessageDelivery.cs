@@ -203,12 +203,12 @@ namespace HIPS.SMD.Service.Implementation.Services
             catch (TimeoutException te)
             {
                 forwardingClient.Abort();
-                throw FaultUtility.MakeStandardFault(Contract.Types.StandardErrorCodeType.Item1, MessageUtility.GetMessage("E_0025", endpointUrl, te.Message));
+                throw FaultUtility.MakeStandardFault(Contract.Types.StandardErrorCodeType.Item1, MessageUtility.GetMessage("E_0027", endpointUrl, te.Message));
             }
             catch (CommunicationException ce)
             {
                 forwardingClient.Abort();
-                throw FaultUtility.MakeStandardFault(Contract.Types.StandardErrorCodeType.Item1, MessageUtility.GetMessage("E_0026", endpointUrl, ce.Message));
+                throw FaultUtility.MakeStandardFault(Contract.Types.StandardErrorCodeType.Item1, MessageUtility.GetMessage("E_0028", endpointUrl, ce.Message));
             }
             catch (Exception ex)
             {
