@@ -303,11 +303,8 @@ namespace HIPS.P2P.Business.Service
                            irs.IsActive(interaction)
                            select channelType;
 
-                // The non-SMD query ranges over every channel in the collection, not only this
-                // document's channel, so each merged document gets the non-SMD channel types of
-                // all of the location's channels.
-                var merged = from channel in channels
-                             from channelType in channel.ChannelTypes
+                // The non-SMD channel types of this document's channel.
+                var merged = from channelType in document.ChannelTypes
                              where channelType.ChannelTypeReferenceItem.Code != "SMD"
                              select channelType;
 
