@@ -1335,6 +1335,19 @@ FROM (VALUES
     (87, 'EhealthIdentifierType'),
     (95, 'Suburb')) AS s(id, name);
 
+-- nhsd.ReferenceItem: the IdentifierType items of the national identifier types (HIPS.P2P.Common.
+-- NationalProviderIdentifierType) under the URIs the NEPS reference data service gives them; each national type
+-- references its item, the local types none.
+INSERT INTO nhsd.ReferenceItem (ReferenceSetId, Code, Uri, Name, DisplayName, Status, DateCreated, UserCreated, DateModified, UserModified)
+SELECT 70, i.code, 'urn:x-nhsd.au:item:NHSD:1.0:IdentifierType;' || i.code, i.name, i.name, 'ACTIVE', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'
+FROM (VALUES ('HPI-O', 'HPI-O'), ('HPI-I', 'HPI-I'), ('NHSD_URI', 'NHSD URI'), ('ABN', 'ABN'), ('ACN', 'ACN'),
+    ('AHPRA_Registration_Number', 'AHPRA registration number'), ('Provider_Number', 'Provider number'), ('PLID', 'Provider link identifier')) AS i(code, name);
+UPDATE nhsd.ProviderIdentifierType t SET IdentifierTypeReferenceItemId = r.ReferenceItemId
+FROM (VALUES ('NHSDI', 'NHSD_URI'), ('NHSDO', 'NHSD_URI'), ('NHSDS', 'NHSD_URI'), ('HPII', 'HPI-I'), ('HPIO', 'HPI-O'), ('AHPRA', 'AHPRA_Registration_Number'),
+    ('ABN', 'ABN'), ('ACN', 'ACN'), ('PLID', 'PLID'), ('PVN', 'Provider_Number')) AS m(type, item)
+JOIN nhsd.ReferenceItem r ON r.ReferenceSetId = 70 AND r.Code = m.item
+WHERE t.Code = m.type;
+
 -- els.PayloadPackaging: HIPS.P2P.Common.PayloadPackaging.
 INSERT INTO els.PayloadPackaging (PayloadPackagingId, Description, DateCreated, UserCreated, DateModified, UserModified) VALUES
     (1, 'XdmZip', LOCALTIMESTAMP, 'P2PDataStore.sql', LOCALTIMESTAMP, 'P2PDataStore.sql'),

@@ -37,6 +37,10 @@ namespace HIPS.P2P.Service.Tests
             Assert.Throws<FaultException<ServiceOperationFault>>(() => Organisations(p => p.CreateLocalIdentifier(new CreateLocalIdentifierRequest { User = P2P.User, NationalIdentifier = national, LocalIdentifier = local, OrganisationName = "Harbour Pathology Pty Ltd" })));
             Assert.Throws<FaultException<ServiceOperationFault>>(() => Organisations(p => p.CreateLocalIdentifier(new CreateLocalIdentifierRequest { User = P2P.User, NationalIdentifier = national, LocalIdentifier = Identifier<ProviderOrganisationIdentifier>("LOCALO", "OTHER"), OrganisationName = "Partner Health Service" })));
 
+            // A national identifier type is not taken as a local one.
+            var hpio = Assert.Throws<FaultException<ServiceOperationFault>>(() => Organisations(p => p.CreateLocalIdentifier(new CreateLocalIdentifierRequest { User = P2P.User, NationalIdentifier = national, LocalIdentifier = Identifier<ProviderOrganisationIdentifier>("HPIO", Unique("HPIO")), OrganisationName = "Harbour Pathology Pty Ltd" })));
+            Assert.Contains("national identifier type", hpio.Detail.Message);
+
             Organisations(p => p.DeleteLocalIdentifier(new DeleteLocalIdentifierRequest { User = P2P.User, NationalIdentifier = national, LocalIdentifier = local }));
             Assert.DoesNotContain(Organisations(p => p.ListMappedOrganisations(new ListMappedOrganisationsRequest { User = P2P.User })).Data, o => o.Identifiers.Any(i => i.Value == local.Value));
         }
