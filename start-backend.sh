@@ -31,7 +31,7 @@ stubs/SqlServer/sqlserver.sh start
 stubs/Neps/neps.sh start
 
 dotnet build 026_HIPSSelfHost/HIPS.SelfHost.csproj -nologo -v q
-if [ "$(cat "$data/certificates/made" 2>/dev/null)" != 4 ]; then
+if [ "$(cat "$data/certificates/made" 2>/dev/null)" != 5 ]; then
     certificates/make-certificates.sh
     # Messages stored earlier were sealed for the old keys, which the new certificates can't open.
     rm -rf "$data/local" "$data/partner"

@@ -9,6 +9,7 @@
 #            certificate (2202...02, serial A2000003); the partner's P2P data store names them by serial
 #   harbour  HPI-O 8003623333333333: encryption certificate (3302...02) of the NEPS stand-in's interaction record whose
 #            endpoint nothing answers (messages that can't be delivered)
+#   untrusted a self-signed TLS certificate (SKI 9901...01), not of the CA: a caller the SMD services' chain trust refuses
 # Private keys are made here at run time and stay outside the repository (in /var/lib/hips-backend/certificates).
 # Usage: make-certificates.sh
 set -euo pipefail
@@ -29,15 +30,16 @@ openssl crl -in ca.crl.pem -outform DER -out ca.crl
 
 # make NAME SUBJECT SKI EXTENSIONS...: a CA-signed certificate with the NASH provider organisation policy (the OID of
 # P2P setting 27, which 001 checks on the sender's and receiver's payload certificates), its PFX (PBE-SHA1-3DES, which
-# Mono reads) and DER form; with SERIAL set, that serial number.
+# Mono reads) and DER form; with SERIAL set, that serial number; with SELF set, self-signed.
 make() {
     local name=$1 subject=$2 ski=$3; shift 3
     local ext=(-addext "subjectKeyIdentifier=$ski" -addext "basicConstraints=CA:false"
         -addext "certificatePolicies=1.2.36.174030967.1.10.1.1")
     if [ -n "${SERIAL:-}" ]; then ext+=(-set_serial "$SERIAL"); fi
+    if [ -z "${SELF:-}" ]; then ext+=(-CA ca.pem -CAkey ca.key); fi
     for e in "$@"; do ext+=(-addext "$e"); done
     openssl req -x509 -newkey rsa:2048 -nodes -keyout "$name.key" -out "$name.pem" -days 3650 -subj "$subject" \
-        -CA ca.pem -CAkey ca.key "${ext[@]}" 2>/dev/null
+        "${ext[@]}" 2>/dev/null
     openssl x509 -in "$name.pem" -outform DER -out "$name.cer"
     openssl pkcs12 -export -in "$name.pem" -inkey "$name.key" -out "$name.pfx" -passout pass:hips \
         -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1
@@ -77,7 +79,9 @@ SERIAL=0xA2000003 organisation partner-enc "/O=Partner Health Service/CN=8003622
 
 make harbour-enc "/O=Harbour Pathology Pty Ltd/CN=8003623333333333 Encryption" 3302000000000000000000000000000000000002 \
     "subjectAltName=URI:$hi/8003623333333333" "keyUsage=critical,keyEncipherment,dataEncipherment"
+SELF=1 organisation untrusted-tls "/O=Untrusted/CN=Untrusted TLS" 9901000000000000000000000000000000000001 \
+    "keyUsage=critical,digitalSignature,keyEncipherment" "extendedKeyUsage=clientAuth,serverAuth"
 
 # The marker names the version of this set, so start-backend.sh remakes an older set.
-echo 4 > made
+echo 5 > made
 echo "Certificates made in $out"

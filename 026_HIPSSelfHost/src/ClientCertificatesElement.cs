@@ -10,8 +10,9 @@ namespace HIPS.SelfHost
     /// <summary>
     /// The endpoint behavior element "clientCertificates": the client credentials of a message-secured client
     /// endpoint, its own certificate and the service's, found by subject key identifier in the LocalMachine store
-    /// (chain trust, no revocation check). Mono cannot apply the standard &lt;clientCredentials&gt; element (it builds an
-    /// empty issuer identity certificate and throws), so this element sets the same credentials in code.
+    /// (chain trust through <see cref="ChainTrustValidator"/>, no revocation check). Mono cannot apply the standard
+    /// &lt;clientCredentials&gt; element (it builds an empty issuer identity certificate and throws), so this element
+    /// sets the same credentials in code.
     /// </summary>
     public class ClientCertificatesElement : BehaviorExtensionElement
     {
@@ -50,7 +51,8 @@ namespace HIPS.SelfHost
             var credentials = new ClientCredentials();
             credentials.ClientCertificate.SetCertificate(StoreLocation.LocalMachine, StoreName.My, X509FindType.FindBySubjectKeyIdentifier, this.Client);
             credentials.ServiceCertificate.SetDefaultCertificate(StoreLocation.LocalMachine, StoreName.My, X509FindType.FindBySubjectKeyIdentifier, this.Service);
-            credentials.ServiceCertificate.Authentication.CertificateValidationMode = X509CertificateValidationMode.ChainTrust;
+            credentials.ServiceCertificate.Authentication.CertificateValidationMode = X509CertificateValidationMode.Custom;
+            credentials.ServiceCertificate.Authentication.CustomCertificateValidator = new ChainTrustValidator();
             credentials.ServiceCertificate.Authentication.RevocationMode = X509RevocationMode.NoCheck;
             return credentials;
         }

@@ -4,6 +4,8 @@ using System.Linq;
 using System.Reflection;
 using System.ServiceModel;
 using System.ServiceModel.Activation;
+using System.ServiceModel.Description;
+using System.ServiceModel.Security;
 
 namespace HIPS.SelfHost
 {
@@ -54,6 +56,15 @@ namespace HIPS.SelfHost
             if (behavior.InstanceContextMode == InstanceContextMode.PerSession)
             {
                 behavior.InstanceContextMode = InstanceContextMode.PerCall;
+            }
+
+            // The callers' certificates are checked for chain trust on a chain of their own (Mono applies no
+            // clientCertificate authentication from the configuration, and its ChainTrust mode shares one chain).
+            var credentials = host.Description.Behaviors.Find<ServiceCredentials>();
+            if (credentials != null)
+            {
+                credentials.ClientCertificate.Authentication.CertificateValidationMode = X509CertificateValidationMode.Custom;
+                credentials.ClientCertificate.Authentication.CustomCertificateValidator = new ChainTrustValidator();
             }
 
             return host;

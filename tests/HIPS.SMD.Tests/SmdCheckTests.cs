@@ -3,6 +3,7 @@ using HIPS.SMD.Client.Proxy;
 using HIPS.SMD.Service.Contract.Types;
 using Xunit;
 using static HIPS.SMD.Tests.Backend;
+using Error = HIPS.SMD.Service.Contract.Types.Error;
 using Smr = HIPS.SMD.Service.Contract.Types.Smr;
 using Trd = HIPS.SMD.Service.Contract.Types.Trd;
 using Trr = HIPS.SMD.Service.Contract.Types.Trr;
@@ -20,6 +21,13 @@ namespace HIPS.SMD.Tests
         {
             var fault = Assert.Throws<FaultException<StandardErrorType>>(() => SmdJobTests.Sealed("SmrAsPartner"));
             Assert.Equal(StandardErrorCodeType.Item6, fault.Detail.errorCode);
+        }
+
+        [Fact]
+        public void InternalServiceRefusesACallerWhoseCertificateDoesNotChainToTheCa()
+        {
+            var fault = Assert.ThrowsAny<FaultException>(() => Call(new ErrorMessageRetrievalProxy("ErrorAsUntrusted"), p => p.retrieve(new Error.retrieveRequest(new Error.retrieve { limit = 1 }))));
+            Assert.Contains("certificate is invalid", fault.Message);
         }
 
         [Theory]
