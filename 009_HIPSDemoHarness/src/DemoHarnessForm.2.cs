@@ -331,9 +331,9 @@ namespace HIPS.DemoHarness
 
                 iRNode.Nodes.Add(string.Format("Service Interface : {0}", i.ServiceInterface.Name));
                 iRNode.Nodes.Add(string.Format("Delegate : {0}", i.Delegate.Name));
-                // Throws if the delegate or its intermediary is null, which ends the whole tree
-                // population.
-                iRNode.Nodes.Add(string.Format("Intermediary : {0}", i.Delegate.Intermediary.Name));
+                // A delegate without an intermediary (as the directory synchronisation makes them)
+                // is reached at the record's own endpoint, and shows no intermediary.
+                iRNode.Nodes.Add(string.Format("Intermediary : {0}", i.Delegate.Intermediary?.Name));
                 iRNode.Nodes.Add(string.Format("URL : {0}", i.ServiceEndpointUri));
 
                 // Expiry stays null when parsing fails, so the node reads "Corrupt" followed by an
