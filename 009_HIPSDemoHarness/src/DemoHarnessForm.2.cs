@@ -21,14 +21,10 @@ namespace HIPS.DemoHarness
             var documentType = cmbDocumentType.SelectedItem as ReferenceItem;
             var organisation = cmbOrganisation.SelectedItem as ProviderOrganisation;
 
-            // Cross-joins every DCP with every location and keeps a DCP when the location belongs
-            // to the selected organisation and the DCP is tied either to that organisation
-            // directly or to one of its locations. Distinct drops the duplicates the cross join
-            // produces, e.g. an organisation-level DCP paired with three of the organisation's
-            // locations yields three rows but one result. An organisation with no locations in the
-            // search result gets no DCPs even if some are tied to it directly.
-            var dcpsForSelectedOrganisationLocationsIncludingWildcards = CurrentSearchResult.DocumentChannelPreferences.SelectMany(dcp => CurrentSearchResult.Locations, (dcp, loc) => new { dcp, loc })
-                .Where(a => a.loc.OrganisationId == organisation.OrganisationId && (a.dcp.OrganisationId == organisation.OrganisationId || a.dcp.LocationId == a.loc.LocationId)).Select(a => a.dcp).Distinct().ToList();
+            // Keeps a DCP when it is tied either to the selected organisation directly (with or
+            // without locations in the search result) or to one of the organisation's locations.
+            var dcpsForSelectedOrganisationLocationsIncludingWildcards = CurrentSearchResult.DocumentChannelPreferences
+                .Where(dcp => dcp.OrganisationId == organisation.OrganisationId || CurrentSearchResult.Locations.Any(loc => loc.OrganisationId == organisation.OrganisationId && dcp.LocationId == loc.LocationId)).ToList();
 
             if (dcpsForSelectedOrganisationLocationsIncludingWildcards.Count > 0)
             {

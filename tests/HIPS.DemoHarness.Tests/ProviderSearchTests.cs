@@ -28,5 +28,31 @@ namespace HIPS.DemoHarness.Tests
                     records.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
             }
         }
+
+        [Fact]
+        public void AnOrganisationsOwnSmdChannelIsFoundWithoutItsLocations()
+        {
+            using (var form = Window.Form())
+            {
+                var organisation = new ProviderOrganisation { OrganisationId = "urn:x-nhsd.au:id:organisation/ORG-0002", Identifiers = new List<ProviderOrganisationIdentifier>() };
+                Window.Control<ComboBox>(form, "cmbOrganisation").Items.Add(organisation);
+                Window.Control<ComboBox>(form, "cmbOrganisation").SelectedIndex = 0;
+                Window.Control<ComboBox>(form, "cmbDocumentType").Items.Add(new ReferenceItem { Code = "DISCHARGE" });
+                Window.Control<ComboBox>(form, "cmbDocumentType").SelectedIndex = 0;
+                Window.Call(form, "set_CurrentSearchResult", new SearchResult
+                {
+                    Locations = new List<ProviderLocation>(),
+                    InteractionRecords = new List<InteractionRecord>(),
+                    DocumentChannelPreferences = new List<DocumentChannelPreference>
+                    {
+                        new DocumentChannelPreference { OrganisationId = organisation.OrganisationId, DocumentTypeCode = "DISCHARGE", ChannelTypes = new List<ChannelType> { new ChannelType { ChannelTypeCode = "SMD" } } }
+                    }
+                });
+
+                Window.Call(form, "btnCheckForSmd_Click", null, System.EventArgs.Empty);
+
+                Assert.Contains("Found SMD Channel Type for requested Document Type.", Window.Control<RichTextBox>(form, "rtbStatus").Text);
+            }
+        }
     }
 }
