@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using HIPS.DemoHarness.Helpers;
@@ -60,9 +61,14 @@ namespace HIPS.DemoHarness
             SendPasMessages(copies);
         }
 
+        private void pathReportSelectButton_Click(object sender, EventArgs e)
+        {
+            ChooseFile(pathReportTextBox, "Select PDF", "PDF documents (*.pdf)|*.pdf|All files (*.*)|*.*");
+        }
+
         /// <summary>
-        /// Sends the HL7 message (an ORU pathology result) to the app server's PCEHR service, which
-        /// queues the upload (or removal) of the pathology report it carries.
+        /// Sends the HL7 message (an ORU pathology result) with the report PDF chosen to the app
+        /// server's PCEHR service, which queues the upload (or removal) of the pathology report.
         /// </summary>
         private void notifyPathButton_Click(object sender, EventArgs e)
         {
@@ -71,7 +77,7 @@ namespace HIPS.DemoHarness
             var client = GetPcehrV2Client();
             try
             {
-                var response = client.UploadOrRemovePathology(new UploadOrRemovePathologyRequest { User = GetServiceUser(), HL7Message = message });
+                var response = client.UploadOrRemovePathology(new UploadOrRemovePathologyRequest { User = GetServiceUser(), HL7Message = message, Report = File.ReadAllBytes(pathReportTextBox.Text) });
                 outputBox.Text = response.Status + "\r\n" + string.Join("\r\n", response.Messages.Select(m => m.Level + ": " + m.Description));
                 RememberHl7Message(message);
             }

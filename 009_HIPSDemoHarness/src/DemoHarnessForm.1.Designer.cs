@@ -352,6 +352,9 @@ namespace HIPS.DemoHarness
             this.numericUpDown1 = new System.Windows.Forms.NumericUpDown();
             this.outputBox = new System.Windows.Forms.TextBox();
             this.p2P_P2PDataStoreDevDataSet = new HIPS.DemoHarness.P2P_P2PDataStoreDevDataSet();
+            this.pathReportLabel = new System.Windows.Forms.Label();
+            this.pathReportSelectButton = new System.Windows.Forms.Button();
+            this.pathReportTextBox = new System.Windows.Forms.TextBox();
             this.patientBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.patientMasterBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.patientMasterIdDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -2116,6 +2119,9 @@ namespace HIPS.DemoHarness
         private System.Windows.Forms.NumericUpDown numericUpDown1;
         private System.Windows.Forms.TextBox outputBox;
         private HIPS.DemoHarness.P2P_P2PDataStoreDevDataSet p2P_P2PDataStoreDevDataSet;
+        private System.Windows.Forms.Label pathReportLabel;
+        private System.Windows.Forms.Button pathReportSelectButton;
+        private System.Windows.Forms.TextBox pathReportTextBox;
         private System.Windows.Forms.BindingSource patientBindingSource;
         private System.Windows.Forms.BindingSource patientMasterBindingSource;
         private System.Windows.Forms.DataGridViewTextBoxColumn patientMasterIdDataGridViewTextBoxColumn;

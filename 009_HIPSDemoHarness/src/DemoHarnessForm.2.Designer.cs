@@ -163,6 +163,9 @@ namespace HIPS.DemoHarness
             this.RegisterUpdatePage.Controls.Add(this.NumberOfEpisodes);
             this.RegisterUpdatePage.Controls.Add(this.tab2FormatXmlcheckBox);
             this.RegisterUpdatePage.Controls.Add(this.splitContainer1);
+            this.RegisterUpdatePage.Controls.Add(this.pathReportLabel);
+            this.RegisterUpdatePage.Controls.Add(this.pathReportTextBox);
+            this.RegisterUpdatePage.Controls.Add(this.pathReportSelectButton);
             this.RegisterUpdatePage.Controls.Add(this.notifyPathButton);
             this.RegisterUpdatePage.Controls.Add(this.notifyPasButton);
             this.RegisterUpdatePage.Location = new System.Drawing.Point(4, 22);
@@ -599,6 +602,37 @@ namespace HIPS.DemoHarness
             this.outputBox.Size = new System.Drawing.Size(925, 102);
             this.outputBox.TabIndex = 1;
             this.outputBox.WordWrap = false;
+            // 
+            // pathReportLabel
+            // 
+            this.pathReportLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.pathReportLabel.AutoSize = true;
+            this.pathReportLabel.Location = new System.Drawing.Point(954, 237);
+            this.pathReportLabel.Name = "pathReportLabel";
+            this.pathReportLabel.Size = new System.Drawing.Size(66, 13);
+            this.pathReportLabel.TabIndex = 10;
+            this.pathReportLabel.Text = "Report PDF:";
+            // 
+            // pathReportTextBox
+            // 
+            this.pathReportTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.pathReportTextBox.BackColor = System.Drawing.SystemColors.Window;
+            this.pathReportTextBox.Location = new System.Drawing.Point(957, 253);
+            this.pathReportTextBox.Name = "pathReportTextBox";
+            this.pathReportTextBox.ReadOnly = true;
+            this.pathReportTextBox.Size = new System.Drawing.Size(79, 20);
+            this.pathReportTextBox.TabIndex = 11;
+            // 
+            // pathReportSelectButton
+            // 
+            this.pathReportSelectButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.pathReportSelectButton.Location = new System.Drawing.Point(1042, 251);
+            this.pathReportSelectButton.Name = "pathReportSelectButton";
+            this.pathReportSelectButton.Size = new System.Drawing.Size(26, 23);
+            this.pathReportSelectButton.TabIndex = 12;
+            this.pathReportSelectButton.Text = "...";
+            this.pathReportSelectButton.UseVisualStyleBackColor = true;
+            this.pathReportSelectButton.Click += new System.EventHandler(this.pathReportSelectButton_Click);
             // 
             // notifyPathButton
             // 
