@@ -87,7 +87,8 @@ namespace HIPS.AppServer.Tests
                 IdentifierQueries = new List<IdentifierQuery>
                 {
                     new IdentifierQuery { RequestIdentifier = "raj", HpiiNumber = RajsHpii, FamilyName = "Patel" },
-                    new IdentifierQuery { RequestIdentifier = "nobody", HpiiNumber = RajsHpii, FamilyName = "Nobody" }
+                    new IdentifierQuery { RequestIdentifier = "nobody", HpiiNumber = RajsHpii, FamilyName = "Nobody" },
+                    new IdentifierQuery { RequestIdentifier = "david", RegistrationId = "MED0000000004", FamilyName = "Lee" }
                 },
                 DemographicQueries = new List<DemographicQuery>
                 {
@@ -105,6 +106,7 @@ namespace HIPS.AppServer.Tests
             Assert.Equal("8003612000000184", mary.HpiiNumber);
             Assert.Equal("Mary Anne", mary.GivenNames);
             Assert.Null(retrieved.Data.Results.Single(r => r.RequestIdentifier == "nobody").HpiiNumber);
+            Assert.Equal(HpiiStatus.Deactivated, retrieved.Data.Results.Single(r => r.RequestIdentifier == "david").HpiiStatus);
 
             // A batch is retrieved once.
             Assert.Throws<FaultException<ServiceOperationFault>>(() => V2(p => p.HpiiBatchRetrieve(new HpiiBatchRetrieveRequest { User = Patients.V2User, Facility = Facility, BatchIdentifier = batch })));

@@ -18,6 +18,18 @@ namespace HIPS.ServiceContracts.Common
         Suspended,
 
         /// <summary>
+        /// The HI Service deactivated the HPI-I.
+        /// </summary>
+        [EnumMember]
+        Deactivated,
+
+        /// <summary>
+        /// The HI Service retired the HPI-I.
+        /// </summary>
+        [EnumMember]
+        Retired,
+
+        /// <summary>
         /// The status is not known.
         /// </summary>
         [EnumMember]
