@@ -1890,10 +1890,11 @@ CREATE TABLE hips.MedicareExclusion (
     DateModified timestamp(3) NOT NULL DEFAULT LOCALTIMESTAMP
 );
 
--- The patients in a hospital: one row per hospital patient (or the one given) with its latest
--- episode that is not cancelled, when that episode is not discharged (an outpatient or emergency
--- visit only when it started after @ServiceAfter, when given) or was discharged after
--- @DischargedAfter (any discharged episode when that is null); with whether it is the patient's only
+-- The patients in a hospital: one row per hospital patient (or the one given) with its current
+-- admission (its latest inpatient episode not discharged), else its latest episode, of the episodes
+-- not cancelled that are not discharged (an outpatient or emergency visit only when it started after
+-- @ServiceAfter, when given) or were discharged after @DischargedAfter (any discharged episode when
+-- that is null); with whether it is the patient's only
 -- episode at the hospital, when the previous episode was admitted, and when a shared health
 -- summary was last uploaded for the patient there.
 CREATE FUNCTION hips.PatientInHospitalList(p_HospitalCodeSystem varchar, p_HospitalId integer, p_PatientId integer DEFAULT NULL,
@@ -1930,7 +1931,9 @@ LANGUAGE sql AS $$
     JOIN hips.PatientMaster pm ON pm.PatientMasterId = hp.PatientMasterId
     JOIN LATERAL (SELECT x.* FROM hips.Episode x JOIN hips.EpisodeLifecycle l ON l.EpisodeLifecycleId = x.EpisodeLifecycleId
                   WHERE x.PatientId = hp.PatientId AND NOT l.Cancelled
-                  ORDER BY x.AdmissionDate DESC, x.EpisodeId DESC LIMIT 1) e ON true
+                    AND ((x.DischargeDate IS NULL AND (x.EpisodeTypeId = 1 OR p_ServiceAfter IS NULL OR x.AdmissionDate >= p_ServiceAfter))
+                         OR p_DischargedAfter IS NULL OR x.DischargeDate >= p_DischargedAfter)
+                  ORDER BY x.DischargeDate IS NULL AND x.EpisodeTypeId = 1 DESC, x.AdmissionDate DESC, x.EpisodeId DESC LIMIT 1) e ON true
     JOIN LATERAL (SELECT count(*)::integer AS EpisodeCount FROM hips.Episode x WHERE x.PatientId = hp.PatientId) c ON true
     LEFT JOIN hips.PatientMasterIhi i ON i.PatientMasterId = pm.PatientMasterId
         AND i.HealthProviderOrganisationNetworkId = o.HealthProviderOrganisationNetworkId
@@ -1944,8 +1947,6 @@ LANGUAGE sql AS $$
     LEFT JOIN hips.HealthProviderIndividualName rp ON rp.HealthProviderIndividualId = e.ResponsibleProviderId
     WHERE h.HospitalId = p_HospitalId
       AND (p_PatientId IS NULL OR hp.PatientId = p_PatientId)
-      AND ((e.DischargeDate IS NULL AND (e.EpisodeTypeId = 1 OR p_ServiceAfter IS NULL OR e.AdmissionDate >= p_ServiceAfter))
-           OR p_DischargedAfter IS NULL OR e.DischargeDate >= p_DischargedAfter)
       AND NOT (p_ExcludeMedicareExclusions
                AND EXISTS (SELECT 1 FROM hips.MedicareExclusion me WHERE me.MedicareNumber = pm.MedicareNumber))
     ORDER BY n.FamilyName, n.GivenNames, hp.PatientId;

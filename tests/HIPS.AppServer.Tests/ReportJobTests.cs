@@ -17,7 +17,8 @@ namespace HIPS.AppServer.Tests
     /// <summary>
     /// Pathology and diagnostic imaging reports that come as HL7 result messages with the report as a PDF, through
     /// the PCEHR service (version 2): each message is logged and queued, and the queue makes the report's CDA document
-    /// and uploads it to the PCEHR stand-in, where the report views show it.
+    /// and uploads it to the PCEHR stand-in, where the report views show it; the patient lists still give the patient's
+    /// admission.
     /// </summary>
     [Collection("Backend")]
     public class ReportJobTests
@@ -49,6 +50,12 @@ namespace HIPS.AppServer.Tests
             PcehrMessageQueue refused = PcehrJobs.Settled(() => Backend.Call(new PCEHRProxy("PCEHR"), p => p.GetQueuedOperationList(start, DateTime.Now.AddMinutes(1), new List<QueueOperation> { QueueOperation.HL7ReportUpload }, new List<QueueStatus> { QueueStatus.Failed }, null, PcehrJobs.User))
                 .QueuedOperations.SingleOrDefault(q => q.Details != null && q.Details.Contains("Indigenous status not set")));
             Assert.NotNull(refused);
+
+            // The reports gave her later outpatient episodes; the lists still give her admission.
+            var admitted = Backend.Call(new PatientProxy("Patient"), p => p.ListAdmittedPatients(PcehrJobs.CodeSystem, PcehrJobs.Hospital, null, null, false, 0, 0, PcehrJobs.User));
+            Assert.Equal(PcehrJobs.Admitted, admitted.AdmittedPatientList.Single(p => p.Mrn == mrn).AdmissionDate);
+            var inHospital = Backend.Call(new PatientProxy("Patient"), p => p.ListPatientsInHospital(PcehrJobs.User, PcehrJobs.CodeSystem, PcehrJobs.Hospital, null, 0));
+            Assert.Equal(PcehrJobs.Admitted, inHospital.PatientInHospitalList.Single(p => p.Mrn == mrn).AdmissionDate);
 
             var documents = Backend.Call(new PCEHRProxy("PCEHR"), p => p.ListUploadedDocuments(PcehrJobs.User, null, patient)).DocumentList;
             Assert.Equal(new[] { "100.16957", "100.32001" }, documents.Select(d => d.DocumentTypeCode).OrderBy(c => c));
