@@ -64,6 +64,7 @@ namespace HIPS.AppServer.Tests
             Assert.Contains(pathologyView.Data, r => r.ReportInformation.PathologistLocalReportId == "PL" + pathology);
             var imagingView = V2(p => p.GetDiagnosticImagingReportView(new GetDiagnosticImagingReportViewRequest { User = PcehrJobs.V2User, PatientIdentifier = PcehrJobs.DtoMrn(mrn), DateFrom = DateTime.Today.AddDays(-1), DateTo = DateTime.Today }));
             Assert.Contains(imagingView.Data, r => r.ReportInformation.AccessionNumber == "PL" + imaging);
+            Assert.Contains(imagingView.Messages, m => m.Description == "View returned.");
         }
 
         [Fact]

@@ -110,10 +110,6 @@ namespace HIPS.CommonBusinessLogic.Pcehr
             if (viewResponse.HipsResponse.Status == HipsResponseIndicator.Success)
             {
                 viewResponse.DiagnosticImagingReports = DiagnosticImagingReportXml.Convert(response.view.data);
-                // This resets the status to a fresh success with no message, so any detail carried
-                // by the generic view's response is dropped. The pathology and overview views keep
-                // the original response.
-                viewResponse.HipsResponse = new HipsResponse(HipsResponseIndicator.Success, null);
             }
 
             return viewResponse;
