@@ -1,6 +1,10 @@
+using System;
 using System.Linq;
 using System.ServiceModel;
 using HIPS.Client.Proxy;
+using HIPS.PcehrDataStore.DataAccess;
+using HIPS.PcehrDataStore.Schemas;
+using HIPS.PcehrDataStore.Schemas.Enumerators;
 using HIPS.ServiceContracts.Common.Fault;
 using HIPS.SMD.Tests;
 using Xunit;
@@ -10,7 +14,8 @@ namespace HIPS.AppServer.Tests
     /// <summary>
     /// The HL7 database loader job through its proxy against the running host: patient administration messages
     /// (admission, update, discharge, merge) load the patient, its MRN, identifiers and IHI (from the HI Service
-    /// stand-in) and its episodes, and are acknowledged; the stored patient is read back through the patient service.
+    /// stand-in) and its episodes, and are acknowledged; the stored patient is read back through the patient service, a
+    /// failed message from the message log.
     /// </summary>
     [Collection("Backend")]
     public class LoaderJobTests
@@ -59,11 +64,16 @@ namespace HIPS.AppServer.Tests
         }
 
         [Fact]
-        public void AcknowledgesAMessageWithoutAVisitNumberWithTheError()
+        public void AcknowledgesAMessageWithoutAVisitNumberWithTheErrorAndLogsTheFailure()
         {
-            string refused = Patients.Load(Patients.Pas("A01", Patients.Ingrid, Patients.Unique("M"), string.Empty));
+            string message = Patients.Pas("A01", Patients.Ingrid, Patients.Unique("M"), string.Empty);
+            string refused = Patients.Load(message);
 
             Assert.Contains("MSA|AE|", refused);
+            HL7MessageLog log;
+            new HL7MessageLogDl(Patients.User).Get("PAS", "LGH", message.Split('|')[9], new DateTime(2024, 5, 1, 10, 15, 0), out log);
+            Assert.Equal((int)QueueStatus.Failed, log.QueueStatusId);
+            Assert.False(string.IsNullOrEmpty(log.FailureReason));
         }
 
         private static HIPS.PatientSchemas.EpisodePatientDetailsResponse Details(string mrn, string visit)

@@ -110,7 +110,10 @@ namespace HIPS.CommonBusinessLogic.HL7
                     command.Transaction.Rollback();
                 }
                 command.Connection.Close();
-                // Other failures are not logged here, so the caller has to record them.
+                // Other failures are logged the same way, outside the rolled back transaction.
+                messageLog.FailureReason = ex.Message;
+                messageLog.QueueStatusId = (int)QueueStatus.Failed;
+                hl7MessageLogDl.Insert(messageLog, null);
                 throw ex;
             }
             finally
