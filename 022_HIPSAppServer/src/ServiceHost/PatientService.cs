@@ -209,9 +209,9 @@ namespace HIPS.AppServer.ServiceHost
                 else
                 {
                     var updateLogic = new PatientDemographicUpdate();
-                    // For a new patient originalPatient is whatever the loader set, since the
-                    // assignment at the top of the service branch is skipped here.
-                    updateLogic.UpdatePatient(originalPatient, patient, hospital, user);
+                    // A new patient (the loader gives no original) is compared against itself, as
+                    // in the service branch.
+                    updateLogic.UpdatePatient(originalPatient ?? patient, patient, hospital, user);
                 }
 
                 // The record existence check runs only when the request supplied an identifier.
