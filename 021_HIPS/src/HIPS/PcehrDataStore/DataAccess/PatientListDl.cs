@@ -25,9 +25,9 @@ namespace HIPS.PcehrDataStore.DataAccess
 
         /// <summary>
         /// Lists the patients in a hospital, one row per hospital patient with the details of its
-        /// latest episode that is not cancelled: a visit not discharged (an outpatient or
-        /// emergency visit only when admitted after a time, when one is given), or discharged after
-        /// a time.
+        /// current admission, else its latest episode, of the episodes not cancelled that are not
+        /// discharged (an outpatient or emergency visit only when admitted after a time, when one is
+        /// given) or were discharged after a time.
         /// </summary>
         /// <param name="hospitalCodeSystem">The code system the row gives the hospital's code in.</param>
         /// <param name="hospitalId">The hospital.</param>
