@@ -88,33 +88,20 @@ namespace HIPS.CommonBusinessLogic.HL7
                 transaction.Commit();
                 command.Connection.Close();
             }
-            catch (HL7MessageInfoException mex)
+            catch (Exception mex)
             {
                 if (command.Transaction != null)
                 {
                     command.Transaction.Rollback();
                 }
                 command.Connection.Close();
-                // Information failures are logged outside the rolled back transaction with a null
-                // transaction, so the failure record survives the rollback.
+                // Failures (information or other) are logged outside the rolled back transaction
+                // with a null transaction, so the failure record survives the rollback.
                 messageLog.FailureReason = mex.Message;
                 messageLog.QueueStatusId = (int)QueueStatus.Failed;
                 hl7MessageLogDl.Insert(messageLog, null);
                 // Rethrowing with "throw mex" resets the stack trace to this line.
                 throw mex;
-            }
-            catch(Exception ex)
-            {
-                if (command.Transaction != null)
-                {
-                    command.Transaction.Rollback();
-                }
-                command.Connection.Close();
-                // Other failures are logged the same way, outside the rolled back transaction.
-                messageLog.FailureReason = ex.Message;
-                messageLog.QueueStatusId = (int)QueueStatus.Failed;
-                hl7MessageLogDl.Insert(messageLog, null);
-                throw ex;
             }
             finally
             {
