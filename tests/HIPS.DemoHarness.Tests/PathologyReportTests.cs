@@ -12,7 +12,8 @@ namespace HIPS.DemoHarness.Tests
 {
     /// <summary>
     /// The Register tab's Send Pathology, on the running back end (start-backend.sh): the result message goes with the
-    /// report PDF chosen, and the PCEHR queue uploads the report, which the Doc List tab then lists.
+    /// report PDF chosen, and the PCEHR queue uploads the report, which the Doc List tab then lists. Its patient, Ruth
+    /// Haddad, is no other test's: the app server's tests run beside it and would update theirs at the same time.
     /// </summary>
     [Collection("Backend")]
     public class PathologyReportTests
@@ -30,7 +31,7 @@ namespace HIPS.DemoHarness.Tests
                 hospitals.SelectedIndex = 0;
                 var input = Window.Control<TextBox>(form, "inputBox");
                 input.Text = string.Format("MSH|^~\\&|PAS|LGH|HIPS|LGH|{0:yyyyMMddHHmmss}||ADT^A01^ADT_A01|C{1}|P|2.4\rEVN|A01|{0:yyyyMMddHHmmss}\r" +
-                    "PID|1||SPARKO0849^^^LGH^PI~M{1}^^^LGH^PT~29531478511^^^AUSHIC^MC||Park^Olivia^^^MS^^L||19790708|F\r" +
+                    "PID|1||SHADDR0955^^^LGH^PI~M{1}^^^LGH^PT~NX907812^^^AUSDVA^DVA||Haddad^Ruth^^^MS^^L||19620418|F\r" +
                     "PV1|1|I|WARD1^^^LGH||||DOC1^Jones^Mary||||||||||||V{1}|||||||||||||||||||||||||{0:yyyyMMddHHmmss}", admitted, id);
                 Window.Call(form, "notifyPasButton_Click", null, EventArgs.Empty);
                 Window.Control<TextBox>(form, "DocListHospitalCodeSystemTextBox").Text = "pasFacCd";
@@ -43,7 +44,7 @@ namespace HIPS.DemoHarness.Tests
                 };
                 var before = reports();
 
-                input.Text = string.Format("MSH|^~\\&|LAB|LGH|HIPS|LGH|{0:yyyyMMddHHmmss}||ORU^R01^ORU_R01|R{1}|P|2.4\rPID|1||M{1}^^^LGH^MR||Park^Olivia^^^MS^^L||19790708|F||4\r" +
+                input.Text = string.Format("MSH|^~\\&|LAB|LGH|HIPS|LGH|{0:yyyyMMddHHmmss}||ORU^R01^ORU_R01|R{1}|P|2.4\rPID|1||M{1}^^^LGH^MR||Haddad^Ruth^^^MS^^L||19620418|F||4\r" +
                     "OBR|1|PL{1}|FL{1}|26604007^FBC^SCT|||{0:yyyyMMddHHmmss}|||||||||DOC1^Jones^Mary||||||{0:yyyyMMddHHmmss}||HM|F|||||||8003612000000184&Jones&Mary&&&&&&&AUSHIC\r" +
                     "OBX|1|FT|26604007^FBC^SCT||Haemoglobin 135 g/L||||||F", reported, id);
                 Window.Control<TextBox>(form, "pathReportTextBox").Text = pdf;
