@@ -12,8 +12,9 @@ namespace HIPS.DemoHarness.Tests
 {
     /// <summary>
     /// The Register tab's Send Pathology, on the running back end (start-backend.sh): the result message goes with the
-    /// report PDF chosen, and the PCEHR queue uploads the report, which the Doc List tab then lists. Its patient, Ruth
-    /// Haddad, is no other test's: the app server's tests run beside it and would update theirs at the same time.
+    /// report PDF chosen, and the PCEHR queue uploads the report, which the Doc List tab then lists once the Gain Access
+    /// tab has gained access to the PCEHR. Its patient, Ruth Haddad, is no other test's: the app server's tests run
+    /// beside it and would update theirs at the same time.
     /// </summary>
     [Collection("Backend")]
     public class PathologyReportTests
@@ -34,6 +35,10 @@ namespace HIPS.DemoHarness.Tests
                     "PID|1||SHADDR0955^^^LGH^PI~M{1}^^^LGH^PT~NX907812^^^AUSDVA^DVA||Haddad^Ruth^^^MS^^L||19620418|F\r" +
                     "PV1|1|I|WARD1^^^LGH||||DOC1^Jones^Mary||||||||||||V{1}|||||||||||||||||||||||||{0:yyyyMMddHHmmss}", admitted, id);
                 Window.Call(form, "notifyPasButton_Click", null, EventArgs.Empty);
+                Window.Control<TextBox>(form, "GainAccessHospitalCodeSystemTextBox").Text = "pasFacCd";
+                Window.Control<TextBox>(form, "GainAccessHospitalCodeTextBox").Text = "LGH";
+                Window.Control<TextBox>(form, "GainAccessMrnTextBox").Text = "M" + id;
+                Window.Call(form, "GainAccessButton_Click", null, EventArgs.Empty);
                 Window.Control<TextBox>(form, "DocListHospitalCodeSystemTextBox").Text = "pasFacCd";
                 Window.Control<TextBox>(form, "DocListHospitalCodeTextBox").Text = "LGH";
                 Window.Control<TextBox>(form, "DocListMrnTextBox").Text = "M" + id;
