@@ -56,20 +56,27 @@ namespace HIPS.P2P.Service.Tests
         [Fact]
         public void AResponseWaitingForDeliveryIsAbortedAndRetriedAndTheFirstFinalResponseSetsTheStatus()
         {
-            string id = P2P.WhenReady(() => Local(p => p.SendMessage(Send(Encoding.UTF8.GetBytes("to abort")))).Data);
+            // The partner delivers its responses once a minute: the response waits in its queue, unless a delivery run
+            // under way when the message came delivers it after the abort (the run saves its statuses at its end); the
+            // partner then no longer holds the message as removed, and it is sent again.
+            string id;
+            do
+            {
+                id = P2P.WhenReady(() => Local(p => p.SendMessage(Send(Encoding.UTF8.GetBytes("to abort")))).Data);
+                Eventually(() => Inbound(id), 200);
+                Partner(p => p.AbortResponse(new Receipt.AbortResponseRequest { User = PartnerUser, InvocationIdentifier = id }));
+                Assert.Equal(InboundMessageStatus.Removed, Inbound(id).MessageStatus);
+                Assert.Throws<FaultException<ServiceOperationFault>>(() => Partner(p => p.AbortResponse(new Receipt.AbortResponseRequest { User = PartnerUser, InvocationIdentifier = id })));
 
-            // The partner delivers its responses once a minute: the response waits in its queue.
-            Eventually(() => Inbound(id), 200);
-            Partner(p => p.AbortResponse(new Receipt.AbortResponseRequest { User = PartnerUser, InvocationIdentifier = id }));
-            Assert.Equal(InboundMessageStatus.Removed, Inbound(id).MessageStatus);
-            Assert.Throws<FaultException<ServiceOperationFault>>(() => Partner(p => p.AbortResponse(new Receipt.AbortResponseRequest { User = PartnerUser, InvocationIdentifier = id })));
-
-            // A final error response for the message fails it.
-            var error = Backend.Response(id, Backend.Partner, Backend.Local, Backend.Partner);
-            error.deliveryResponse.responseClass = HIPS.SMD.Service.Contract.Types.Trd.ResponseClassType.Error;
-            error.deliveryResponse.message = "Refused by the receiver";
-            Respond(error);
-            Eventually(() => OutboundStatus(id) == OutboundMessageStatus.Failed ? (object)true : null);
+                // A final error response for the message fails it.
+                var error = Backend.Response(id, Backend.Partner, Backend.Local, Backend.Partner);
+                error.deliveryResponse.responseClass = HIPS.SMD.Service.Contract.Types.Trd.ResponseClassType.Error;
+                error.deliveryResponse.message = "Refused by the receiver";
+                Respond(error);
+                Eventually(() => OutboundStatus(id) == OutboundMessageStatus.Failed || OutboundStatus(id) == OutboundMessageStatus.Acknowledged ? (object)true : null);
+            }
+            while (Inbound(id).MessageStatus != InboundMessageStatus.Removed);
+            Assert.Equal(OutboundMessageStatus.Failed, OutboundStatus(id));
 
             // The retried response is delivered, but a message keeps the status of its first final response.
             Partner(p => p.RetryResponse(new Receipt.RetryResponseRequest { User = PartnerUser, InvocationIdentifier = id }));
