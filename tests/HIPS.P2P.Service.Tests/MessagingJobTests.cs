@@ -73,7 +73,7 @@ namespace HIPS.P2P.Service.Tests
                 error.deliveryResponse.responseClass = HIPS.SMD.Service.Contract.Types.Trd.ResponseClassType.Error;
                 error.deliveryResponse.message = "Refused by the receiver";
                 Respond(error);
-                Eventually(() => OutboundStatus(id) == OutboundMessageStatus.Failed || OutboundStatus(id) == OutboundMessageStatus.Acknowledged ? (object)true : null);
+                Eventually(() => new[] { OutboundMessageStatus.Failed, OutboundMessageStatus.Acknowledged }.Contains(OutboundStatus(id)) ? (object)true : null);
             }
             while (Inbound(id).MessageStatus != InboundMessageStatus.Removed);
             Assert.Equal(OutboundMessageStatus.Failed, OutboundStatus(id));
