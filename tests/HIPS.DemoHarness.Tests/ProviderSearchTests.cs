@@ -1,7 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using HIPS.P2P.Service.Contract.Common.DTO;
+using HIPS.PcehrDataStore.Schemas;
 using Xunit;
 using Delegate = HIPS.P2P.Service.Contract.Common.DTO.Delegate;
 
@@ -9,8 +12,9 @@ namespace HIPS.DemoHarness.Tests
 {
     /// <summary>
     /// The Provider Search tab's tree of a search result and its check of an organisation's readiness for secure
-    /// messages (SMD).
+    /// messages (SMD), on the running back end (start-backend.sh).
     /// </summary>
+    [Collection("Backend")]
     public class ProviderSearchTests
     {
         [Fact]
@@ -30,28 +34,34 @@ namespace HIPS.DemoHarness.Tests
         }
 
         [Fact]
-        public void AnOrganisationsOwnSmdChannelIsFoundWithoutItsLocations()
+        public void CheckForSmdFindsTheInteractionRecordOfADischargeSummaryAndItsCertificate()
         {
             using (var form = Window.Form())
             {
-                var organisation = new ProviderOrganisation { OrganisationId = "urn:x-nhsd.au:id:organisation/ORG-0002", Identifiers = new List<ProviderOrganisationIdentifier>() };
-                Window.Control<ComboBox>(form, "cmbOrganisation").Items.Add(organisation);
-                Window.Control<ComboBox>(form, "cmbOrganisation").SelectedIndex = 0;
-                Window.Control<ComboBox>(form, "cmbDocumentType").Items.Add(new ReferenceItem { Code = "DISCHARGE" });
-                Window.Control<ComboBox>(form, "cmbDocumentType").SelectedIndex = 0;
-                Window.Call(form, "set_CurrentSearchResult", new SearchResult
+                var hospitals = Window.Control<ComboBox>(form, "cmbAccessingHpio");
+                hospitals.Items.Add(new Hospital { HpiO = "8003621111111111" });
+                hospitals.SelectedIndex = 0;
+                // The document types and the search result come from the running back end's directory, as the tab gets
+                // them; the directory synchronisation may not have run yet when the back end has just started.
+                Window.Control<TextBox>(form, "tbFamilyName").Text = "Citizen";
+                var organisations = Window.Control<ComboBox>(form, "cmbOrganisation");
+                var documentTypes = Window.Control<ComboBox>(form, "cmbDocumentType");
+                for (int i = 0; i < 30 && (organisations.Items.Count == 0 || documentTypes.Items.Count == 0); i++)
                 {
-                    Locations = new List<ProviderLocation>(),
-                    InteractionRecords = new List<InteractionRecord>(),
-                    DocumentChannelPreferences = new List<DocumentChannelPreference>
-                    {
-                        new DocumentChannelPreference { OrganisationId = organisation.OrganisationId, DocumentTypeCode = "DISCHARGE", ChannelTypes = new List<ChannelType> { new ChannelType { ChannelTypeCode = "SMD" } } }
-                    }
-                });
+                    Thread.Sleep(i == 0 ? 0 : 2000);
+                    Window.Call(form, "BindDocumentType");
+                    Window.Call(form, "btnSearch_Click", null, EventArgs.Empty);
+                }
+                organisations.SelectedItem = organisations.Items.Cast<ProviderOrganisation>().Single(o => o.LegalName == "Local Health Service");
+                documentTypes.SelectedItem = documentTypes.Items.Cast<ReferenceItem>().Single(t => t.DisplayName == "Discharge summary");
 
-                Window.Call(form, "btnCheckForSmd_Click", null, System.EventArgs.Empty);
+                Window.Call(form, "btnCheckForSmd_Click", null, EventArgs.Empty);
 
-                Assert.Contains("Found SMD Channel Type for requested Document Type.", Window.Control<RichTextBox>(form, "rtbStatus").Text);
+                var status = Window.Control<RichTextBox>(form, "rtbStatus").Text.Split('\n');
+                Assert.Contains("Found SMD Channel Type for requested Document Type.", status);
+                Assert.Contains("Found 1 interaction records for the requested document type.", status);
+                Assert.Contains("Payload Encryption certificate is a NASH Certificate", status);
+                Assert.Contains("Certificate status is Active.", status);
             }
         }
     }
