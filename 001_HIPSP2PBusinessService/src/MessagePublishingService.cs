@@ -53,11 +53,11 @@ namespace HIPS.P2P.Business.Service
                             // ResponseDelivered query, so a later run does not publish it again
                             // once the save succeeds.
                             sealedMessageRepository.Modify(sealedMessage);
+                            sealedMessageRepository.Save();
                         }
 
-                        // One save covers every message in the batch. If any publish throws,
-                        // nothing is saved and every message stays ResponseDelivered, including
-                        // ones already sent to the bus.
+                        // Each message is saved once it is published, so a later failure does not
+                        // leave messages already sent to the bus as ResponseDelivered.
                         sealedMessageRepository.Save();
                     }
                 }
