@@ -366,9 +366,14 @@ namespace HIPS.P2P.Business.Service
                     // object is kept as given.
                     if (area.State != null && !string.IsNullOrEmpty(area.State.Code))
                     {
-                        // If no reference item has this code, Get may return null, and the next
-                        // line then dereferences it.
+                        // If no reference item has this code, Get returns null and the request is
+                        // rejected.
                         area.State = repository.Get(r => r.Code == area.State.Code);
+                        if (area.State == null)
+                        {
+                            throw new InvalidReferenceDataException("Reference item does not exists.");
+                        }
+
                         area.StateReferenceItemId = area.State.ReferenceItemId;
                     }
                     
@@ -377,6 +382,11 @@ namespace HIPS.P2P.Business.Service
                         && !string.IsNullOrEmpty(area.Suburb.SubCode))
                     {
                         area.Suburb = repository.Get(r => r.DisplayName == area.Suburb.DisplayName && r.SubCode == area.Suburb.SubCode);
+                        if (area.Suburb == null)
+                        {
+                            throw new InvalidReferenceDataException("Reference item does not exists.");
+                        }
+
                         area.SuburbReferenceItemId = area.Suburb.ReferenceItemId;
                     }
                 }
