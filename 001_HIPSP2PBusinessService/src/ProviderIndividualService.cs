@@ -265,7 +265,7 @@ namespace HIPS.P2P.Business.Service
                 if (individual.ProviderIndividualIdentifiers != null && individual.ProviderIndividualIdentifiers.Count > 0)
                     individual = Get((individual.ProviderIndividualIdentifiers.FirstOrDefault()));
                 else
-                    individual = Get(individual.ProviderIndividualHpiis.SingleOrDefault(pih => pih.AccessingOrganisationNetworkId == OrganisationContext.AccessingOrganisationNetworkId));
+                    individual = Get(validatedHpii);
             }
 
             // This is re-read after the reload so the alert and warning checks below see the
@@ -390,9 +390,9 @@ namespace HIPS.P2P.Business.Service
 
                 retval.Messages = individualResult.Messages;
                 retval.Status = individualResult.Status;
-                // Single assumes the reloaded individual carries exactly one HPI-I and throws
-                // otherwise.
-                retval.Result = individualResult.Result.ProviderIndividualHpiis.Single();
+                // The reloaded individual carries HPI-Is of all networks, so only the one for the
+                // current network is returned.
+                retval.Result = individualResult.Result.ProviderIndividualHpiis.SingleOrDefault(pih => pih.AccessingOrganisationNetworkId == OrganisationContext.AccessingOrganisationNetworkId);
             }
 
             return retval;
