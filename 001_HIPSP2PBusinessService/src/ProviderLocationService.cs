@@ -136,6 +136,10 @@ namespace HIPS.P2P.Business.Service
                 if (providerLocalIdentifier == null)
                     throw new ProviderLocationIdentifierException("The specified local identifier does not exist");
 
+                // A type linked to a reference item counts as national; only local identifiers may be removed.
+                if (providerLocalIdentifier.ProviderIdentifierType.IdentifierTypeReferenceItemId.HasValue)
+                    throw new ProviderLocationIdentifierException("The specified local identifier is of a national identifier type");
+
                 //Make sure they are for the same location
                 if (providerNationalIdentifier.ProviderLocationId != providerLocalIdentifier.ProviderLocationId)
                     throw new ProviderLocationIdentifierException("The given national and local identifiers do not identify the same provider location.");
