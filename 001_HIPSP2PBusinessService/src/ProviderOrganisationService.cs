@@ -853,11 +853,18 @@ namespace HIPS.P2P.Business.Service
                     // Bug 14367: Infinite loop caused if in NEPS always bring back a warning
                     if (new SettingService(UserContext).GetKnownValidHpios().Contains(nationalHpio.Value)) // See if this HPI-O is in the known valid list
                     {
-                        // Known-valid HPI-Os skip the national call and only get a fresh
+                        // Known-valid HPI-Os skip the national call and get a fresh
                         // validation date, which stops repeated revalidation when the national
-                        // service keeps answering with a warning. The date is set on the in-memory
+                        // service keeps answering with a warning. An acquired HPI-O is added to
+                        // the organisation as active. The date is set on the in-memory
                         // record only.
-                        GetLocalProviderOrganisationHpio(organisation).DateLastValidated = DateTime.Now; // If it is, then just take its value and update the date last validated (so the system won't try to validate again)
+                        if (localHpio == null)
+                        {
+                            nationalHpio.AccessingOrganisationNetworkId = OrganisationContext.AccessingOrganisationNetworkId;
+                            nationalHpio.ProviderIdentifierStatus = new ProviderIdentifierStatus { Code = "A" };
+                            organisation.ProviderOrganisationHpios.Add(nationalHpio);
+                        }
+                        nationalHpio.DateLastValidated = DateTime.Now; // If it is, then just take its value and update the date last validated (so the system won't try to validate again)
                         return organisation;
                     }
                     else
