@@ -207,9 +207,12 @@ namespace HIPS.P2P.Business.Service
             SwitchCoreUser();
 
             ValidateUsername(username);
-            // newUsername is checked the same way as username even though the code below treats
-            // null or empty as "keep the current name".
-            ValidateUsername(newUsername);
+            // newUsername is checked the same way as username only when given, since the code
+            // below treats null or empty as "keep the current name".
+            if (!String.IsNullOrEmpty(newUsername))
+            {
+                ValidateUsername(newUsername);
+            }
 
             if (!(UserContext is P2PUser))
             {
@@ -284,8 +287,8 @@ namespace HIPS.P2P.Business.Service
                     Expression<Func<User, bool>> predicateOrganisation = null;
                     Expression<Func<User, bool>> predicateIndividual = null;
 
-                    // Shared by the organisation and individual branches; each lambda captures
-                    // this variable, not a copy of its value.
+                    // Shared by the organisation and individual branches; the organisation lambda
+                    // captures a copy of its value, the individual lambda the variable itself.
                     object value;//organisation identifier
 
                     // An HPI-O takes priority over a generic identifier, which in turn takes
@@ -306,10 +309,11 @@ namespace HIPS.P2P.Business.Service
                         ModelExtensions.Parse(sender.Organisation.Type, out identifierType);
                         ProviderOrganisationIdentifierType organisationIdentifierType = ModelExtensions.GetValue(identifierType);
                         int identifierTypeId = ModelExtensions.ToValue((ProviderOrganisationIdentifierType)identifierType);
+                        object organisationValue = value;
 
                         predicateOrganisation =
                             u =>
-                            u.ProviderOrganisationIdentifiers.Any(m => m.ProviderIdentifier == (string)value
+                            u.ProviderOrganisationIdentifiers.Any(m => m.ProviderIdentifier == (string)organisationValue
                                                                        && (organisationIdentifierType == ProviderOrganisationIdentifierType.Undefined
                                                                            || m.ProviderIdentifierTypeId == identifierTypeId));
                     }
