@@ -35,7 +35,7 @@ namespace HIPS.Decrypter.Service.Implementation.Services
         public Contract.Types.Umr.retrieveResponse1 retrieve(Contract.Types.Umr.retrieveRequest retrieve)
         {
             // Hack to allow self-signed cert usage in Internal secure message retrieval
-            ServicePointManager.ServerCertificateValidationCallback += ValidateServiceCertificate;
+            ServicePointManager.ServerCertificateValidationCallback = ValidateServiceCertificate;
             Contract.Types.Smr.retrieveResponse results;
 
             if (invokeSMR)
@@ -63,6 +63,24 @@ namespace HIPS.Decrypter.Service.Implementation.Services
                     // Throw an appropriate fault to the client
                     // TCP health checker recognises the server is OK, but the service may not be as ServiceModel.CommunicationException is not thrown
                     throw FaultUtility.MakeStandardFault(StandardErrorCodeType.Item1, ex.Message);
+                }
+                finally
+                {
+                    try
+                    {
+                        if (client.State == CommunicationState.Faulted)
+                        {
+                            client.Abort();
+                        }
+                        else
+                        {
+                            client.Close();
+                        }
+                    }
+                    catch (Exception)
+                    {
+                        client.Abort();
+                    }
                 }
             }
 
