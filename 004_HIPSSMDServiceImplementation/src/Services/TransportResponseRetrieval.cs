@@ -78,11 +78,13 @@ namespace HIPS.SMD.Service.Implementation.Services
 
             try
             {
-                // ValidateRemoveRequest is not called here, so a null request or remove element
-                // falls through to the generic Item1 handler.
+                // Validation runs inside the try so that a failed null or empty check, an
+                // ArgumentException, maps to Item7, not Item1.
+                ValidateRemoveRequest(request);
+
                 LoggingUtility.Logger.LogVerboseMessage(MessageUtility.GetMessage("V_0023"));
 
-                // The organisation is not checked on this path. Only responseId is passed on to
+                // The organisation is checked during validation. Only responseId is passed on to
                 // the archive.
                 response.removeResponse1 = FileSystemDao.ArchiveTransportResponses(request.remove.responseId);
             }
