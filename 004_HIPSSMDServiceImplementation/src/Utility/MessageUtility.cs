@@ -73,7 +73,7 @@ namespace HIPS.SMD.Service.Implementation.Utility
 
         private static void InitialiseMessages()
         {
-            messages.Clear();
+            var messages = new Dictionary<string, string>();
 
             // The base name must match the embedded resource's namespace and file name, or
             // GetResourceSet finds nothing to load.
@@ -115,6 +115,8 @@ namespace HIPS.SMD.Service.Implementation.Utility
                     }
                 }
             }
+
+            MessageUtility.messages = messages;
         }
     }
 }
