@@ -127,8 +127,8 @@ namespace HIPS.DemoHarness
                                 {
                                     // The enum name becomes the status text, so the branches below
                                     // compare against X509ChainStatusFlags names such as
-                                    // "Revoked"; any other flag name falls through to the green
-                                    // "Certificate status is" message.
+                                    // "Revoked"; any other flag name except NoError is reported
+                                    // as invalid.
                                     status = certificateChain.ChainElements[0].ChainElementStatus[0].Status.ToString();
                                 }
                             }
@@ -137,7 +137,7 @@ namespace HIPS.DemoHarness
                                 status = "Corrupt";
                             }
 
-                            if (status == "Invalid")
+                            if (status != "Active" && status != "NoError" && status != "Revoked" && status != "NotTimeValid" && status != "Corrupt")
                             {
                                 rtbStatus.AppendText("Issue: Payload encryption certificate is invalid.", Color.Red);
                                 rtbStatus.AppendText("Fix: Receiving organisation to update interaction record with new certificate.", Color.Red);
@@ -147,7 +147,7 @@ namespace HIPS.DemoHarness
                                 rtbStatus.AppendText("Issue: Payload encryption certificate is revoked.", Color.Red);
                                 rtbStatus.AppendText("Fix: Receiving organisation to update interaction record with new certificate.", Color.Red);
                             }
-                            else if (status == "Expired")
+                            else if (status == "NotTimeValid")
                             {
                                 rtbStatus.AppendText("Issue: Payload encryption certificate is expired.", Color.Red);
                                 rtbStatus.AppendText("Fix: Receiving organisation to update interaction record with new certificate.", Color.Red);
