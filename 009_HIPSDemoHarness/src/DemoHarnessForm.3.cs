@@ -250,19 +250,19 @@ namespace HIPS.DemoHarness
         {
             // Clicks on the row header arrive with a column index of -1, which cannot index
             // Columns.
-            if (e.ColumnIndex < 0)
+            if (e.ColumnIndex < 0 || e.RowIndex < 0)
                 return;
             var grid = sender as DataGridView;
             var colHeader = grid.Columns[e.ColumnIndex].HeaderText;
             if (colHeader == "Request" || colHeader == "Response")
             {
                 var caption = string.Format("{0} Message", colHeader);
-                var messageForm = new MessageForm(caption, PrintXml(grid.CurrentCell.Value.ToString()));
+                var messageForm = new MessageForm(caption, PrintXml(grid[e.ColumnIndex, e.RowIndex].Value.ToString()));
                 messageForm.ShowDialog();
             }
             else if (colHeader == "ServiceMessage" || colHeader == "Details")
             {
-                var messageForm = new MessageForm(colHeader, grid.CurrentCell.Value.ToString());
+                var messageForm = new MessageForm(colHeader, grid[e.ColumnIndex, e.RowIndex].Value.ToString());
                 messageForm.ShowDialog();
             }
         }
