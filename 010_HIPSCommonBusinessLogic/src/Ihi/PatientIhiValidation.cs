@@ -276,16 +276,13 @@ namespace HIPS.CommonBusinessLogic.Ihi
             {
                 if (!string.IsNullOrEmpty(patientMaster.Ihi))
                 {
-                    int ihiValidityPeriodDays;
-                    int.TryParse(ConfigurationManager.AppSettings["IhiValidationPeriodDays"], out ihiValidityPeriodDays);
-
                     //Lets see whether we need to do an update validation
                     var ihiValidationPeriod = DateTime.Now.Subtract(patientMaster.IhiLastValidated.Value);
 
-                    // With the setting missing or 0, every call revalidates because any elapsed
-                    // time is at least 0 days. An identifier that is not Active is revalidated
+                    // With a validity period of 0, every call revalidates because any elapsed
+                    // time is at least 0 hours. An identifier that is not Active is revalidated
                     // regardless of age.
-                    if ((ihiValidationPeriod.TotalDays >= ihiValidityPeriodDays) || patientMaster.IhiStatusId != (int)IhiStatus.Active)
+                    if ((ihiValidationPeriod.TotalHours >= IhiValidityPeriodHours) || patientMaster.IhiStatusId != (int)IhiStatus.Active)
                     {
                         // RevalidateIhi updates patientMaster in place, so the status fields
                         // copied below reflect the latest search.
