@@ -120,13 +120,13 @@ namespace HIPS.CommonBusinessLogic.Mapping.Profiles
                     dest => dest.AustralianAddress,
                     opt => opt.MapFrom(
                                 src =>
-                                string.Equals(src.CountryName, "Australia",
+                                src.CountryName == null || string.Equals(src.CountryName, "Australia",
                                 StringComparison.CurrentCultureIgnoreCase) ? src : null))
                 .ForMember(
                     dest => dest.InternationalAddress,
                     opt => opt.MapFrom(
                                     src =>
-                                    !string.Equals(src.CountryName, "Australia",
+                                    src.CountryName != null && !string.Equals(src.CountryName, "Australia",
                                     StringComparison.CurrentCultureIgnoreCase) ? src : null));
 
             CreateMap<CommonSchemas.Cda.Address, AustralianAddress>()
