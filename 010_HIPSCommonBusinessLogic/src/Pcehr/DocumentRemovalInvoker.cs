@@ -80,7 +80,7 @@ namespace HIPS.CommonBusinessLogic.Pcehr
                 {
                     pcehrResponse.ResponseCodeDescription = e.InnerException.Message;
                 }
-                outcome =FaultHelper.ClassifyMessages(pcehrResponse.ResponseCode, pcehrResponse.ResponseCodeDescription);
+                outcome =FaultHelper.ClassifyMessages(pcehrResponse.ResponseCode, pcehrResponse.ResponseCodeDescription ?? string.Empty);
 
             }
             finally
