@@ -297,6 +297,9 @@ namespace HIPS.CommonBusinessLogic.Pcehr
                     patientAccess.ValidateLocalIhiInformation(patientMaster, response.HipsResponse);
                 }
 
+                // When no patient was found, the lookup's status is returned as it is.
+                if (patientMaster == null) return response;
+
                 HipsResponse hipsResponse = ValidatePatientAndRepresentative(patientMaster, representativeDemographics);
                 if (hipsResponse.Status != HipsResponseIndicator.Success)
                 {
