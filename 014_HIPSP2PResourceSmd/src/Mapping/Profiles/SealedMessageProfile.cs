@@ -37,10 +37,8 @@ namespace HIPS.P2P.Resource.Smd.Mapping.Profiles
                     // The serializer takes its root name and namespace from the document's own
                     // root element, so a payload deserializes whatever its root is called. A
                     // document with no root element fails here on DocumentElement.
-                    return new XmlSerializer(typeof(EncryptedPayloadType), new XmlRootAttribute(src.DocumentElement.LocalName)
-                    {
-                        Namespace = src.DocumentElement.NamespaceURI
-                    }).Deserialize(src.CreateNavigator().ReadSubtree()) as EncryptedPayloadType;
+                    return GetPayloadSerializer(src.DocumentElement.LocalName, src.DocumentElement.NamespaceURI)
+                        .Deserialize(src.CreateNavigator().ReadSubtree()) as EncryptedPayloadType;
                 });
 
             // When no expiry is set, expiryTime still receives the current UTC time, but
@@ -144,6 +142,28 @@ namespace HIPS.P2P.Resource.Smd.Mapping.Profiles
                 .ForMember(dest => dest.Code, opt => opt.MapFrom(src => src.errorCode))
                 .ForMember(dest => dest.Description, opt => opt.MapFrom(src => src.message))
                 .ForMember(dest => dest.Origin, opt => opt.MapFrom(src => @"torvirix.hips.smd"));
+        }
+        #endregion
+
+        #region Private Methods
+        private static readonly Dictionary<Tuple<string, string>, XmlSerializer> payloadSerializers = new Dictionary<Tuple<string, string>, XmlSerializer>();
+
+        private static XmlSerializer GetPayloadSerializer(string localName, string namespaceUri)
+        {
+            var key = Tuple.Create(localName, namespaceUri);
+            lock (payloadSerializers)
+            {
+                XmlSerializer serializer;
+                if (!payloadSerializers.TryGetValue(key, out serializer))
+                {
+                    serializer = new XmlSerializer(typeof(EncryptedPayloadType), new XmlRootAttribute(localName)
+                    {
+                        Namespace = namespaceUri
+                    });
+                    payloadSerializers.Add(key, serializer);
+                }
+                return serializer;
+            }
         }
         #endregion
     }
