@@ -76,10 +76,11 @@ public class TextFileEncoding
         byte[] bytes = ascii.GetBytes(text);
         string afterConversion = ascii.GetString(bytes);
         byte[] asciiByte = ascii.GetBytes(afterConversion);
-        // The old file is removed before the new bytes are written; if the write fails, the file's
-        // content is gone.
+        // The new bytes are written to a temporary file first, which then takes the old file's place.
+        string tempName = file.FullName + ".tmp";
+        File.WriteAllBytes(tempName, asciiByte);
         file.Delete();
-        File.WriteAllBytes(file.FullName, asciiByte);
+        File.Move(tempName, file.FullName);
         return true;
     }
     #endregion
