@@ -27,7 +27,7 @@ namespace HIPS.P2P.Resource.Neps.Contract.ReferenceData {
             "etReferenceProfileRequest", ReplyAction="http://healthdirect.org.au/neps/reference-data/v2.0/GetReferenceProfilePortType/GetRe" +
             "ferenceProfileResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(HIPS.P2P.Resource.Neps.Contract.serviceMessages), Action="", Name="serviceMessages", Namespace="http://healthdirect.org.au/neps/common/v1.0")]
-        [System.ServiceModel.XmlSerializerFormatAttribute()]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         HIPS.P2P.Resource.Neps.Contract.ReferenceData.GetReferenceProfileResponse1 GetReferenceProfile(HIPS.P2P.Resource.Neps.Contract.ReferenceData.GetReferenceProfileRequest1 request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://healthdirect.org.au/neps/reference-data/v2.0/GetReferenceProfilePortType/G" +
