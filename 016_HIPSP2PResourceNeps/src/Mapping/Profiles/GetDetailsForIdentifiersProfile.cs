@@ -111,7 +111,8 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
                 .ForMember(dest => dest.ProviderOrganisationNames, opt => opt.MapFrom(src => src.linkedProviderOrganisationIndividual.organisationName))
                 .ForMember(dest => dest.ProviderOrganisationIdentifiers, opt => opt.MapFrom(src => src.linkedProviderOrganisationIndividual.identifiers));
 
-            // Parts are joined by string concatenation, so null parts add nothing. For example,
+            // Parts are joined by string concatenation, so null parts add nothing, and the range end
+            // with its hyphen comes only when numberLast is specified. For example,
             // numberFirst "12" and numberLast "14" give StreetNumber "12-14", and flatNumberPrefix
             // "A" with flatNumber "3" gives FlatNumber "A3". Latitude and Longitude come only from
             // the first geoCode entry, so that list must hold at least one item.
@@ -126,7 +127,7 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
                 .ForMember(dest => dest.LotNumber, opt => opt.MapFrom(src => src.lotNumberPrefix + src.lotNumber + src.lotNumberSuffix))
                 .ForMember(dest => dest.State, opt => opt.MapFrom(src => src.state))
                 .ForMember(dest => dest.StreetName, opt => opt.MapFrom(src => src.streetName))
-                .ForMember(dest => dest.StreetNumber, opt => opt.MapFrom(src => src.numberFirstprefix + src.numberFirst + src.numberFirstSuffix + "-" + src.numberLastPrefix + src.numberLast + src.numberLastSuffix))
+                .ForMember(dest => dest.StreetNumber, opt => opt.MapFrom(src => src.numberFirstprefix + src.numberFirst + src.numberFirstSuffix + (src.numberLastSpecified ? "-" + src.numberLastPrefix + src.numberLast + src.numberLastSuffix : "")))
                 .ForMember(dest => dest.StreetSuffix, opt => opt.MapFrom(src => src.streetSuffix))
                 .ForMember(dest => dest.StreetType, opt => opt.MapFrom(src => src.streetType))
                 .ForMember(dest => dest.Suburb, opt => opt.MapFrom(src => src.suburb));
