@@ -153,8 +153,8 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
                 .ForMember(dest => dest.levelNumber, opt => opt.MapFrom(src => src.LevelNumber))
                 .ForMember(dest => dest.levelType, opt => opt.MapFrom(src => src.LevelType))
                 .ForMember(dest => dest.lotNumber, opt => opt.MapFrom(src => src.LotNumber))
-                .ForMember(dest => dest.numberFirst, opt => opt.MapFrom(src => src.StreetNumber == null ? 0 : int.Parse(src.StreetNumber)))
-                .ForMember(dest => dest.numberFirstSpecified, opt => opt.MapFrom(src => src.StreetNumber != null))
+                .ForMember(dest => dest.numberFirst, opt => opt.MapFrom(src => ParseFirstStreetNumber(src.StreetNumber) ?? 0))
+                .ForMember(dest => dest.numberFirstSpecified, opt => opt.MapFrom(src => ParseFirstStreetNumber(src.StreetNumber).HasValue))
                 .ForMember(dest => dest.postCode, opt => opt.MapFrom(src => src.Suburb == null
                     ? (PostCodeType) null
                     : new PostCodeType
@@ -360,6 +360,18 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
             Array.Copy(poBoxes, 0, result, addresses.Length, poBoxes.Length);
 
             return result;
+        }
+
+        /// <summary>
+        /// Returns the first run of digits in a display street number, skipping any prefix, suffix
+        /// or range end. For example, "A12B-14" gives 12. Null or no digits gives null.
+        /// </summary>
+        private static int? ParseFirstStreetNumber(string streetNumber)
+        {
+            if (streetNumber == null) return null;
+            string digits = new string(streetNumber.SkipWhile(c => c < '0' || c > '9').TakeWhile(c => c >= '0' && c <= '9').ToArray());
+            int value;
+            return int.TryParse(digits, out value) ? value : (int?)null;
         }
 
 
