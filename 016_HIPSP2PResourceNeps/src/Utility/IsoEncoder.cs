@@ -81,7 +81,7 @@ namespace HIPS.P2P.Resource.Neps.Utility
             utf8Encoding.GetBytes(data, 0, data.Length, memBuffer.Array, memBuffer.Offset);
             var message = this.textEncoder.ReadMessage(memBuffer, bufferManager, Utf8Type);
 
-            bufferManager.ReturnBuffer(memBuffer.Array);
+            bufferManager.ReturnBuffer(buffer.Array);
             return message;
         }
 
@@ -96,7 +96,7 @@ namespace HIPS.P2P.Resource.Neps.Utility
             // The whole body is read into memory before re-encoding.
             var reader = new StreamReader(stream, Encoding.GetEncoding("iso-8859-1"));
 
-            using (var ms = new MemoryStream())
+            var ms = new MemoryStream();
             {
                 var sw = new StreamWriter(ms, Encoding.UTF8);
                 sw.Write(reader.ReadToEnd());
