@@ -10,8 +10,9 @@ using System.Xml;
 namespace HIPS.P2P.Resource.Neps.Utility
 {
     /// <summary>
-    /// Runs a service call up to five times. Only timeouts and communication errors are retried;
-    /// protocol errors and service faults end the loop at once.
+    /// Runs a service call up to five times. Only timeouts, communication errors and service faults
+    /// with a retryable message code are retried; other protocol errors and service faults end the
+    /// loop at once.
     /// </summary>
     class RetryHelper
     {
@@ -57,7 +58,8 @@ namespace HIPS.P2P.Resource.Neps.Utility
                             }
                         }
                     }
-                    throw serviceMessageFaultException;
+                    if (lastException != serviceMessageFaultException)
+                        throw serviceMessageFaultException;
                 }
                 catch (TimeoutException te)
                 {
@@ -69,8 +71,8 @@ namespace HIPS.P2P.Resource.Neps.Utility
                 }
             }
 
-            // Reached only after five timeouts or communication errors, so lastException is never
-            // null here.
+            // Reached only after five timeouts, communication errors or retryable service faults, so
+            // lastException is never null here.
             throw lastException;
         }
 
