@@ -16,8 +16,8 @@ namespace HIPS.P2P.Service.Implementation.Service.Scheduler.MessageDelivery
 
         protected override void OnStart(string[] args)
         {
-            // host is never assigned in this class, so it must be set before OnStart or this call
-            // throws.
+            // A new host is created on each start because OnStop closes and clears the previous one.
+            host = new ScheduledMessageDeliveryServiceHost(typeof(MessageDeliveryService));
             host.Open();
         }
 
