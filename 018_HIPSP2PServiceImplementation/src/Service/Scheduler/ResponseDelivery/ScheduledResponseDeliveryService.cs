@@ -18,7 +18,11 @@ namespace HIPS.P2P.Service.Implementation.Service.Scheduler.ResponseDelivery
 
         protected override void OnStart(string[] args)
         {
-            // host is never assigned in this class, so it must be set before OnStart.
+            // A new host is created on each start, since OnStop releases the previous one.
+            if (host == null)
+            {
+                host = new ScheduledResponseDeliveryServiceHost(typeof(ResponseDeliveryService));
+            }
             host.Open();
         }
 
