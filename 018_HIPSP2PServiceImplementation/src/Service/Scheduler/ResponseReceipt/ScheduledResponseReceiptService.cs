@@ -16,7 +16,8 @@ namespace HIPS.P2P.Service.Implementation.Service.Scheduler.ResponseReceipt
 
         protected override void OnStart(string[] args)
         {
-            // host is never assigned in this class, so it must be set before OnStart.
+            // host is created here on each start, since OnStop releases it.
+            host = new ScheduledResponseReceiptServiceHost(typeof(ResponseReceiptService));
             host.Open();
         }
 
