@@ -19,6 +19,13 @@ namespace HIPS.PcehrDataStore.DataAccess
         /// <returns>a list of the patient master names associated with them, or an empty list</returns>
         public List<PatientMasterName> GetAllByPatient(int patientMasterId, SqlTransaction transaction = null)
         {
+            bool readSucceeded;
+            return GetAllByPatient(patientMasterId, transaction, out readSucceeded);
+        }
+
+        private List<PatientMasterName> GetAllByPatient(int patientMasterId, SqlTransaction transaction, out bool readSucceeded)
+        {
+            readSucceeded = false;
             // Starts as an empty list so a failed read still gives callers an empty list rather
             // than null.
             List<PatientMasterName> result = new List<PatientMasterName>();
@@ -32,6 +39,7 @@ namespace HIPS.PcehrDataStore.DataAccess
                     // The reader is handed straight to the base class mapper; the list it returns
                     // replaces the empty one only when the read succeeds.
                     result = GetPopulatedBusinessList<PatientMasterName>(cmd.ExecuteReader());
+                    readSucceeded = true;
 
                     // if there is an associated transaction, then we do not want to close the connection otherwise
                     // we should do that by default
@@ -41,8 +49,8 @@ namespace HIPS.PcehrDataStore.DataAccess
             }
             catch (Exception ex)
             {
-                // Errors are logged and swallowed, so a database failure looks the same to the
-                // caller as a patient with no names.
+                // Errors are logged and swallowed; readSucceeded stays false so callers that ask
+                // can tell a database failure from a patient with no names.
                 Common.DataStore.DataAccess.EventLogger.WriteLog(ConstantsResource.ErrorPatientMasterNameGetAllByPatient,
                     ex, 
                     User,
@@ -111,7 +119,10 @@ namespace HIPS.PcehrDataStore.DataAccess
             bool updateResult = true;
             // The stored names are read inside the same transaction so that the delete step sees
             // the rows as this transaction sees them.
-            List<PatientMasterName> originalNames = GetAllByPatient(patientMasterId, transaction);
+            bool readSucceeded;
+            List<PatientMasterName> originalNames = GetAllByPatient(patientMasterId, transaction, out readSucceeded);
+            if (!readSucceeded)
+                return false;
             // A name with no PatientMasterNameId has never been stored, so it goes to the insert
             // step.
             List<PatientMasterName> newNames = names.FindAll(name => name.PatientMasterNameId == null);
