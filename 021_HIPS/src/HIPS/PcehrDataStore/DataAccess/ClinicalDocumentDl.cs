@@ -135,19 +135,24 @@ namespace HIPS.PcehrDataStore.DataAccess
                     LocalClinicalDocumentMetaData metadata = new LocalClinicalDocumentMetaData();
                     byte[] package = null;
                     var reader = command.ExecuteReader();
-                    // Only the first row is read. With no rows, the metadata stays empty and
-                    // Package stays null.
-                    if (reader.HasRows)
+                    try
                     {
-                        reader.Read();
-                        DataAccessBase.PopulateObject(reader, metadata);
-                        package = (byte[])reader.GetValue(reader.GetOrdinal("Package"));
+                        // Only the first row is read. With no rows, the metadata stays empty and
+                        // Package stays null.
+                        if (reader.HasRows)
+                        {
+                            reader.Read();
+                            DataAccessBase.PopulateObject(reader, metadata);
+                            package = (byte[])reader.GetValue(reader.GetOrdinal("Package"));
+                        }
+                    }
+                    finally
+                    {
+                        // The reader is closed before the connection, also when reading throws.
+                        reader.Close();
+                        command.Connection.Close();
                     }
 
-                    // The reader is closed before the connection. If an exception is thrown
-                    // earlier, neither is closed here.
-                    reader.Close();
-                    command.Connection.Close();
                     result.LocalClinicalDocumentMetaData = metadata;
                     result.Package = package;
                 }
