@@ -204,7 +204,13 @@ namespace HIPS.PcehrDataStore.DataAccess
                         AddDateParameter("@DateOfBirth", newItem.DateOfBirth, command);
                         // A null scalar would make ToString throw. The exception is logged and
                         // rethrown, which aborts RemoveUnusedIhi.
-                        return int.Parse(command.ExecuteScalar().ToString());
+                        int count = int.Parse(command.ExecuteScalar().ToString());
+                        if (transaction == null)
+                        {
+                            command.Connection.Close();
+                        }
+
+                        return count;
                     }
                 }
                 catch (Exception ex)
@@ -235,6 +241,11 @@ namespace HIPS.PcehrDataStore.DataAccess
                         AddStringParameter("@Ihi", newItem.Ihi, command);
                         AddIntParameter("@HealthProviderOrganisationNetworkId", newItem.HealthProviderOrganisationNetworkId, command);
                         int result = int.Parse(command.ExecuteScalar().ToString());
+                        if (transaction == null)
+                        {
+                            command.Connection.Close();
+                        }
+
                         return result;
                     }
                 }
