@@ -150,6 +150,10 @@ namespace HIPS.P2P.Business.Service
                 if (providerLocalIndividualIdentifier == null)
                     throw new ProviderIndividualIdentifierException("The specified local identifier does not exist");
 
+                // A type linked to a reference item counts as national; only local identifiers may be removed.
+                if (providerLocalIndividualIdentifier.ProviderIdentifierType.IdentifierTypeReferenceItemId.HasValue)
+                    throw new ProviderIndividualIdentifierException("The specified local identifier is of a national identifier type");
+
                 // The local identifier is removed only when both identifiers belong to the same
                 // individual. The national identifier itself is left in place.
                 if (providerNationalIndividualIdentifier.ProviderIndividualId != providerLocalIndividualIdentifier.ProviderIndividualId)

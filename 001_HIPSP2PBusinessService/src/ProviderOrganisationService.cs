@@ -130,6 +130,12 @@ namespace HIPS.P2P.Business.Service
                         throw new ProviderOrganisationIdentifierException("The specified local identifier does not exist");
                     }
 
+                    // A type linked to a reference item counts as national; only local identifiers may be removed.
+                    if (oiLocal.ProviderIdentifierType.IdentifierTypeReferenceItemId.HasValue)
+                    {
+                        throw new ProviderOrganisationIdentifierException("The specified local identifier is of a national identifier type");
+                    }
+
                     // Removal happens only when both identifiers belong to the same organisation.
                     if (oiNational.ProviderOrganisationId != oiLocal.ProviderOrganisationId)
                     {
