@@ -40,6 +40,13 @@ namespace HIPS.PcehrDataStore.DataAccess
 
         public List<Address> GetAllByPatient(int patientMasterId, SqlTransaction transaction = null)
         {
+            bool readSucceeded;
+            return GetAllByPatient(patientMasterId, transaction, out readSucceeded);
+        }
+
+        private List<Address> GetAllByPatient(int patientMasterId, SqlTransaction transaction, out bool readSucceeded)
+        {
+            readSucceeded = false;
             var retVal = new List<Address>();
 
             try
@@ -48,6 +55,7 @@ namespace HIPS.PcehrDataStore.DataAccess
                 {
                     command.Parameters.Add(new SqlParameter("@PatientMasterId", patientMasterId));
                     retVal = GetPopulatedBusinessList<Address>(command.ExecuteReader());
+                    readSucceeded = true;
 
                     // With a caller-supplied transaction the connection belongs to that
                     // transaction and must stay open for the later steps of Update.
@@ -59,8 +67,8 @@ namespace HIPS.PcehrDataStore.DataAccess
             }
             catch (Exception e)
             {
-                // Failures are logged and an empty list is returned. In Update that empty list
-                // means no stored ids, so nothing is deleted.
+                // Failures are logged and an empty list is returned; readSucceeded stays false so
+                // that Update can tell a database failure from a patient with no addresses.
                 HIPS.Common.DataStore.DataAccess.EventLogger.WriteLog(ConstantsResource.ErrorMessageAddress, e, User, LogMessage.Debug);
             }
 
@@ -102,7 +110,12 @@ namespace HIPS.PcehrDataStore.DataAccess
             //Find deletes => pull from the database
             bool updateResult = true;
 
-            var originalAddresses = GetAllByPatient(patientMasterId, transaction);
+            bool readSucceeded;
+            var originalAddresses = GetAllByPatient(patientMasterId, transaction, out readSucceeded);
+            if (!readSucceeded)
+            {
+                return false;
+            }
 
             // Split by whether AddressId is set: entries without an id are new rows and get
             // inserted, entries with an id are treated as existing rows and get updated.
