@@ -49,6 +49,9 @@ namespace HIPS.AppServer.Tests
 
             Assert.Equal(HipsResponseIndicator.AlreadyExists, Register(Patients.Mrn(mrn), null, true).HipsResponse.Status);
             Assert.Equal(HipsResponseIndicator.InvalidHospital, PcehrRegistration.ListPatientsWithoutPcehr(Patients.CodeSystem, "XYZ").HipsResponse.Status);
+
+            // A patient the hospital does not know gets the patient lookup's answer.
+            Assert.Equal(HipsResponseIndicator.PatientNotFound, Register(Patients.Mrn(Patients.Unique("M")), null, true).HipsResponse.Status);
         }
 
         [Fact]
