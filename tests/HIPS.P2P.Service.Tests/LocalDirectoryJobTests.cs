@@ -41,6 +41,9 @@ namespace HIPS.P2P.Service.Tests
             var hpio = Assert.Throws<FaultException<ServiceOperationFault>>(() => Organisations(p => p.CreateLocalIdentifier(new CreateLocalIdentifierRequest { User = P2P.User, NationalIdentifier = national, LocalIdentifier = Identifier<ProviderOrganisationIdentifier>("HPIO", Unique("HPIO")), OrganisationName = "Harbour Pathology Pty Ltd" })));
             Assert.Contains("national identifier type", hpio.Detail.Message);
 
+            // Nor is a national identifier deleted as a local one.
+            Assert.Throws<FaultException<ServiceOperationFault>>(() => Organisations(p => p.DeleteLocalIdentifier(new DeleteLocalIdentifierRequest { User = P2P.User, NationalIdentifier = national, LocalIdentifier = national })));
+
             Organisations(p => p.DeleteLocalIdentifier(new DeleteLocalIdentifierRequest { User = P2P.User, NationalIdentifier = national, LocalIdentifier = local }));
             Assert.DoesNotContain(Organisations(p => p.ListMappedOrganisations(new ListMappedOrganisationsRequest { User = P2P.User })).Data, o => o.Identifiers.Any(i => i.Value == local.Value));
         }
