@@ -856,7 +856,7 @@ namespace HIPS.P2P.Business.Service
                 // If @nationalHpio is null, then the HPI-O could not be acquired via local data or Neps
                 if (nationalHpio != null)
                 {
-                    // Bug 14367: Infinite loop caused if in NEPS always bring back a warning
+                    // Infinite loop caused if NEPS always brings back a warning
                     if (new SettingService(UserContext).GetKnownValidHpios().Contains(nationalHpio.Value)) // See if this HPI-O is in the known valid list
                     {
                         // Known-valid HPI-Os skip the national call and get a fresh
@@ -1079,7 +1079,7 @@ namespace HIPS.P2P.Business.Service
 
             DateTime dateLastValidated = localHpio.DateLastValidated ?? DateTime.MinValue;
 
-            //Bug 44296 updated to not check for exception when it is resolved
+            // No check for an exception when it is resolved
             if (localHpio != null && !CheckIfHpioHasUnresolvedExceptionsAlerts(localHpio))
             {
                 // Revalidation triggers once the last validation is older than the validity
