@@ -54,7 +54,7 @@ namespace HIPS.P2P.Business.Service
                 List<SealedMessage> messages =
                     repo.List(
                         m1 =>
-                        m1.MessageStatusId == 20 || m1.MessageStatusId == 21,
+                        m1.MessageStatusId == (int)MessageStatus.Outbound_Undelivered || m1.MessageStatusId == (int)MessageStatus.Outbound_Delivered,
                         m => m.MessagePayload,
                         m => m.MessagePayload.PayloadScheme,
                         m => m.MessagePayload.SenderOrganisation.ProviderOrganisationIdentifiers.Select(p => p.ProviderIdentifierType),
@@ -82,14 +82,14 @@ namespace HIPS.P2P.Business.Service
                     {
                         // An expired status 20 message is marked 28 and skipped before any retry
                         // counting or delivery.
-                        if (message.MessageStatusId == 20 && DateTime.Now > message.ExpiryTime)
+                        if (message.MessageStatusId == (int)MessageStatus.Outbound_Undelivered && DateTime.Now > message.ExpiryTime)
                         {
-                            message.MessageStatusId = 28;
+                            message.MessageStatusId = (int)MessageStatus.Undeliverable_Expired;
                             Log.ActivityMessage(UserContext, CreateActivityMessage(ActivityMessageLevel.Error, "Message was not delivered by the expiry time."));
                             continue;
                         }
 
-                        if (message.MessageStatusId == 20)
+                        if (message.MessageStatusId == (int)MessageStatus.Outbound_Undelivered)
                         {
                             SettingService settingService = new SettingService(this.UserContext);
                             // Read fresh for every message, so a changed setting takes effect
@@ -100,7 +100,7 @@ namespace HIPS.P2P.Business.Service
                             // at 4.
                             if (message.RetryCount > retryCount)
                             {
-                                message.MessageStatusId = 29;
+                                message.MessageStatusId = (int)MessageStatus.Undeliverable_ExceededRetryCount;
                                 Log.ActivityMessage(UserContext, CreateActivityMessage(ActivityMessageLevel.Error, "Message is now undeliverable as it already exceeded retry count."));
                                 continue;
                             }
@@ -109,11 +109,11 @@ namespace HIPS.P2P.Business.Service
                             // counts as one try.
                             message.RetryCount++;
                         }
-                        else if (message.MessageStatusId == 21)
+                        else if (message.MessageStatusId == (int)MessageStatus.Outbound_Delivered)
                         {
                             if (DateTime.Now > message.ExpiryTime)
                             {
-                                message.MessageStatusId = 25;
+                                message.MessageStatusId = (int)MessageStatus.Outbound_Expired;
                                 Log.ActivityMessage(UserContext, CreateActivityMessage(ActivityMessageLevel.Error, "Final Transport response for the message was not received by the expiry time."));
                             }
 
@@ -371,7 +371,7 @@ namespace HIPS.P2P.Business.Service
                 criteria.Add(sm => sm.CreationTime >= start && sm.CreationTime <= end);
 
                 //exclude messages replaced by a retry from results
-                criteria.Add(sm => sm.MessageStatusId != 27);
+                criteria.Add(sm => sm.MessageStatusId != (int)MessageStatus.Outbound_Retried);
 
                 if (!invocationIdentifiers.IsNullOrEmpty())
                 {
@@ -520,7 +520,7 @@ namespace HIPS.P2P.Business.Service
                 }
 
                 // Status 27 marks the original as replaced; QueryOutboundMessages filters it out.
-                sealedMessage.MessageStatusId = 27;
+                sealedMessage.MessageStatusId = (int)MessageStatus.Outbound_Retried;
 
                 string invocationId = GenerateInvocationIdentifier();
 

@@ -608,7 +608,7 @@ namespace HIPS.P2P.Business.Service
             var newHpii = nhsdIndividual.ProviderIndividualHpiis.SingleOrDefault();
             if (newHpii == null) return;
             newHpii.AccessingOrganisationNetworkId = OrganisationContext.AccessingOrganisationNetworkId;
-            newHpii.ProviderIdentifierStatusId = 1;
+            newHpii.ProviderIdentifierStatusId = (int)Common.ProviderIdentifierStatus.Active;
             newHpii.FamilyName = nhsdIndividual.FamilyName;
             // Given and middle names are joined with a space and trimmed, so a missing middle name
             // leaves no trailing space. Example: "Ann" and null give "Ann".
@@ -649,7 +649,7 @@ namespace HIPS.P2P.Business.Service
             var newHpio = nhsdOrganisation.ProviderOrganisationHpios.SingleOrDefault();
             if (newHpio == null) return;
             newHpio.AccessingOrganisationNetworkId = OrganisationContext.AccessingOrganisationNetworkId;
-            newHpio.ProviderIdentifierStatusId = 1;
+            newHpio.ProviderIdentifierStatusId = (int)Common.ProviderIdentifierStatus.Active;
             newHpio.LegalName = nhsdOrganisation.LegalName;
             newHpio.DateLastValidated = DateTime.Now;
             var abn = nhsdOrganisation.IdentifierOfType(NationalProviderIdentifierType.ABN);

@@ -22,10 +22,10 @@ namespace HIPS.P2P.Business.Service
                 transportResponse.Message = message.Description;
                 // A missing code falls back to the standard warning code URI.
                 transportResponse.ResponseCode = message.Code ?? "http://ns.electronichealth.net.au/smd/codes/Warning";
-                transportResponse.TransportResponseClassId = 3; // Warning
+                transportResponse.TransportResponseClassId = (int)Common.TransportResponseClass.Warning;
                 // The response is stored with status id 21 and Final set to false, so it is
                 // recorded as a non-final warning.
-                transportResponse.TransportResponseStatusId = 21;
+                transportResponse.TransportResponseStatusId = (int)Common.TransportResponseStatus.Outbound_Local;
                 transportResponse.InvocationIdentifier = sealedMessage.InvocationIdentifier;
                 // The sealed message must have its MessagePayload loaded, since the organisation
                 // fields are copied from it.

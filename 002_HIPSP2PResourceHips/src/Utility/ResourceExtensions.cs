@@ -89,8 +89,8 @@ namespace HIPS.P2P.Resource.Hips.Utility
                     {
                         // Status id 11 and code UA-RESOLVED mark the provider as resolved; the
                         // result is still returned but the status is downgraded to error.
-                        activityResult.Result.ProviderIdentifierStatusId = 11;
-                        activityResult.Result.ProviderIdentifierStatus.ProviderIdentifierStatusId = 11;
+                        activityResult.Result.ProviderIdentifierStatusId = (int)Common.ProviderIdentifierStatus.UnresolvedAlert_Resolved;
+                        activityResult.Result.ProviderIdentifierStatus.ProviderIdentifierStatusId = (int)Common.ProviderIdentifierStatus.UnresolvedAlert_Resolved;
                         activityResult.Result.ProviderIdentifierStatus.Code = "UA-RESOLVED";
 
                         activityResult.Status = ActivityStatus.Error;

@@ -82,7 +82,7 @@ namespace HIPS.P2P.Resource.Smd.Service
         {
             Helpers.ValidateNotNull(sealedMessage, nameof(sealedMessage));
             Helpers.ValidateUri(sealedMessage.InvocationIdentifier, $"{nameof(sealedMessage)}.{nameof(SealedMessage.InvocationIdentifier)}");
-            if (sealedMessage.MessageDirectionId != 2)
+            if (sealedMessage.MessageDirectionId != (int)Common.MessageDirection.Outbound)
             {
                 throw new ArgumentException("Argument must be Outbound.", $"{nameof(sealedMessage)}.{nameof(SealedMessage.MessageDirectionId)}");
             }

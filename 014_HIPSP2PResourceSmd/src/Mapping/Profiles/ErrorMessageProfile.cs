@@ -45,7 +45,7 @@ namespace HIPS.P2P.Resource.Smd.Mapping.Profiles
             // fixed here rather than read from the service data. The organisation objects are set
             // to null, and only the organisation URIs are filled in.
             CreateMap<Error.TransportResponseMetadataType, TransportResponse>()
-                .ForMember(dest => dest.TransportResponseStatusId, opt => opt.UseValue(20))
+                .ForMember(dest => dest.TransportResponseStatusId, opt => opt.UseValue((int)Common.TransportResponseStatus.Outbound_Received))
                 .ForMember(dest => dest.InvocationIdentifier, opt => opt.MapFrom(src => src.invocationId))
                 .ForMember(dest => dest.SourceOrganisationUri, opt => opt.MapFrom(src => src.sourceOrganisation))
                 .ForMember(dest => dest.SenderOrganisationUri, opt => opt.MapFrom(src => src.senderOrganisation))
@@ -59,8 +59,8 @@ namespace HIPS.P2P.Resource.Smd.Mapping.Profiles
             // MessagePayload is mapped from the same metadata object, through the
             // SealedMessageMetadataType to MessagePayload map below.
             CreateMap<Error.SealedMessageMetadataType, SealedMessage>()
-                .ForMember(dest => dest.MessageDirectionId, opt => opt.UseValue(1))
-                .ForMember(dest => dest.MessageStatusId, opt => opt.UseValue(6))
+                .ForMember(dest => dest.MessageDirectionId, opt => opt.UseValue((int)Common.MessageDirection.Inbound))
+                .ForMember(dest => dest.MessageStatusId, opt => opt.UseValue((int)Common.MessageStatus.Inbound_Failed))
                 .ForMember(dest => dest.MessagePayload, opt => opt.MapFrom(src => src))
                 .ForMember(dest => dest.InvocationIdentifier, opt => opt.MapFrom(src => src.invocationId))
                 .ForMember(dest => dest.CreationTime, opt => opt.MapFrom(src => src.creationTime))

@@ -36,8 +36,8 @@ namespace HIPS.P2P.Resource.Smd.Mapping.Profiles
                 .ForMember(dest => dest.ExpiryTime,
                            opt => opt.MapFrom(src => src.metadata.expiryTimeSpecified ? (DateTime?) src.metadata.expiryTime.ToLocalTime() : null))
                 .ForMember(dest => dest.InvocationIdentifier, opt => opt.MapFrom(src => src.metadata.invocationId))
-                .ForMember(dest => dest.MessageDirectionId, opt => opt.UseValue(1))
-                .ForMember(dest => dest.MessageStatusId, opt => opt.UseValue(2))
+                .ForMember(dest => dest.MessageDirectionId, opt => opt.UseValue((int)Common.MessageDirection.Inbound))
+                .ForMember(dest => dest.MessageStatusId, opt => opt.UseValue((int)Common.MessageStatus.Inbound_Unacknowledged))
                 .ForMember(dest => dest.SealedMessageMetadatas, opt => opt.MapFrom(src => src.metadata.otherTransportMetadata))
                 .ForMember(dest => dest.TransportResponses, opt => opt.MapFrom(src => new[] {src}));
 
@@ -61,7 +61,7 @@ namespace HIPS.P2P.Resource.Smd.Mapping.Profiles
                 .ForMember(dest => dest.ReceiverOrganisationUri, opt => opt.MapFrom(src => src.metadata.receiverOrganisation))
                 .ForMember(dest => dest.SenderOrganisationUri, opt => opt.MapFrom(src => src.metadata.senderOrganisation))
                 .ForMember(dest => dest.SourceOrganisationUri, opt => opt.MapFrom(src => src.metadata.receiverOrganisation))
-                .ForMember(dest => dest.TransportResponseStatusId, opt => opt.UseValue(1))
+                .ForMember(dest => dest.TransportResponseStatusId, opt => opt.UseValue((int)Common.TransportResponseStatus.Inbound_Undelivered))
                 .ForMember(dest => dest.ResponseTime, opt => opt.ResolveUsing(res => DateTime.Now))
                 .ForMember(dest => dest.ResponseIdentifier, opt => opt.ResolveUsing(res => string.Format("urn:uuid:{0}", Guid.NewGuid())))
                 .ForMember(dest => dest.Message, opt => opt.MapFrom(src => src.error.message));

@@ -293,25 +293,25 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
 
             CreateMap<identifier, ProviderOrganisationIdentifier>()
                 .ForMember(dest => dest.Value, opt => opt.MapFrom(src => src.identifierValue))
-                .ForMember(dest => dest.ProviderIdentifierStatusId, opt => opt.UseValue(1))
+                .ForMember(dest => dest.ProviderIdentifierStatusId, opt => opt.UseValue((int)Common.ProviderIdentifierStatus.Active))
                 .ForMember(dest => dest.ProviderIdentifierType, opt => opt.MapFrom(src => MapIdentifierType(src, ProviderEntityType.Organisation)))
                 .ForMember(dest => dest.ProviderIdentifierTypeId, opt => opt.MapFrom(src => MapIdentifierTypeId(src, ProviderEntityType.Organisation)));
 
             CreateMap<identifier, ProviderLocationIdentifier>()
                 .ForMember(dest => dest.Value, opt => opt.MapFrom(src => src.identifierValue))
-                .ForMember(dest => dest.ProviderIdentifierStatusId, opt => opt.UseValue(1))
+                .ForMember(dest => dest.ProviderIdentifierStatusId, opt => opt.UseValue((int)Common.ProviderIdentifierStatus.Active))
                 .ForMember(dest => dest.ProviderIdentifierType, opt => opt.MapFrom(src => MapIdentifierType(src, ProviderEntityType.Location)))
                 .ForMember(dest => dest.ProviderIdentifierTypeId, opt => opt.MapFrom(src => MapIdentifierTypeId(src, ProviderEntityType.Location)));
 
             CreateMap<identifier, ProviderLinkIdentifier>()
                 .ForMember(dest => dest.Value, opt => opt.MapFrom(src => src.identifierValue))
-                .ForMember(dest => dest.ProviderIdentifierStatusId, opt => opt.UseValue(1))
+                .ForMember(dest => dest.ProviderIdentifierStatusId, opt => opt.UseValue((int)Common.ProviderIdentifierStatus.Active))
                 .ForMember(dest => dest.ProviderIdentifierType, opt => opt.MapFrom(src => MapIdentifierType(src, ProviderEntityType.Link)))
                 .ForMember(dest => dest.ProviderIdentifierTypeId, opt => opt.MapFrom(src => MapIdentifierTypeId(src, ProviderEntityType.Link)));
 
             CreateMap<identifier, ProviderIndividualIdentifier>()
                 .ForMember(dest => dest.Value, opt => opt.MapFrom(src => src.identifierValue))
-                .ForMember(dest => dest.ProviderIdentifierStatusId, opt => opt.UseValue(1))
+                .ForMember(dest => dest.ProviderIdentifierStatusId, opt => opt.UseValue((int)Common.ProviderIdentifierStatus.Active))
                 .ForMember(dest => dest.ProviderIdentifierType, opt => opt.MapFrom(src => MapIdentifierType(src, ProviderEntityType.Individual)))
                 .ForMember(dest => dest.ProviderIdentifierTypeId, opt => opt.MapFrom(src => MapIdentifierTypeId(src, ProviderEntityType.Individual)));
 

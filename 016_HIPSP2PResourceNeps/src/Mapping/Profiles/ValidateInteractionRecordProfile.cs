@@ -25,7 +25,7 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
             // The identifier is the organisation identifier whose type id is 4. SingleOrDefault
             // throws when two identifiers share that type and yields null when none does.
             this.CreateMap<InteractionRecord, ValidateInteractionRecordRequest>()
-                .ForMember(dest => dest.identifier, opt => opt.MapFrom(src => src.ProviderOrganisation.ProviderOrganisationIdentifiers.SingleOrDefault(i => i.ProviderIdentifierTypeId == 4)))
+                .ForMember(dest => dest.identifier, opt => opt.MapFrom(src => src.ProviderOrganisation.ProviderOrganisationIdentifiers.SingleOrDefault(i => i.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.NHSDO)))
                 .ForMember(dest => dest.interactionType, opt => opt.MapFrom(src => src));
 
             // The target is the first HPI-O of the organisation in qualified URI form. Any further
