@@ -71,8 +71,9 @@ namespace HIPS.CommonBusinessLogic.HL7
                 }
                 else
                 {
-                    // The demographic flag comes back through the last out parameter, while the
-                    // return value is the same flag from the episode load.
+                    // The demographic flag comes back through the last out parameter (a hospital
+                    // patient was created), while the return value tells whether the episode load
+                    // created an episode.
                     checkPhrUpdate = ProcessNormalPasMessage(
                         message, messageLog, transaction, statePatientId, mrn, 
                         out hospital, out hospitalPatient, out patientMaster, out oldPatientMaster, out demographicUpdateRequired);
@@ -236,22 +237,22 @@ namespace HIPS.CommonBusinessLogic.HL7
             var patientLinker = new PatientLinker(user, transaction);
             patientLinker.FindAndLinkPatient(mrn, statePatientId, out hospital, out hospitalPatient, out patientMaster);
             // A hospital patient with no ID was built by the linker and not yet saved; the out
-            // parameter keeps that, but the caller receives the episode result instead.
+            // parameter reports that to the caller beside the episode result.
             hospitalPatientCreated = !hospitalPatient.PatientId.HasValue;
 
             // heavy lifting done here
             patientLoader.Populate(message.PatientIdentification, hospital, hospitalPatient, patientMaster, out oldPatientMaster);
             messageLog.HospitalID = hospital.HospitalId;
 
-            var demographicUpdateRequired = false;
-            // Messages with no visit segment never report that a demographic update is required.
+            var episodeCreated = false;
+            // Messages with no visit segment never report a created episode.
             if (message.PatientVisit != null)
             {
                 var episodeLoader = new EpisodeLoader(user, transaction);
-                episodeLoader.Load(hospitalPatient, message, out demographicUpdateRequired);
+                episodeLoader.Load(hospitalPatient, message, out episodeCreated);
             }
 
-            return demographicUpdateRequired;
+            return episodeCreated;
         }
     }
 }
