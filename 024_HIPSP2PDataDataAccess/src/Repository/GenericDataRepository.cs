@@ -51,7 +51,6 @@ namespace HIPS.P2P.Data.DataAccess.Repository
             params Expression<Func<T, object>>[] navigationProperties)
         {
             IQueryable<T> query = DbSet;
-            query.AsNoTracking();
 
             #region apply options
 
@@ -98,7 +97,6 @@ namespace HIPS.P2P.Data.DataAccess.Repository
         public virtual T Get(Expression<Func<T, bool>> filter, params Expression<Func<T, object>>[] navigationProperties)
         {
             IQueryable<T> query = DbSet;
-            query.AsNoTracking();
 
             if (null != navigationProperties)
             {
