@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts the back end: starts the SQL Server stand-in (the P2P data store) and the NEPS stand-in, builds the service
-# host (026), makes the certificates if missing, makes the data folders the host configurations name, then starts the
+# host (HIPS.SelfHost), makes the certificates if missing, makes the data folders the host configurations name, then starts the
 # host for the local organisation (http://127.0.0.1:8401/, with the SMD, decrypter and P2P services) and a second
 # instance, a copy of the same output with partner.config, for the partner organisation (http://127.0.0.1:8402/) that
 # the local host forwards to, and waits until both answer. `stop` stops the hosts and both stand-ins.
@@ -30,7 +30,7 @@ fi
 stubs/SqlServer/sqlserver.sh start
 stubs/Neps/neps.sh start
 
-dotnet build 026_HIPSSelfHost/HIPS.SelfHost.csproj -nologo -v q
+dotnet build HIPS.SelfHost/HIPS.SelfHost.csproj -nologo -v q
 if [ "$(cat "$data/certificates/made" 2>/dev/null)" != 5 ]; then
     certificates/make-certificates.sh
     # Messages stored earlier were sealed for the old keys, which the new certificates can't open.
@@ -41,9 +41,9 @@ for name in local partner; do
 done
 mkdir -p "$run"
 rm -rf "$run/local-host" "$run/partner-host"
-cp -r 026_HIPSSelfHost/bin/Debug/net48 "$run/local-host"
-cp -r 026_HIPSSelfHost/bin/Debug/net48 "$run/partner-host"
-cp 026_HIPSSelfHost/partner.config "$run/partner-host/HIPS.SelfHost.exe.config"
+cp -r HIPS.SelfHost/bin/Debug/net48 "$run/local-host"
+cp -r HIPS.SelfHost/bin/Debug/net48 "$run/partner-host"
+cp HIPS.SelfHost/partner.config "$run/partner-host/HIPS.SelfHost.exe.config"
 
 export MONO_IOMAP=all
 # Each host has a user certificate store of its own (Mono's is under XDG_CONFIG_HOME): Mono's chain building reads the

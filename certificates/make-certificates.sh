@@ -29,7 +29,7 @@ openssl ca -config ca.cnf -gencrl -keyfile ca.key -cert ca.pem -out ca.crl.pem 2
 openssl crl -in ca.crl.pem -outform DER -out ca.crl
 
 # make NAME SUBJECT SKI EXTENSIONS...: a CA-signed certificate with the NASH provider organisation policy (the OID of
-# P2P setting 27, which 001 checks on the sender's and receiver's payload certificates), its PFX (PBE-SHA1-3DES, which
+# P2P setting 27, which HIPS.P2P.Business.Service checks on the sender's and receiver's payload certificates), its PFX (PBE-SHA1-3DES, which
 # Mono reads) and DER form; with SERIAL set, that serial number; with SELF set, self-signed.
 make() {
     local name=$1 subject=$2 ski=$3; shift 3
@@ -45,7 +45,7 @@ make() {
         -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1
 }
 
-# 003 opens new X509Store(StoreLocation.LocalMachine), whose store name is "MY"; Mono keeps that store in the folder
+# HIPS.Decrypter.Service.Implementation opens new X509Store(StoreLocation.LocalMachine), whose store name is "MY"; Mono keeps that store in the folder
 # "My", and Linux file names are case-sensitive: both names lead to the one folder.
 machine=/usr/share/.mono/certs
 mkdir -p "$machine/My"

@@ -8,9 +8,9 @@ using HIPS.P2P.Resource.Neps.Contract.Lookup;
 namespace Neps
 {
     /// <summary>
-    /// Answers the lookup operations 016's LookupService calls from the directory: finding,
+    /// Answers the lookup operations HIPS.P2P.Resource.Neps's LookupService calls from the directory: finding,
     /// getting, refreshing and validating organisations and individuals, and their interaction
-    /// records. The cache and certificate operations, and RefreshProviderIndividual, which 016
+    /// records. The cache and certificate operations, and RefreshProviderIndividual, which HIPS.P2P.Resource.Neps
     /// never calls, fault.
     /// </summary>
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
@@ -230,7 +230,7 @@ namespace Neps
 
         private static FaultException<serviceMessages> NotProvided(string operation)
         {
-            return NepsMessages.Fault("SYS00400", operation + " is not provided by the NEPS stand-in (016 does not call it).");
+            return NepsMessages.Fault("SYS00400", operation + " is not provided by the NEPS stand-in (HIPS.P2P.Resource.Neps does not call it).");
         }
     }
 }

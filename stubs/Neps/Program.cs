@@ -1,4 +1,4 @@
-// Stand-in for the NEPS national provider directory: starts one WCF service host per port type 016 calls.
+// Stand-in for the NEPS national provider directory: starts one WCF service host per port type HIPS.P2P.Resource.Neps calls.
 using System;
 using System.IO;
 using System.ServiceModel;
@@ -15,7 +15,7 @@ namespace Neps
     /// <summary>
     /// Usage: Neps.exe [port] [data file]. Port 58750 (or NEPS_PORT) and Data/directory.xml beside
     /// the program by default. Serves SOAP 1.2 with WS-Addressing 1.0 over plain HTTP on 127.0.0.1,
-    /// which is what 016's NepsEncodingBindingElement speaks (see README.md for the client
+    /// which is what HIPS.P2P.Resource.Neps's NepsEncodingBindingElement speaks (see README.md for the client
     /// configuration), until stopped.
     /// </summary>
     public static class Program
@@ -50,7 +50,7 @@ namespace Neps
         }
 
         /// <summary>
-        /// The binding 016's clients use: SOAP 1.2 text (UTF-8) with WS-Addressing 1.0 over HTTP.
+        /// The binding HIPS.P2P.Resource.Neps's clients use: SOAP 1.2 text (UTF-8) with WS-Addressing 1.0 over HTTP.
         /// </summary>
         public static Binding NepsBinding()
         {

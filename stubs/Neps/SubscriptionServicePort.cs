@@ -87,7 +87,7 @@ namespace Neps
         }
 
         /// <summary>
-        /// 016's response type for this operation carries no content, so only the subscription is checked.
+        /// HIPS.P2P.Resource.Neps's response type for this operation carries no content, so only the subscription is checked.
         /// </summary>
         public listSubscriptionDefinitionsResponse1 listSubscriptionDefinitions(listSubscriptionDefinitionsRequest1 request)
         {
@@ -97,7 +97,7 @@ namespace Neps
         }
 
         /// <summary>
-        /// 016's response type for this operation carries no content, so only the subscription is checked.
+        /// HIPS.P2P.Resource.Neps's response type for this operation carries no content, so only the subscription is checked.
         /// </summary>
         public listSubscriptionMembersResponse1 listSubscriptionMembers(listSubscriptionMembersRequest1 request)
         {

@@ -11,8 +11,8 @@ DB_PASSWORD=hips
 STATE=${SQLSERVER_STATE:-/tmp/sqlserver-standin}
 # Database name and the schema scripts (comma separated, in order) loaded into it while it holds no schema of its own
 # yet. P2PDataStorePartner is the partner organisation's P2P data store (the partner host's P2P services).
-DATABASES=("PcehrDataStore:021_HIPS/sql/PcehrDataStore.sql" "P2PDataStore:024_HIPSP2PDataDataAccess/sql/P2PDataStore.sql"
-  "P2PDataStorePartner:024_HIPSP2PDataDataAccess/sql/P2PDataStore.sql,024_HIPSP2PDataDataAccess/sql/P2PDataStorePartner.sql")
+DATABASES=("PcehrDataStore:HIPS.PcehrDataStore.DataAccess/sql/PcehrDataStore.sql" "P2PDataStore:HIPS.P2P.Data.DataAccess/sql/P2PDataStore.sql"
+  "P2PDataStorePartner:HIPS.P2P.Data.DataAccess/sql/P2PDataStore.sql,HIPS.P2P.Data.DataAccess/sql/P2PDataStorePartner.sql")
 
 as_postgres() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi; }
 superuser_sql() { as_postgres psql -X -q -v ON_ERROR_STOP=1 -d postgres "$@"; }

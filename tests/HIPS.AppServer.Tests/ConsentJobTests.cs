@@ -12,7 +12,7 @@ using Xunit;
 namespace HIPS.AppServer.Tests
 {
     /// <summary>
-    /// The consent and disclosure job: 010's public consent classes, which no operation of the app server exposes, called
+    /// The consent and disclosure job: HIPS.CommonBusinessLogic's public consent classes, which no operation of the app server exposes, called
     /// in the test process as the demo harness calls them, against the data store the running host uses, for an episode
     /// of a patient loaded through the HL7 database loader; the host's patient service sees what they record. The
     /// participation status of one patient and of the patients whose status changed lately are read the same way.

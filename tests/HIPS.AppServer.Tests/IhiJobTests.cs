@@ -14,7 +14,7 @@ using Xunit;
 namespace HIPS.AppServer.Tests
 {
     /// <summary>
-    /// The IHI job through the IHI service's proxy, as 002 calls it at IhiEndPoint, against the running host: the
+    /// The IHI job through the IHI service's proxy, as HIPS.P2P.Resource.Hips calls it at IhiEndPoint, against the running host: the
     /// validated IHI of a patient loaded through the HL7 database loader, for a message sent about the patient and for
     /// a message received about the patient; and the IHI clean-up timer of the patient service's host, which searches
     /// again for the IHI of a patient whose search the HI Service could not answer.

@@ -11,7 +11,7 @@ using Xunit;
 namespace HIPS.AppServer.Tests
 {
     /// <summary>
-    /// The PCEHR registration job: 010's PcehrRegistration, which no operation of the app server exposes, called in the
+    /// The PCEHR registration job: HIPS.CommonBusinessLogic's PcehrRegistration, which no operation of the app server exposes, called in the
     /// test process as the demo harness calls it, for patients loaded through the HL7 database loader of the running
     /// host: an adult registered, a dependant registered by a representative, and the patients of the hospital without
     /// a PCEHR. The PCEHR stand-in it calls keeps its store in the test process's folder (App.config), made afresh

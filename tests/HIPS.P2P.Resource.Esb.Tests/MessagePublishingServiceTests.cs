@@ -11,7 +11,7 @@ using Contract = HIPS.P2P.Service.Contract.Common;
 namespace HIPS.P2P.Resource.Esb.Tests
 {
     /// <summary>
-    /// 019 publishing a received message: its profile maps the stored message into the
+    /// HIPS.P2P.Resource.Esb publishing a received message: its profile maps the stored message into the
     /// publishing contract's request, which its proxy sends to the configured endpoint.
     /// </summary>
     public class MessagePublishingServiceTests

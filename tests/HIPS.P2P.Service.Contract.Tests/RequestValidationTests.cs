@@ -11,8 +11,8 @@ using Xunit;
 namespace HIPS.P2P.Service.Contract.Tests
 {
     /// <summary>
-    /// Requests checked by the rules on the 011 contract types, the way the P2P services check
-    /// every request (018 ServiceBase.ValidateRequest).
+    /// Requests checked by the rules on the HIPS.P2P.Service.Contract contract types, the way the P2P services check
+    /// every request (HIPS.P2P.Service.Implementation ServiceBase.ValidateRequest).
     /// </summary>
     public class RequestValidationTests
     {

@@ -12,7 +12,7 @@ using Xunit;
 namespace HIPS.P2P.Service.Tests
 {
     /// <summary>
-    /// The provider directory jobs through the P2P client proxy (023) against the running host; the directory's answers
+    /// The provider directory jobs through the P2P client proxy (HIPS.P2P.Client.Proxy) against the running host; the directory's answers
     /// come from the NEPS stand-in, directly or through the directory synchronisation and reference data schedulers.
     /// </summary>
     [Collection("Backend")]

@@ -75,7 +75,7 @@ namespace HIPS.SMD.Tests
 
         /// <summary>
         /// A sealed message: a signed payload (signed with the signer's certificate, which names the sender) encrypted
-        /// with AES-256 under a key encrypted (RSA PKCS#1 v1.5, as 003 decrypts) for the given certificate.
+        /// with AES-256 under a key encrypted (RSA PKCS#1 v1.5, as HIPS.Decrypter.Service.Implementation decrypts) for the given certificate.
         /// </summary>
         public static Smd.SealedMessageType Sealed(string sender, string receiver, string encryptFor, string signer)
         {
@@ -117,14 +117,14 @@ namespace HIPS.SMD.Tests
         }
 
         /// <summary>
-        /// A metadata value as text content, or as UTF-8 bytes as 014 gives it (xsi:type="xsd:base64Binary").
+        /// A metadata value as text content, or as UTF-8 bytes as HIPS.P2P.Resource.Smd gives it (xsi:type="xsd:base64Binary").
         /// </summary>
         public static object Text(string value, bool bytes = false)
         {
             return bytes ? (object)Encoding.UTF8.GetBytes(value) : new XmlNode[] { new XmlDocument().CreateTextNode(value) };
         }
 
-        /// <summary>Adds the forwarding metadata 014 adds: the receiver's SMD endpoint and encryption certificate.</summary>
+        /// <summary>Adds the forwarding metadata HIPS.P2P.Resource.Smd adds: the receiver's SMD endpoint and encryption certificate.</summary>
         public static Smd.SealedMessageType Forwarded(Smd.SealedMessageType message, string url, string receiverCertificate, bool bytes = false)
         {
             string pem = "-----BEGIN CERTIFICATE-----\n" + Convert.ToBase64String(Certificate(receiverCertificate).RawData) + "\n-----END CERTIFICATE-----\n";
@@ -138,7 +138,7 @@ namespace HIPS.SMD.Tests
 
         /// <summary>
         /// A transport response about a sealed message, from the source organisation to the sender; with forwardTo, the
-        /// next hop's endpoint as 014 gives it (UTF-8 bytes).
+        /// next hop's endpoint as HIPS.P2P.Resource.Smd gives it (UTF-8 bytes).
         /// </summary>
         public static Trd.TransportResponseType Response(string invocationId, string source, string sender, string receiver, string forwardTo = null)
         {

@@ -1,5 +1,5 @@
 // Stand-in for the HICommon library: the URN prefixes that mark an exchange-format identifier
-// as an NHSD organisation or individual identifier (the same prefixes 018's identifier profile
+// as an NHSD organisation or individual identifier (the same prefixes HIPS.P2P.Service.Implementation's identifier profile
 // tests for by value).
 namespace HICommon
 {
