@@ -51,14 +51,12 @@ namespace HIPS.P2P.Business.Service
                             sealedMessage.MessageStatusId = (int)MessageStatus.Inbound_Published;
                             // Moving the status to MessagePublished takes the message out of the
                             // ResponseDelivered query, so a later run does not publish it again
-                            // once the save succeeds.
+                            // once the save succeeds. Each message is saved once it is published, so a
+                            // later failure does not leave messages already sent to the bus as
+                            // ResponseDelivered.
                             sealedMessageRepository.Modify(sealedMessage);
                             sealedMessageRepository.Save();
                         }
-
-                        // Each message is saved once it is published, so a later failure does not
-                        // leave messages already sent to the bus as ResponseDelivered.
-                        sealedMessageRepository.Save();
                     }
                 }
                 catch (Exception ex)

@@ -97,15 +97,12 @@ namespace HIPS.P2P.Resource.Neps.Utility
             var reader = new StreamReader(stream, Encoding.GetEncoding("iso-8859-1"));
 
             var ms = new MemoryStream();
-            {
-                var sw = new StreamWriter(ms, Encoding.UTF8);
-                sw.Write(reader.ReadToEnd());
-                sw.Flush();
-                // Rewind so the inner encoder reads from the first byte.
-                ms.Seek(0, SeekOrigin.Begin);
-                return this.textEncoder.ReadMessage(ms, maxSizeOfHeaders, Utf8Type);
-            }
-
+            var sw = new StreamWriter(ms, Encoding.UTF8);
+            sw.Write(reader.ReadToEnd());
+            sw.Flush();
+            // Rewind so the inner encoder reads from the first byte.
+            ms.Seek(0, SeekOrigin.Begin);
+            return this.textEncoder.ReadMessage(ms, maxSizeOfHeaders, Utf8Type);
         }
 
         public override ArraySegment<byte> WriteMessage(global::System.ServiceModel.Channels.Message message, int maxMessageSize, BufferManager bufferManager, int messageOffset)
