@@ -19,10 +19,7 @@ namespace HIPS.P2P.Service.Implementation.Service.Scheduler.ResponseDelivery
         protected override void OnStart(string[] args)
         {
             // A new host is created on each start, since OnStop releases the previous one.
-            if (host == null)
-            {
-                host = new ScheduledResponseDeliveryServiceHost(typeof(ResponseDeliveryService));
-            }
+            host = new ScheduledResponseDeliveryServiceHost(typeof(ResponseDeliveryService));
             host.Open();
         }
 
