@@ -489,7 +489,8 @@ namespace HIPS.P2P.Business.Service
                 : existingIndividual.ProviderLinks.SelectMany(link => link.ProviderLocation.ProviderLocationIdentifiers, (link, pli) => new {link, pli})
                     .Where(a => a.pli.ProviderIdentifierTypeId == (int)NationalProviderIdentifierType.NHSDS)
                     .Where(a => !correctLocationUris.Contains(a.pli.Value))
-                    .Select(a => a.link);
+                    .Select(a => a.link)
+                    .ToList();
             // An already end-dated link is left as is, so a repeat removal does not add a second
             // Delete change.
             foreach (var link in removedLinks)
@@ -578,7 +579,7 @@ namespace HIPS.P2P.Business.Service
                     .Where(pli => pli.ProviderIdentifierTypeId == (int) NationalProviderIdentifierType.NHSDS)
                     .Select(pli => pli.Value)
                     .Single();
-                var correctLink = nhsdIndividual.ProviderLinks.Select(nl => new {nl, pli = nl.ProviderLocation.IdentifierOfType(NationalProviderIdentifierType.NHSDS)})
+                var correctLink = nhsdIndividual.ProviderLinks.Except(addedLinks).Select(nl => new {nl, pli = nl.ProviderLocation.IdentifierOfType(NationalProviderIdentifierType.NHSDS)})
                     .Where(a => a.pli.Value == locUri)
                     .Select(a => a.nl)
                     .Single();

@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Configuration;
+using System.Data.SqlClient;
 using System.Linq;
 using System.ServiceModel;
 using HIPS.P2P.Client.Proxy;
@@ -75,6 +78,25 @@ namespace HIPS.P2P.Service.Tests
         }
 
         [Fact]
+        public void BringsBackALinkOfAStoredIndividualToAStoredLocation()
+        {
+            // Prof Brown works at Collins Street (SITE-0003) and Riverside Cardiology (SITE-0005). With his Riverside link
+            // gone from the local directory, a synchronisation from before his last change finds it new at a stored location.
+            const string link = "SELECT l.ProviderLinkId FROM nhsd.ProviderLink l"
+                + " JOIN nhsd.ProviderLocationIdentifier li ON li.ProviderLocationId = l.ProviderLocationId AND li.Value = @p0"
+                + " JOIN nhsd.ProviderIndividualIdentifier ii ON ii.ProviderIndividualId = l.ProviderIndividualId AND ii.Value = @p1";
+            object[] brownAtRiverside = { "urn:x-nhsd.au:id:site/SITE-0005", "urn:x-nhsd.au:id:individual/IND-0004" };
+            P2P.WhenReady(() => Sql("SELECT COUNT(*) FROM (" + link + ") AS links", brownAtRiverside), n => n == 1);
+            foreach (var table in new[] { "p2p.Change", "nhsd.ProviderLinkIdentifier", "nhsd.ProviderLink" })
+            {
+                Sql("DELETE FROM " + table + " WHERE ProviderLinkId IN (" + link + ")", brownAtRiverside);
+            }
+
+            Synchronisation(p => p.Synchronise(new SynchroniseRequest { User = P2P.User, Timestamp = new DateTime(2026, 12, 1) }));
+            Assert.Equal(1, P2P.WhenReady(() => Sql("SELECT COUNT(*) FROM (" + link + ") AS links", brownAtRiverside), n => n == 1));
+        }
+
+        [Fact]
         public void PagesTheChangeFeedAndFaultsOnAnEmptyBatch()
         {
             var first = P2P.WhenReady(() => Synchronisation(p => p.RetrieveChanges(new RetrieveChangesRequest { User = P2P.User, ChangeNumber = 1, ChangeCount = 2 }))).Data;
@@ -94,6 +116,21 @@ namespace HIPS.P2P.Service.Tests
 
             var items = P2P.WhenReady(() => ReferenceDataCall(p => p.Search(new ReferenceData.SearchRequest { User = P2P.User, ReferenceSetUri = "urn:x-nhsd.au:set:NHSD:1.0:Suburb", DisplayNamePattern = "B*", ActiveOnly = true })).Data.Select(i => i.DisplayName).OrderBy(n => n).ToList(), names => names.Count > 0);
             Assert.Equal(new[] { "BARTON", "BRISBANE CITY" }, items);
+        }
+
+        private static int Sql(string sql, object[] values)
+        {
+            using (var connection = new SqlConnection(ConfigurationManager.ConnectionStrings["P2PDataStore"].ConnectionString))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                {
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                }
+
+                connection.Open();
+                return Convert.ToInt32(command.ExecuteScalar());
+            }
         }
 
         private static T Subscriptions<T>(System.Func<SubscriptionProxy, T> call)
