@@ -28,13 +28,13 @@ namespace HIPS.Decrypter.Service.Implementation.Services
               X509Chain chain,
               SslPolicyErrors sslPolicyErrors)
         {
-            return true;
+            return sslPolicyErrors == SslPolicyErrors.None;
         }
 
 
         public Contract.Types.Umr.retrieveResponse1 retrieve(Contract.Types.Umr.retrieveRequest retrieve)
         {
-            // Hack to allow self-signed cert usage in Internal secure message retrieval
+            // The secure message retrieval's certificate must be valid and trusted by this machine
             ServicePointManager.ServerCertificateValidationCallback = ValidateServiceCertificate;
             Contract.Types.Smr.retrieveResponse results;
 
