@@ -47,11 +47,7 @@ namespace HIPS.P2P.Service.Contract.Directory.Synchronisation.Message
   }
 
 
-  /// <summary>
-  /// This type carries ServiceContract rather than MessageContract like its siblings, so the
-  /// WrapperNamespace used elsewhere does not apply here.
-  /// </summary>
-  [ServiceContract(Namespace = "http://torvirix.hips.p2p/2014/03/directory/synchronisation")]
+  [MessageContract(WrapperNamespace = "http://torvirix.hips.p2p/2014/03/directory/synchronisation")]
   public class SynchroniseRequest : Common.Message.RequestBase
   {
     [MessageBodyMember(Order = 1)]
@@ -61,7 +57,7 @@ namespace HIPS.P2P.Service.Contract.Directory.Synchronisation.Message
   }
     
     
-  [ServiceContract(Namespace = "http://torvirix.hips.p2p/2014/03/directory/synchronisation")]
+  [MessageContract(WrapperNamespace = "http://torvirix.hips.p2p/2014/03/directory/synchronisation")]
   public class SynchroniseResponse : Common.Message.ResponseBase
   { }
 }
