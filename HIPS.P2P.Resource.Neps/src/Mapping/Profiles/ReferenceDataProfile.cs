@@ -78,13 +78,11 @@ namespace HIPS.P2P.Resource.Neps.Mapping.Profiles
                 ForMember(dest => dest.UserId, opt => opt.MapFrom(src => src.HpiI)).
                 ForMember(dest => dest.HPIO, opt => opt.MapFrom(src => src.AccessingHpio));
 
-            // A successful response is always marked OK, whatever severities its service
-            // messages carry; MapStatus is applied only when a bare service message block is
-            // mapped.
+            // A response's status follows the highest severity of its service messages.
             this.CreateMap<ContractReference.GetReferenceDataResponse, ActivityResult<ReferenceSet>>().
                 ForMember(dest => dest.Result, opt => opt.MapFrom(src => src.referenceData)).
                 ForMember(dest => dest.Messages, opt => opt.MapFrom(src => src.serviceMessages.serviceMessage)).
-                ForMember(dest => dest.Status, opt => opt.MapFrom(src => ActivityStatus.OK));
+                ForMember(dest => dest.Status, opt => opt.MapFrom(src => MapStatus(src.serviceMessages)));
 
             this.CreateMap<ContractReference.referenceData, ReferenceSet>().
                 ForMember(dest => dest.Category, opt => opt.MapFrom(src => src.referenceSet.setCategory)).
