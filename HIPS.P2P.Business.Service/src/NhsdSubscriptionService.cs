@@ -58,9 +58,7 @@ namespace HIPS.P2P.Business.Service
                 throw new UnsupportedCriteriaException("AreaOfInterest.Code should not be provided.");
             }
 
-            // A null collection passes this check, but the GetService call below iterates it, so a
-            // null list will still fail there. Only an empty, non-null list is rejected here.
-            if (request.AreaOfInterestServices != null && request.AreaOfInterestServices.Count < 1)
+            if (request.AreaOfInterestServices == null || request.AreaOfInterestServices.Count < 1)
             {
                 throw new UnsupportedCriteriaException("At least one Individual Occupation or Location Classification is required.");
             }
@@ -139,7 +137,7 @@ namespace HIPS.P2P.Business.Service
                 throw new UnsupportedCriteriaException("AreaOfInterest.Code is required.");
             }
 
-            if (request.AreaOfInterestServices != null && request.AreaOfInterestServices.Count < 1)
+            if (request.AreaOfInterestServices == null || request.AreaOfInterestServices.Count < 1)
             {
                 throw new UnsupportedCriteriaException("At least one Individual Occupation or Location Classification is required.");
             }
