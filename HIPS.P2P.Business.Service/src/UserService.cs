@@ -250,9 +250,11 @@ namespace HIPS.P2P.Business.Service
                     }
                 }
 
-                // The existing profile is always removed, so passing a null profile leaves the
-                // user with no profile at all.
-                RemoveProfile(user);
+                // The existing profile is replaced only when a new one is given.
+                if (profile != null)
+                {
+                    RemoveProfile(user);
+                }
 
                 user.Username = newUsername;
                 user.MustChangePassword = mustChangePassword;
