@@ -86,14 +86,15 @@ namespace HIPS.P2P.Service.Tests
                 + " JOIN nhsd.ProviderLocationIdentifier li ON li.ProviderLocationId = l.ProviderLocationId AND li.Value = @p0"
                 + " JOIN nhsd.ProviderIndividualIdentifier ii ON ii.ProviderIndividualId = l.ProviderIndividualId AND ii.Value = @p1";
             object[] brownAtRiverside = { "urn:x-nhsd.au:id:site/SITE-0005", "urn:x-nhsd.au:id:individual/IND-0004" };
-            P2P.WhenReady(() => Sql("SELECT COUNT(*) FROM (" + link + ") AS links", brownAtRiverside), n => n == 1);
+            Func<int> links = () => Sql("SELECT COUNT(*) FROM (" + link + ") AS links", brownAtRiverside);
+            P2P.WhenReady(links, n => n == 1);
             foreach (var table in new[] { "p2p.Change", "nhsd.ProviderLinkIdentifier", "nhsd.ProviderLink" })
             {
                 Sql("DELETE FROM " + table + " WHERE ProviderLinkId IN (" + link + ")", brownAtRiverside);
             }
 
             Synchronisation(p => p.Synchronise(new SynchroniseRequest { User = P2P.User, Timestamp = new DateTime(2026, 12, 1) }));
-            Assert.Equal(1, P2P.WhenReady(() => Sql("SELECT COUNT(*) FROM (" + link + ") AS links", brownAtRiverside), n => n == 1));
+            Assert.Equal(1, P2P.WhenReady(links, n => n == 1));
         }
 
         [Fact]
